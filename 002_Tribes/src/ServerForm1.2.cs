@@ -42,6 +42,7 @@ namespace Tribes
 			LabMax=(int)Math.Pow(2,(double)b);
 
 			// transmit settings
+			if (OrderList.Count==0) OrderList.Add("SetUniverse"+Universe.Difficulty+","+Universe.Size+","+Universe.Age+","+Universe.Players+","+Universe.TechLevel+","+Universe.Tactical+","+Universe.Events+","+Universe.Antarans);
 			if (OrderList.Count==1) OrderList.Add("Seed"+Seed); else OrderList[1]="Seed"+Seed;
 			if (OrderList.Count==2) OrderList.Add("SpAnz"+SpAnz); else OrderList[2]="SpAnz"+SpAnz;
 
@@ -224,8 +225,11 @@ namespace Tribes
 				if (bLoaded==true)
 				{
 					if (SpAnz<SpAnzOld) res="waiting";
-					res="ready"+SpAnzOld+";"+MaxRound;
-					Phase=4;
+					else
+					{
+						res="ready"+SpAnzOld+";"+MaxRound;
+						Phase=4;
+					}
 				}
 				else 
 				{
