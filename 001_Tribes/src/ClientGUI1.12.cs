@@ -553,7 +553,7 @@ namespace Tribes
 
 							// Enemy maximums use the same armour rules as the own ship: Extras[3]
 							// triples armour and Extras[2] triples structure.
-							int m2 = BaseArmor[pt2.Class]*ArmorMultiplier[p2.Armor];
+							m2 = BaseArmor[pt2.Class]*ArmorMultiplier[p2.Armor];
 							if ((bool) pt2.Extras[2])
 								m2 *= 3;
 
@@ -570,11 +570,11 @@ namespace Tribes
 							int a3 = p2.ArmorRemained;
 							// The enemy bars are redrawn every tick without a cache, using the
 							// same 0 to 18 scaling.
-							int i = (a3*18)/a2;
-							shi.pic_EnemyShipLifeBar1.Image = img_Armor18.Images[(int) i%19];
+							int i2 = (a3*18)/a2;
+							shi.pic_EnemyShipLifeBar1.Image = img_Armor18.Images[(int) i2%19];
 							int s3 = p2.StructuredRemained;
-							i = (s3*18)/m2;
-							shi.pic_EnemyShipLifeBar2.Image = img_Armor18.Images[(int) 19+i%19];
+							i2 = (s3*18)/m2;
+							shi.pic_EnemyShipLifeBar2.Image = img_Armor18.Images[(int) 19+i2%19];
 							shi.pic_EnemyShipLifeBar1.Show();
 							shi.pic_EnemyShipLifeBar2.Show();
 						}
@@ -626,7 +626,7 @@ namespace Tribes
 							g.Dispose(); font.Dispose(); redbrush.Dispose();
 
 							// A planet's maximum structure comes from its town centre type.
-							int m2 = tct.MaxStructure;
+							m2 = tct.MaxStructure;
 
 							if (SR2 != tc2.StructuredRemained)
 							{

@@ -232,7 +232,7 @@ namespace Tribes
             akt = new MsgTyp();
             akt.Round = -1;
             akt.Text = " ";
-            for (int i = 0; i < this.MSGMAX; i++)
+            for (int i = 0; i < MSGMAX; i++)
             {
                 this.Msg.Add(akt);
             }
@@ -333,7 +333,7 @@ namespace Tribes
             }
 
             // Shifts every entry down by one; the oldest one at MSGMAX - 1 is dropped.
-            for (i = (this.MSGMAX - 2); i >= 0; i--)
+            for (i = (MSGMAX - 2); i >= 0; i--)
             {
                 msg = ((MsgTyp)this.Msg[i]);
                 this.Msg[i + 1] = msg;

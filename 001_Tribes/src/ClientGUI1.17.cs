@@ -128,7 +128,7 @@ namespace Tribes
                                 Peon P = (Peon)T.P[j];
                                 if (P.Live > 0)
                                 {
-                                    PeonTyp PT = (PeonTyp)ClientGUI1.PT[P.Typ];
+                                    PeonTyp PT = (PeonTyp)this.PT[P.Typ];
                                     Pop += PT.Class;
                                 }
                             }
@@ -317,7 +317,7 @@ namespace Tribes
                         if ((bool)T.Weapon[Nr] || T.bAntarans || T.bGameOver)
                             break;
                         T.Weapon[Nr] = true;
-                        WeaponTyp WT = (WeaponTyp)ClientGUI1.WT[Nr];
+                        WeaponTyp WT = (WeaponTyp)this.WT[Nr];
 
                         if (Winner == SpNr - 1)
                             AddMsg("GNN Newscast: Today marked a major scientific breakthrough for your Empire, when archeologists uncovered the secret of " + WT.Name +
@@ -559,7 +559,7 @@ namespace Tribes
                         {
                             int rNr = RandNext(T.P.Count);
                             Peon P = (Peon)T.P[rNr];
-                            PeonTyp PT = (PeonTyp)ClientGUI1.PT[P.Typ];
+                            PeonTyp PT = (PeonTyp)this.PT[P.Typ];
                             // Only live units with type above 4 and engines count. A random pick
                             // that misses those does nothing.
                             if (P.Live > 0 && P.Typ > 4 && PT.Engines > 0)
@@ -624,7 +624,7 @@ namespace Tribes
                         if (tc.Live <= 0 || (bool)tc.Building[21])
                             break;
                         // Deaths are 1 up to about Round/1000. At round 3500 that is 1..3.
-                        int AnzahlTote = 1 + RandNext(ClientGUI1.Round / 1000);
+                        int AnzahlTote = 1 + RandNext(this.Round / 1000);
                         int AnzahlGestorbeneTote = 0;
                         for (int i = 0; i < AnzahlTote; i++)
                         if (Planet.Pop > 0)
@@ -717,7 +717,7 @@ namespace Tribes
                                 // Higher difficulty allows stronger monster types, limited to
                                 // 0..Difficulty-1.
                                 int aTyp = RandNext(Universe.Difficulty);
-                                ThingTyp at = (ThingTyp)ClientGUI1.TT[aTyp];
+                                ThingTyp at = (ThingTyp)this.TT[aTyp];
                                 a.g = 0;
                                 a.s = SNr;
                                 a.p = 0;
@@ -888,7 +888,7 @@ namespace Tribes
                                 // and banner.
                                 Old = T2;
                                 Old.TribeName = "New " + T2.TribeName;
-                                Old.LeaderName = ClientGUI1.LeaderName[(T2.Race * 5) + RandNext(5)] + " II";
+                                Old.LeaderName = this.LeaderName[(T2.Race * 5) + RandNext(5)] + " II";
                                 Old.BannerColor = BannerColor;
                                 // The second half of the colonies and units, counted by index,
                                 // move to the new empire. Their originals are marked dead.

@@ -8,8 +8,7 @@ namespace Tribes
 {
     public partial class ClientGUI1 : System.Windows.Forms.Form
     {
-        public int DETAIL = 0, Round = 0, Smooth = 0;
-        public int SpNr = 0; 
+        public int Smooth = 0;
 		/*
                     (0,-1) 0
             (-1,-1) 7       (1,0) 2
@@ -22,19 +21,7 @@ namespace Tribes
             6       2
                (0,1)
         */
-        public int[] dirx = new int[]{0,1,1,1,0,-1,-1,-1};
-        public int[] diry = new int[]{-1,-1,0,1,1,1,0,-1};
-        /// <summary>
-        /// Angles for the eight headings, in radians: heading i is i*PI/4, in the same order as
-        /// dirx/diry, so heading 0 is (0,-1) at angle 0 and the angles run clockwise, e.g. heading
-        /// 2 (1,0) is PI/2.
-        /// </summary>
-        public float[] dirz = new float[]{0,(float)Math.PI/4,(float)Math.PI/2,3*(float)Math.PI/4,(float)Math.PI,5*(float)Math.PI/4,6*(float)Math.PI/4,7*(float)Math.PI/4};
-        public UniverseStruct Universe;
-        public ArrayList TR, PT, TCT, T, TT, STyp, WT;
-        public int MAXX = 0;
-        public int MAXY = 0;
-        public TileLocation[,] gameBoard;
+        public ArrayList TCT, WT;
         public bool bApocalypse = false;
         public int Hunttx;
         public int Huntty;

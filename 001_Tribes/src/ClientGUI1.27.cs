@@ -505,7 +505,7 @@ public void InitPeonTyp()
 		PT.Add(NewPT);
 
 		// Korvette
-		NewPT.Name = ShipName[tmpT.Race, (int)ST.Corvette];
+		NewPT.Name = ShipName[tmpT.Race, (int)ShipNameIndex.Corvette];
 		NewPT.MaxLive = 20;
 		NewPT.IdleAnimation = 590;
 		NewPT.WalkAnimation = 590;
@@ -572,7 +572,7 @@ public void InitPeonTyp()
 		PT.Add(NewPT);
 
 		// Leichter Kreuzer
-		NewPT.Name = ShipName[tmpT.Race, (int)ST.Light_Cruiser];
+		NewPT.Name = ShipName[tmpT.Race, (int)ShipNameIndex.Light_Cruiser];
 		NewPT.MaxLive = 20;
 		NewPT.IdleAnimation = 660;
 		NewPT.WalkAnimation = 660;
@@ -630,7 +630,7 @@ public void InitPeonTyp()
 		PT.Add(NewPT);
 
 		// Schwerer Kreuzer
-		NewPT.Name = ShipName[tmpT.Race, (int)ST.Heavy_Cruiser];
+		NewPT.Name = ShipName[tmpT.Race, (int)ShipNameIndex.Heavy_Cruiser];
 		NewPT.MaxLive = 20;
 		NewPT.IdleAnimation = 740;
 		NewPT.WalkAnimation = 740;
@@ -693,7 +693,7 @@ public void InitPeonTyp()
 		PT.Add(NewPT);
 
 		// Schlachtschiff
-		NewPT.Name = ShipName[tmpT.Race, (int)ST.Battleship];
+		NewPT.Name = ShipName[tmpT.Race, (int)ShipNameIndex.Battleship];
 		NewPT.MaxLive = 20;
 		NewPT.IdleAnimation = 820;
 		NewPT.WalkAnimation = 820;

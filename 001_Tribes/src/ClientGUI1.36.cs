@@ -1359,13 +1359,13 @@ namespace Tribes
 				}
 				// The per-leader line is written only when DETAIL is positive. The total on the
 				// last line is always reported.
-				if (Tribes.ClientGUI1.DETAIL > 0)
+				if (this.DETAIL > 0)
 				{
 					// LeaderRank is indexed by [Typ, Rank], so every entry's Typ and Rank must
 					// fall inside that table's bounds. The entries here use Typ 0 or 1 and Rank 0
 					// through 5. Name2 is appended straight after the comma, so titles begin with
 					// a space to read as "Name, the Title".
-					this.Report(string.Concat(new object[] { i, ". ", Tribes.ClientGUI1.LeaderRank[leader.Typ, leader.Rank], " ", leader.Name, ",", leader.Name2 }));
+					this.Report(string.Concat(new object[] { i, ". ", this.LeaderRank[leader.Typ, leader.Rank], " ", leader.Name, ",", leader.Name2 }));
 				}
 			}
 			// This counts every entry in L, including any that were already in the list before

@@ -7,7 +7,6 @@ using System.Media;
 using System.IO.Ports;
 using System.Threading;
 using Color = System.Drawing.Color;
-using TribesClient;
 
 namespace Tribes {
     public partial class ClientGUI1 : Form {
@@ -773,7 +772,7 @@ namespace Tribes {
         /// put the field first. For example, ResearchCost[1,1] = 250 is the level-2 Chemistry cost,
         /// whose title is ResearchTitel[1,1].
         /// </summary>
-        int[,] ResearchCost =
+        public int[,] ResearchCost =
 				{
 				{ 80, 50, 50, 50, 50, 150, 80, 250 },
 				{ 150, 250, 150, 150, 80, 650, 400, 650 },
@@ -931,7 +930,7 @@ namespace Tribes {
         /// Indexed [field, level, item]: 8 × 13 × 3. Levels that unlock fewer than three items are
         /// padded with "" to keep the array rectangular. An empty entry marks "no item here".
         /// </summary>
-        string[,,] Research =
+        public string[,,] Research =
 			{
 				{
 					{
@@ -1371,7 +1370,7 @@ namespace Tribes {
         /// description for the item at the same index in Research, so any edit to one array must be
         /// mirrored in the other. The "" entries pad the slots where Research is empty.
         /// </summary>
-        string[,,] ResearchInfo =
+        public string[,,] ResearchInfo =
 				{
 				{
 					{
@@ -2357,7 +2356,7 @@ namespace Tribes {
 
         // /////////////////////////////////////////////////////////////////////////
 
-        private System.Drawing.Point Pos = new System.Drawing.Point(0, 0);
+        public System.Drawing.Point Pos = new System.Drawing.Point(0, 0);
         private ArrayList B = new ArrayList();
         /// <summary>
         /// Board width and height in tiles. These must match the gameBoard size.

@@ -534,7 +534,7 @@ namespace  Tribes
 
 
 
-		private string HttpPost(string uri, string parameters)
+		public string HttpPost(string uri, string parameters)
 
 		{
 
@@ -604,9 +604,9 @@ namespace  Tribes
 
 
 
-				StreamReader responseStream =
+				using (StreamReader responseStream =
 
-					new StreamReader(webResponse.GetResponseStream());
+					new StreamReader(webResponse.GetResponseStream()))
 
 				return responseStream.ReadToEnd().Trim();
 

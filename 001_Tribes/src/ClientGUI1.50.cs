@@ -234,16 +234,16 @@ namespace Tribes {
                 switch (a)
                 {
                     case 0:
-                        this.PlayLobbySound(Momclick1sound);
+                        PlayLobbySound(Momclick1sound);
                         break;
                     case 1:
-                        this.PlayLobbySound(Momclick2sound);
+                        PlayLobbySound(Momclick2sound);
                         break;
                     case 2:
-                        this.PlayLobbySound(Momclick3sound);
+                        PlayLobbySound(Momclick3sound);
                         break;
                     case 3:
-                        this.PlayLobbySound(Momclick4sound);
+                        PlayLobbySound(Momclick4sound);
                         break;
                     default:
                         break;
@@ -257,13 +257,13 @@ namespace Tribes {
                 switch (a)
                 {
                     case 0:
-                        this.PlayLobbySound(Mombeep1sound);
+                        PlayLobbySound(Mombeep1sound);
                         break;
                     case 1:
-                        this.PlayLobbySound(Mombeep2sound);
+                        PlayLobbySound(Mombeep2sound);
                         break;
                     case 2:
-                        this.PlayLobbySound(Mombeep3sound);
+                        PlayLobbySound(Mombeep3sound);
                         break;
                     default:
                         break;
@@ -285,13 +285,13 @@ namespace Tribes {
                 switch (a)
                 {
                     case 0:
-                        this.PlayLobbySound(Dudu1sound);
+                        PlayLobbySound(Dudu1sound);
                         break;
                     case 1:
-                        this.PlayLobbySound(Dudu2sound);
+                        PlayLobbySound(Dudu2sound);
                         break;
                     case 2:
-                        this.PlayLobbySound(Dudu2sound);
+                        PlayLobbySound(Dudu2sound);
                         break;
                     default:
                         break;
@@ -305,13 +305,13 @@ namespace Tribes {
                 switch (a)
                 {
                     case 0:
-                        this.PlayLobbySound(Mombeep1sound);
+                        PlayLobbySound(Mombeep1sound);
                         break;
                     case 1:
-                        this.PlayLobbySound(Mombeep2sound);
+                        PlayLobbySound(Mombeep2sound);
                         break;
                     case 2:
-                        this.PlayLobbySound(Mombeep3sound);
+                        PlayLobbySound(Mombeep3sound);
                         break;
                     default:
                         break;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.IO;
 using System.Net;
-using TribesServer;
 
 namespace Tribes
 {

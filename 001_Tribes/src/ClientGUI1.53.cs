@@ -324,12 +324,12 @@ namespace Tribes
                     // People are read from P.People without the android offset, so with 3 androids
                     // and 5 farmers the loop runs i = 6..7 and shows People[3] and People[4]; the
                     // first three natural farmers are covered by the fixed icons above.
-                    for (i = 3 + TC.iAndroidFarmers; i < TC.Farmer + TC.iAndroidFarmers; i++) lst_ShortCuts.Items.Add("", P.People[i - TC.iAndroidFarmers]); // mess
+                    for (i = 3 + TC.iAndroidFarmers; i < TC.Farmer + TC.iAndroidFarmers; i++) lst_ShortCuts.Items.Add("", (int)P.People[i - TC.iAndroidFarmers]); // mess
                 }
                 else
                 {
                     for (i = 0; i < TC.iAndroidFarmers; i++) lst_ShortCuts.Items.Add("", 76);
-                    for (i = TC.iAndroidFarmers; i < TC.iAndroidFarmers + TC.Farmer; i++) lst_ShortCuts.Items.Add("", P.People[i - TC.iAndroidFarmers]); // mess
+                    for (i = TC.iAndroidFarmers; i < TC.iAndroidFarmers + TC.Farmer; i++) lst_ShortCuts.Items.Add("", (int)P.People[i - TC.iAndroidFarmers]); // mess
                 }
                 ArrangeList(lst_ShortCuts);
 
@@ -338,14 +338,14 @@ namespace Tribes
                 // P.People holds farmers first, then workers, then researchers; the worker index
                 // skips past TC.Farmer entries, and the image index is shifted by 13 into the
                 // worker icon range.
-                for (i = TC.iAndroidWorkers; i < TC.iAndroidWorkers + TC.Worker; i++) lst_PlanetWorker.Items.Add("", 13 + P.People[i - TC.iAndroidWorkers + TC.Farmer]); // mess
+                for (i = TC.iAndroidWorkers; i < TC.iAndroidWorkers + TC.Worker; i++) lst_PlanetWorker.Items.Add("", 13 + (int)P.People[i - TC.iAndroidWorkers + TC.Farmer]); // mess
                 ArrangeList(lst_PlanetWorker);
 
                 lst_PlanetResearcher.Items.Clear();
                 for (i = 0; i < TC.iAndroidResearchers; i++) lst_PlanetResearcher.Items.Add("", 76);
                 // Researchers start after farmers and workers in P.People, so the offset is
                 // TC.Farmer + TC.Worker; the icon range starts at 26.
-                for (i = TC.iAndroidResearchers; i < TC.iAndroidResearchers + TC.Researcher; i++) lst_PlanetResearcher.Items.Add("", 26 + P.People[i - TC.iAndroidResearchers + TC.Farmer + TC.Worker]);
+                for (i = TC.iAndroidResearchers; i < TC.iAndroidResearchers + TC.Researcher; i++) lst_PlanetResearcher.Items.Add("", 26 + (int)P.People[i - TC.iAndroidResearchers + TC.Farmer + TC.Worker]);
                 ArrangeList(lst_PlanetResearcher);
 
                 // CalculateTC can change the colony record, so it is fetched again before money,

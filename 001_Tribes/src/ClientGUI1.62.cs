@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Net.Sockets;
-using TribesNET;
 namespace Tribes
 {
 	public partial class ClientGUI1 : System.Windows.Forms.Form

@@ -404,7 +404,7 @@ namespace Tribes
 														Tribe R5=(Tribe)TR[xx];
 														TC T5=(TC)R5.TownCenter[yy];
 														
-														if (x2==SpNr-1)
+														if (s2==SpNr-1)
 														{
 															AddMsg(T.Name+" destroyed. "+L7.Name+" did make his escape to "+T5.Name+".");
 															good=true;
@@ -413,7 +413,7 @@ namespace Tribes
 													}
 													
 													if (good==false)
-													if (x2==SpNr-1)
+													if (s2==SpNr-1)
 													{
 														AddMsg(T.Name+" destroyed. "+L7.Name+" did make his escape.");
 													}

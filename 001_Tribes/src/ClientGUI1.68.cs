@@ -13,35 +13,10 @@ namespace Tribes
 		private System.Windows.Forms.Button Borg;
    public int DETAIL; // 0-keine,1-pathfind,2-monster,3-fight,4-pathfind
 		
-		private bool bGuardian;// set if a guardian awakens for this round
-		public int Detonation1sound;
-		public int Detonation2sound;
-		public int MonsterEndsound;
-		public int Empiresound;
-		public int CommunicatorBeepssound;
-		public int Awake66sound;
 	 
 		public int SpNr; // the player that calls the program (0-SpAnz)
-		public int Round; // played so for
-		public int Phase; // current anim step - in this phase all start
 		public int SpAnz; // amount of players in game
 		public int FinalCountdown;
-
-
-      [System.Runtime.InteropServices.DllImport("DXC", 
-           EntryPoint="PlayLobbySound",
-           SetLastError=true)]
-      private static extern void PlayLobbySound(int nr);
-
-		
-		public int[] dirx=new int[9];        // direction delta x
-		public int[] diry=new int[9];        // direction delta y
-		
-		public UniverseStruct Universe; // public tribe data
-
-		public string[] TribeName=new String[65];
-
-		public String[,] LeaderRank= new String[256,16]; // Names of Leaders (Typ,Rank)
 
 		public ArrayList TR  = new ArrayList(); // all the tribe records
 		public ArrayList PT  = new ArrayList(); // all the peon records
@@ -52,16 +27,9 @@ namespace Tribes
 		public ArrayList L   = new ArrayList(); // all the leader typ records
 		// Richtung Rechts neben Player X ist  XRechts=dirx[Player.Dir] YRechts=diry[Player.Dir]
 	
-		// gameMap.gameBoard[,] coordinates range from 0 to 19
-		public TileLocation[,] gameBoard=new TileLocation[20,20]; 
-
-
-		public bool bApocalypse;
       public int LoknarTyp;
       public int NCCShipTyp;
-		public bool bEmpireStrikeBack;
 		public int iCellarNebula;
-      public bool DeathStarDestroyed;
 
 		public bool bSpockHire; // Spock has been hired for this game
 

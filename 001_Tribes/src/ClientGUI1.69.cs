@@ -8,11 +8,6 @@ namespace Tribes
     {
         #region "Fields"
 
-        public int DETAIL;
-        public int Round;
-        public int[] BaseArmor;
-        public int[] ArmorMultiplier;
-        public ArrayList TR, PT;
         public bool KI;
         public int Battletx;
         public int Battlety;

@@ -664,7 +664,7 @@ namespace Tribes {
                         }
 
                         bl = (int)TCStructure.ClimateCreator + 1;
-                        if (TmpTC.BC > 3 && Tribe.bHoloSimulator && !(bool)TmpTC.Building[(int)TCStructure.HoloSimulator] && TmpTC.Production > 10 && Tribe.Government % 4 != (int)Government.dictatorship)
+                        if (TmpTC.BC > 3 && Tribe.bHoloSimulator && !(bool)TmpTC.Building[(int)TCStructure.HoloSimulator] && TmpTC.Production > 10 && Tribe.Government % 4 != (int)GovernmentTyp.Dictatorship)
                         {
                             szOrder = "PeonUpgrade" + (NPCNr + 1) + ";" + (t + 1) + ";" + (bl + 1);
                             if (OPCount == TmpTC.OrderList.Count)
@@ -672,7 +672,7 @@ namespace Tribes {
                         }
 
                         bl = (int)TCStructure.HoloSimulator + 1;
-                        if (TmpTC.BC > 4 && Tribe.bPleasureDome && !(bool)TmpTC.Building[(int)TCStructure.PleasureDome] && TmpTC.Production > 15 && Tribe.Government % 4 != (int)Government.dictatorship)
+                        if (TmpTC.BC > 4 && Tribe.bPleasureDome && !(bool)TmpTC.Building[(int)TCStructure.PleasureDome] && TmpTC.Production > 15 && Tribe.Government % 4 != (int)GovernmentTyp.Dictatorship)
                         {
                             szOrder = "PeonUpgrade" + (NPCNr + 1) + ";" + (t + 1) + ";" + (bl + 1);
                             if (OPCount == TmpTC.OrderList.Count)

@@ -8,44 +8,9 @@ namespace Tribes;
 
 public partial class ClientGUI1 : Form
 {
-    public int DETAIL;
-
-    public int CommunicatorBeepssound;
-
-    public int SpNr;
-
-    public int Round;
-
-    public int SpAnz;
-
     public int SuperNova;
 
     public int SuperNovaCtr;
-
-    public UniverseStruct Universe;
-
-    public string[] TribeName = new string[11];
-
-    public string[] LeaderName = new string[54];
-
-    public string[] Government = new string[10];
-
-    public string[] ResearchTyp = new string[9];
-
-    public int[,] ResearchCost = new int[11, 9];
-
-    public string[,,] Research = new string[9, 11, 3];
-
-    public ArrayList TR = new();
-
-    public ArrayList PT = new();
-
-    public ArrayList L = new();
-
-    public bool KI;
-
-    [DllImport("DXC", EntryPoint = "PlayLobbySound", SetLastError = true)]
-    private static extern void PlayLobbySound(int nr);
 
     /// <summary>
     /// One turn of a computer tribe. In order, it shifts workers between farm, production and

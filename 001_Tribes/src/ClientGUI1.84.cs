@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;
-using TribesServer;
 
 namespace Tribes
 {
@@ -162,6 +161,54 @@ namespace Tribes
             Wald = 30,
             Cloud = 10,
             TC = 28,
+            // Tile numbers the board layers use: Middle 5 and 6 storms, Ground 10 + star colour,
+            // Foreground 69 + colour and 75 + colour star halos, 9 the flickering target marker.
+            Sturm = 5,
+            Komet = 6,
+            Indicator1 = 9,
+            mo9_ = 9,
+            TRIBE_TOWN_CENTER_SEL = 9,
+            PlainRiver = 9,
+            GelbGood = 11,
+            GruenGood = 12,
+            RotGood = 13,
+            LeerGood = 14,
+            GelbGood2 = 15,
+            Rot3 = 16,
+            BlackHole = 16,
+            Mine = 16,
+            GrauGood = 17,
+            Wurmloch1 = 18,
+            WormHole = 18,
+            Nebel10 = 18,
+            Wurmloch2 = 19,
+            WormHole2 = 19,
+            Planetnodestroyed1 = 27,
+            BackFlag = 27,
+            StarCross = 50,
+            L_Pentagon = 59,
+            Flag = 59,
+            StartShot = 68,
+            Lila = 69, Gelb = 70, Grau = 71, Gelb2 = 72, Gruen = 73, Rot = 74,
+            LilaN = 75, GelbN = 76, GrauN = 77, GelbN2 = 78, GruenN = 79, RotN = 80, Lila2 = 81,
+            /// <summary>
+            /// Planets lie above MountainSnow2 up to DeadlyGrass: 90 + Typ * 10 + Rot.
+            /// </summary>
+            MountainSnow2 = 89,
+            DeadlyGrass = 379,
+            SelectTileA = 530,
+            Neptun1 = 990,
+            AntaranBase = 992,
+            DogMarker = 999,
+            PirateFort = 1600,
+            Gruben4 = None,
+            /// <summary>
+            /// Compared but never placed by this client, so numbered past the tile set.
+            /// </summary>
+            Bar = 5000, FuelLeakAtA, FuelLeakAtC, Surface7, Surface8,
+            Nebel, Nebel1, Nebel2, Nebel3, Nebel4, Nebel5, Nebel6, Nebel7, Nebel8, Nebel9,
+            SS_Ruin, SS_RuinFilled, SS_RuinEmpty, SS_RuinMoss, SS_RuinMossFilled, SS_RuinMossEmpty,
+            SS_RuinCasein, SS_WonderBorder, SS_Wonder1, SS_Wonder2, SS_Wonder3, SS_Wonder4,
         }
         /// <summary>
         /// Values run 0 to 6 in declared order. Any comparison that orders stances by their number
@@ -379,6 +426,10 @@ namespace Tribes
         /// </summary>
         public struct Peon
         {
+            /// <summary>
+            /// Civilian PT indices, as KICheckIdle4 reads P.Typ.
+            /// </summary>
+            public enum PEON_TYPE { PEON_TYPE_COLONIZER, PEON_TYPE_OUTPOSTER, PEON_TYPE_ORBITER, PEON_TYPE_BUILDER, PEON_TYPE_COLONIZERSYSTEM }
             public int X;
             public int DX;
             public int ResX;

@@ -219,24 +219,24 @@ namespace Tribes {
 			// each update.
 			if (s!=rac.txt_DiplomacyStance.Text) rac.txt_DiplomacyStance.Text=s;
 
-			rac.txt_SpyBonus.Text="Spy Bonus:"+(((TR[SpNr-1] as Tribe).SpyBonus-100))+"%";
+			rac.txt_SpyBonus.Text="Spy Bonus:"+((((Tribe)TR[SpNr-1]).SpyBonus-100))+"%";
 
-			DiplomacyTyp sd=(DiplomacyTyp)(TR[SpNr-1] as Tribe).Diplomacy[AudienceNr];
-			int ss=(TR[SpNr-1] as Tribe).DefensiveSpies;
+			DiplomacyTyp sd=(DiplomacyTyp)((Tribe)TR[SpNr-1]).Diplomacy[AudienceNr];
+			int ss=((Tribe)TR[SpNr-1]).DefensiveSpies;
 			if (ss>9) ss=10;
 			// The icon lists are rebuilt only when the count changes. Otherwise they are left as
 			// they are.
 			if (ss!=rac.lst_SpyDefensive.Items.Count) {
 				rac.lst_SpyDefensive.Clear();
 				for (int i=0;i<ss;i++) {
-					rac.lst_SpyDefensive.Items.Add("",39+(int)(TR[SpNr-1] as Tribe).Race);
+					rac.lst_SpyDefensive.Items.Add("",39+(int)((Tribe)TR[SpNr-1]).Race);
 				}
 				ArrangeList(rac.lst_SpyDefensive);
 			}
 			if ((int)sd.Spys!=rac.lst_SpyOffensive.Items.Count) {
 				rac.lst_SpyOffensive.Clear();
 				for (int i=0;i<sd.Spys;i++) {
-					rac.lst_SpyOffensive.Items.Add("",39+(TR[SpNr-1] as Tribe).Race);
+					rac.lst_SpyOffensive.Items.Add("",39+((Tribe)TR[SpNr-1]).Race);
 				}
 				ArrangeList(rac.lst_SpyOffensive);
 			}

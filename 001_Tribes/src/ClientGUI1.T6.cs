@@ -704,10 +704,10 @@ if (Look4NearestPeon(nt.Friend-1, ref r, ref rr, tb)) {
                         if (Look4NearestTCNr(ref ax1, ref ax2)) {
                             ti1=(Tribe)TR[ax1];
                             tci=(TC)ti1.TownCenter[ax2];
-                            if (x2 == SpNr-1)
+                            if (r == SpNr-1)
                                 AddMsg(pi2.Name+" destroyed. "+le.Name+" did make his escape to "+tci.Name+".");
                         } else {
-                            if (x2 == SpNr-1)
+                            if (r == SpNr-1)
                                 AddMsg(pi2.Name+" destroyed. "+le.Name+" did make his escap2.");
                         }
                         le.bAssigned=false;
@@ -716,10 +716,10 @@ if (Look4NearestPeon(nt.Friend-1, ref r, ref rr, tb)) {
                         if (pi2.Leader == 38) {
                             le.bEliminated=false;
                             le.bExist=false;
-                            if (x2 == SpNr-1)
+                            if (r == SpNr-1)
                                 AddMsg(pi2.Name+" destroyed. "+le.Name+" vanished.");
                         } else {
-                            if (x2 == SpNr-1) {
+                            if (r == SpNr-1) {
                                 if (pi2.Leader == 0 || le.Name.StartsWith("AstroMech"))
                                     AddMsg(pi2.Name+" with "+le.Name+" destroyed.");
                                 else

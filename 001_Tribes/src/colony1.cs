@@ -399,14 +399,14 @@ namespace Tribes
 			{
 				case 0:
 				{
-					clientGUI.ShowXXXToolbarColony(Visibility: true);
+					clientGUI.ShowXXXToolbarColony(bSelect: true);
 					Hide();
 					clientGUI.pic_ButtonsLeft.BackgroundImage = clientGUI.img_Buttons.Images[0];
 					break;
 				}
 				case 1:
 				{
-					clientGUI.ShowXXXToolbarPlanet(Visibility: true);
+					clientGUI.ShowXXXToolbarPlanet(bSelect: true);
 					ClientGUI1 clientGUI2 = clientGUI;
 					// In planet mode each double-click uses one free colony ship. The window stays
 					// open until the count reaches zero.
@@ -421,7 +421,7 @@ namespace Tribes
 				}
 				case 2:
 				{
-					clientGUI.ShowXXXToolbarShip(Visibility: true);
+					clientGUI.ShowXXXToolbarShip(bSelect: true);
 					Hide();
 					clientGUI.pic_ButtonsLeft.BackgroundImage = clientGUI.img_Buttons.Images[0];
 					break;
@@ -435,14 +435,14 @@ namespace Tribes
 			switch (clientGUI.colmode)
 			{
 				case 0:
-					clientGUI.ShowXXXToolbarColony(Visibility: true);
+					clientGUI.ShowXXXToolbarColony(bSelect: true);
 					break;
 				case 1:
 					// A single click hides the planet toolbar; only a double-click shows it.
-					clientGUI.ShowXXXToolbarPlanet(Visibility: false);
+					clientGUI.ShowXXXToolbarPlanet(bSelect: false);
 					break;
 				case 2:
-					clientGUI.ShowXXXToolbarShip(Visibility: true);
+					clientGUI.ShowXXXToolbarShip(bSelect: true);
 					break;
 			}
 		}
@@ -496,14 +496,14 @@ namespace Tribes
 					}
 					else
 					{
-						clientGUI.ShowXXXToolbarColony(Visibility: true);
+						clientGUI.ShowXXXToolbarColony(bSelect: true);
 					}
 					break;
 				case 1:
-					clientGUI.ShowXXXToolbarPlanet(Visibility: false);
+					clientGUI.ShowXXXToolbarPlanet(bSelect: false);
 					break;
 				case 2:
-					clientGUI.ShowXXXToolbarShip(Visibility: true);
+					clientGUI.ShowXXXToolbarShip(bSelect: true);
 					break;
 			}
 		}
