@@ -72,3 +72,39 @@ namespace Tribes.Tests
 		}
 	}
 }
+
+namespace Tribes.Tests
+{
+	/// <summary>
+	/// A client that hosts a local game on 127.0.0.1 from the start panel's single-game button and goes through the
+	/// setup dialogs as a player does (settings accepted, the first race, the first banner, the offered ruler name),
+	/// until its rounds run. Shared by the tests of a class (IClassFixture).
+	/// </summary>
+	public sealed class LocalGame : IDisposable
+	{
+		public readonly ClientHost Host;
+
+		public LocalGame()
+		{
+			ServerHost.WaitFor(false);
+			Host = new ClientHost();
+			Host.WaitUntil(c => c.Step > 60);
+			Host.Do(c => Host.Field<Button>("cmd_StartPanelCont").PerformClick());
+			Assert.True(Host.WaitUntil(c => c.NG != null && c.NG.bconnected), "galaxy settings");
+			Host.Do(c => c.NG.cmd_NewGameAccept.PerformClick());
+			Assert.True(Host.WaitUntil(c => c.SR != null && c.SR.Visible, 30), "race");
+			Host.Do(c => { c.SR.lst_Races.Items[0].Selected = true; c.SR.cmd_RaceAccept.PerformClick(); });
+			Assert.True(Host.WaitUntil(c => c.SB != null && c.SB.Visible, 30), "banner");
+			Host.Do(c => c.SB.cmd_Banner1.PerformClick());
+			Assert.True(Host.WaitUntil(c => c.RN != null && c.RN.Visible, 30), "ruler name");
+			Host.Do(c => c.RN.cmd_RulerNameOK.PerformClick());
+			Assert.True(Host.WaitUntil(c => c.Phase == 10 && c.Round > 2, 120), "round 2");
+		}
+
+		public void Dispose()
+		{
+			Host.Dispose();
+			ServerHost.WaitFor(false);
+		}
+	}
+}
