@@ -457,7 +457,6 @@ namespace Tribes
                 // its record.
                 SPNR=spnr;
                 PENR=pnr;
-                ListMode=4;//Shipscreen;
                 lasticon=-99;
                 //Show Fleet Nodes;
                 while(shi.cb_Fleet.Items.Count<FleetsNodes.Count)
@@ -466,11 +465,13 @@ namespace Tribes
                 }
                 ShadowTile ot2=(ShadowTile) ((ShadowTribe)ST[spnr]).OldPeon[pnr];
                 // A Fleet index outside the box leaves the previous selection in place. Setting
-                // SelectedIndex here raises the change handler, which writes the same value back.
+                // SelectedIndex here raises the change handler, which writes the same value back
+                // and resets ListMode through ShowButtons, so ListMode is set after it.
                 if(ot2.Fleet<shi.cb_Fleet.Items.Count)
                 {
                     shi.cb_Fleet.SelectedIndex=ot2.Fleet;
                 }
+                ListMode=4;//Shipscreen;
                 
                 // With a leader, the ready line is posted as its own message and the status
                 // message starts from "Status:". Without one, "All System ready." is kept unless a

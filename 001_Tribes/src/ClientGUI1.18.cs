@@ -140,7 +140,7 @@ namespace Tribes
                                 }
                                 tc.g = 0;
                                 tc.s = start;
-                                tc.p = 1;
+                                tc.p = m;
                                 tc.Name = planet.Name;
                                 tc.StructuredRemained += planet.Size * 200;
                                 tc.Building[5] = true;

@@ -708,7 +708,9 @@ namespace Tribes
 			{
 				if (WorkerAlive) 
 				{
-					if (this.lst_Visitors.InvokeRequired) 
+					// Asked of the form: Mono answers false for the hidden strip, which has no handle
+					// yet, so the game thread would make its handle and own it.
+					if (this.InvokeRequired) 
 					{
 						SetTextCallback2 d = new SetTextCallback2(AddNews);
 						this.Invoke(d,new Object[] {text});
@@ -870,7 +872,6 @@ namespace Tribes
 									if (tr.TownCenter.Count>0) item.Text=tr.TribeName+";;;"+tr.LeaderName; else item.Text=tr.Name;
 									item.ToolTipText=Code;
 									item.ImageIndex=Index;
-									lst_Clients.Items[item.Index]=item;
 								}
 							}
 						}

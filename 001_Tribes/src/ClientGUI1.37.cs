@@ -608,7 +608,6 @@ namespace Tribes
 									}
 
 									Item2.Tag = i;
-									this.lea.lst_LeaderColonies.Items[Item2.Index] = Item2;
 								}
 
 							}
@@ -649,7 +648,6 @@ namespace Tribes
 										// The number shown is the 1-based position of the ship in
 										// P.
 										Item2.ToolTipText = W1.Name + "\n" + PT1.Name + "  " + (j + 1);
-										this.lea.lst_LeaderShips.Items[Item2.Index] = Item2;
 										Item2.Tag = j;
 									}
 								}

@@ -521,6 +521,7 @@ namespace Tribes
 					}
 					else ChatText = "";
 					SR.ChatState = 2;
+					if(SB!=null)SB.ChatState = 2;
 				}
 			}
 		}

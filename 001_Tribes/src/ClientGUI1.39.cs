@@ -214,10 +214,10 @@ namespace Tribes
 						TR[trnr]=T;
 					}
 				}
-			}
-			else if(SpNr-1==trnr)
-			{
-				this.AddMsg("Target out of range");
+				else if(SpNr-1==trnr)
+				{
+					this.AddMsg("Target out of range");
+				}
 			}
 		}
 		public void PeonCreate(string resp3)

@@ -618,6 +618,8 @@ namespace Tribes
 
                             dipl1.TradeAgreement = false;
                             dipl1.ResearchAgreement = false;
+                            dipl2.TradeAgreement = false;
+                            dipl2.ResearchAgreement = false;
                             tr1.Diplomacy[empf] = dipl1;
                             tr2.Diplomacy[sender] = dipl2;
                             TR[empf] = tr2;

@@ -583,7 +583,7 @@ namespace Tribes
 							break;
 					}
 
-					while (bPause) {
+					while (bPause && WorkerAlive) {
 						Thread.Sleep(1000);
 					}
 				}

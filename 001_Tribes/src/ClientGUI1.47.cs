@@ -576,6 +576,7 @@ namespace Tribes
 								if( !D.Visible )
 								{
 									D.Owner=this;
+									if( RN!=null )RN.Hide(); // phases 4 and 5 may pass between two ticks
 									D.Show();
 								}
 

@@ -384,6 +384,8 @@ namespace  Tribes
 
 
 
+				// a hall opened from the start panel still holds the rows it read then
+				if(hof!=null) { hof.HallOfFameText=sHallOfFameText; hof.HallOfFameRank=HallOfFameRank; }
 				ShowHallOfFame();
 
 			}

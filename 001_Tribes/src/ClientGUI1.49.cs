@@ -243,7 +243,6 @@ namespace Tribes
 							j.Text += "\n"+pt.Name;
 						}
 					}
-					col.lst_Colonies.Items[j.Index] = j;
 				}
 			}
 		}
@@ -487,8 +486,6 @@ namespace Tribes
 						if(s1b!=lv.Text)
 						{
 							lv.Text=s1b;
-							// The item is written back only when its text changed.
-							col.lst_Colonies.Items[i]=lv;
 						}
 					}
 					}
@@ -803,7 +800,6 @@ namespace Tribes
 										j.ToolTipText += "\nNatives";
 									if(p.Splinter)
 										j.ToolTipText += "\nSplinter colony";
-									col.lst_Colonies.Items[j.Index] = j;
 								}
 							}
 						}

@@ -159,7 +159,6 @@ namespace Tribes {
                         // Tag keeps the index into t.P, which UpdateFleet2 and the fleet tree use
                         // to find the ship again.
                         item1.Tag = i;
-                        col.lst_Colonies.Items[item1.Index] = item1;
                     }
                 }
             }
@@ -1111,7 +1110,6 @@ namespace Tribes {
                             }
                             item1.ToolTipText = p.Name + "\n" + pt.Name;
                             item1.Tag = i;
-                            col.lst_Colonies.Items[item1.Index] = item1;
                         }
                     }
                 }

@@ -362,6 +362,9 @@ namespace Tribes
                 // Automatic arrangement is turned off first, or the ListView would override the
                 // positions set below.
                 lst_temp.AutoArrange = false;
+                // Mono keeps icons on its own grid: a set Position only reorders the items there
+                // and fails after a removal, so the positions are set on .NET only.
+                if (Type.GetType("Mono.Runtime") == null)
                 for (int i = 0; i < lst_temp.Items.Count; i++)
                 {
                     Point pt = lst_temp.Items[i].Position;

@@ -811,7 +811,6 @@ namespace Tribes {
 								for (int k=0;k<li.SubItems.Count;k++) li.ToolTipText+=li.SubItems[k].Text+"\n";
 								li.ToolTipText=s;
 							}
-							rac.lst_Diplomats.Items[j]=li;
 						}
 					} else { // no contact
 						if (j<rac.lst_Diplomats.Items.Count) {
@@ -826,7 +825,6 @@ namespace Tribes {
 							if (T2.bGameOver) {
 								li.SubItems[2].Text="Eliminated";
 							} 
-							rac.lst_Diplomats.Items[j]=li;
 						}
 					}
 				}

@@ -286,7 +286,15 @@ namespace Tribes
                 return;
             }
             th.bMoved = false;
-            if ((Round + t) % 2 == 0)
+            // HitMonster's special weapons (types 0 to 4) wear off as in TOSMonster3 and hold the
+            // monster meanwhile: a web burns it, a black hole that runs out takes it. The Death
+            // Star (type 5 once the Empire strikes back) stays where its overlay is drawn.
+            if (th.Tractorized > 0) th.Tractorized--;
+            if (th.Stasifed > 0) th.Stasifed--;
+            if (th.PlasmaWebbed > 0 && --th.PlasmaWebbed % 10 == 0) th.Amount = Math.Max(5, th.Amount - th.PlasmaWebbed / 2);
+            if (th.BlackHoled > 0 && --th.BlackHoled == 0) th.Amount = 5;
+            bool held = th.Tractorized + th.PlasmaWebbed + th.BlackHoled > 0 || (th.Typ == 5 && bEmpireStrikeBack);
+            if ((Round + t) % 2 == 0 && th.Stasifed == 0)
             {
                 StarStruct home = (StarStruct)((GalaxyStruct)Universe.Galaxy[th.g]).Star[th.s];
                 int u = th.X, v = th.Y;
@@ -328,7 +336,7 @@ namespace Tribes
                 }
                 else if (!CloseBy(home.X, home.Y, th.X, th.Y))
                     dir = GetDir(th.X, th.Y, home.X, home.Y);
-                if (dir >= 0)
+                if (dir >= 0 && !held)
                 {
                     th.dir = dir;
                     if (FreePeon(th.X + dirx[dir], th.Y + diry[dir]))

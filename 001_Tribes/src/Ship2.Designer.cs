@@ -152,6 +152,14 @@ namespace Tribes
             mygui.lst_Weapons_MouseClick(sender, e);
         }
 
+        private void lst_Weapons_MouseDown(object sender, MouseEventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.lst_Weapons_MouseDown(sender, e);
+        }
+
         private void lst_Weapons_Click(object sender, EventArgs e)
         {
             ClientGUI1 mygui;
@@ -946,6 +954,7 @@ namespace Tribes
             this.lst_Weapons.UseCompatibleStateImageBehavior = false;
             this.lst_Weapons.View = System.Windows.Forms.View.Details;
             this.lst_Weapons.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lst_Weapons_MouseClick);
+            this.lst_Weapons.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lst_Weapons_MouseDown);
             this.lst_Weapons.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.lst_Weapons_DrawItem);
             this.lst_Weapons.SelectedIndexChanged += new System.EventHandler(this.lst_Weapons_SelectedIndexChanged);
             this.lst_Weapons.Click += new System.EventHandler(this.lst_Weapons_Click);

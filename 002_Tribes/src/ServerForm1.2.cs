@@ -1025,7 +1025,6 @@ namespace Tribes
 				TcpListener server = null;
 				try
 				{
-					Report("TCPIP Listener Thread started.");
 					if (txt_migraPort.Text.Length==0) return;
 
 					// Set the TcpListener on port - that this application uses
@@ -1035,6 +1034,8 @@ namespace Tribes
 
 					// Start listening for client requests.
 					server.Start();
+					// Reported once listening: Report waits for the window's thread, which a hosting client keeps busy while it connects.
+					Report("TCPIP Listener Thread started.");
 
 					// just Bytes
 					Byte[] bytes = new Byte[1024];

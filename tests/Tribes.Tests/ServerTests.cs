@@ -84,6 +84,7 @@ namespace Tribes.Tests
 			catch (InvalidOperationException) { } // already closed
 			ui.Join(10000);
 			WaitFor(false);
+			Environment.CurrentDirectory = Path.GetTempPath(); // not the folder that goes
 			try { if (ownDir != null) Directory.Delete(ownDir, true); }
 			catch (IOException) { } // the listener may still be saving
 		}
