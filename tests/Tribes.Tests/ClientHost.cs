@@ -14,11 +14,13 @@ namespace Tribes.Tests
 	public sealed class ClientHost : IDisposable
 	{
 		public ClientGUI1 Client;
-		public readonly string Dir = ServerHost.NewDir();
+		public readonly string Dir;
 		Thread ui;
+		bool second;
 
 		public ClientHost()
 		{
+			Dir = ServerHost.NewDir();
 			string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_Tribes/bin/Debug/net48"));
 			foreach (string f in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
 				if (!f.EndsWith(".dll") && !f.EndsWith(".exe") && !f.EndsWith(".pdb") && !f.EndsWith(".config") && !f.EndsWith(".so"))
@@ -45,7 +47,16 @@ namespace Tribes.Tests
 			if (!ready.WaitOne(30000) || error != null) throw new InvalidOperationException("the client window did not open", error);
 		}
 
-		public bool Running => ui.IsAlive;
+		/// <summary>a second client in the first one's folder, made on its UI thread: two UI threads crash Mono's drawing library</summary>
+		public ClientHost(ClientHost first)
+		{
+			Dir = first.Dir;
+			ui = first.ui;
+			second = true;
+			Client = first.Get(c => { var f = new ClientGUI1(); f.Show(); return f; });
+		}
+
+		public bool Running => ui.IsAlive && !Client.IsDisposed;
 		/// <summary>whether the program's message loop ends within the given seconds</summary>
 		public bool Ends(int seconds) => ui.Join(seconds * 1000);
 		public T Get<T>(Func<ClientGUI1, T> f) => (T)Client.Invoke(new Func<T>(() => f(Client)));
@@ -68,7 +79,7 @@ namespace Tribes.Tests
 		public void Dispose()
 		{
 			if (Running) Do(c => c.Close());
-			ui.Join(20000);
+			if (!second) ui.Join(20000);
 		}
 	}
 }

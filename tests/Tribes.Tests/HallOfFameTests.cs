@@ -156,7 +156,7 @@ namespace Tribes.Tests
 			ServerHost.WaitFor(false);
 			using (new WebStandIn())
 			using (var a = new ClientHost())
-			using (var b = new ClientHost()) // the working folder is now b's, shared by both
+			using (var b = new ClientHost(a))
 			{
 				HostInLobby(a);
 				Assert.True(b.WaitUntil(c => c.Step > 60));
