@@ -1023,8 +1023,9 @@ Tribe T = (Tribe) TR[t];
 			string[] files = Directory.GetFiles(Directory.GetCurrentDirectory(), "*.shp");			
 			foreach(string file in files)
 			{
-				// The file name is taken after the last backslash and cut at its first dot.
-				string[] p = file.Split(new char[]{'\\'});
+				// The file name is taken after the last backslash (slash on Mono) and cut at its
+				// first dot.
+				string[] p = file.Split(new char[]{'\\','/'});
 				string[] q = p[p.Length-1].Split(new char[]{'.'});
 				
 				ListViewItem LVI = lst_Constructions.Items.Add(q[0],64);

@@ -2060,14 +2060,14 @@ namespace Tribes
 									AddNews(string.Concat(new object[] { "", 0x65, ";", Universe.Players - 2, ";GNN: Newscast" }));
 									EmpireFallen = 15;
 								}
-								// The falling tribe is still counted here, because its bGameOver
-								// is only set at line 1957. Antaran tribes are never counted.
+								// The falling tribe (its bGameOver is only set below) and the
+								// Antarans are not counted.
 								int survivors = 0;
 								int lastSurvivor = 0;
 								for (int rivalNr = 0; rivalNr < TR.Count; rivalNr++)
 								{
 									Tribe rival = (Tribe)TR[rivalNr];
-									if (!rival.bGameOver && !rival.bAntarans)
+									if (!rival.bGameOver && !rival.bAntarans && rivalNr != tribeNr)
 									{
 										survivors++;
 										lastSurvivor = rivalNr;

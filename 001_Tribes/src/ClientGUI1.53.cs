@@ -554,7 +554,6 @@ namespace Tribes
                     {
                         ListViewItem lvi = lst_PlanetQueue.Items.Add("", 0);
                         lvi.ToolTipText = "Trade Goods";
-                        lst_PlanetQueue.Items[lvi.Index] = lvi;
 
                         if (ListMode == 3)
                         {
@@ -576,7 +575,6 @@ namespace Tribes
                                 PeonTyp T2 = (PeonTyp)PT[TC.NextPeonTyp];
                                 ListViewItem lvi = lst_PlanetQueue.Items.Add("", GetIcon(TC.NextPeonTyp));
                                 lvi.ToolTipText = T2.Name + "  Costs " + TC.ProductionNow + "/" + T2.ProductionTime;
-                                lst_PlanetQueue.Items[0] = lvi;
                             }
                             else
                             {
@@ -586,7 +584,6 @@ namespace Tribes
                                 UpgradeTyp UT2 = (UpgradeTyp)UT[up];
                                 ListViewItem lvi = lst_PlanetQueue.Items.Add("", up);
                                 lvi.ToolTipText = UT2.Name + "  Costs " + TC.ProductionNow + "/" + UT2.Duration;
-                                lst_PlanetQueue.Items[0] = lvi;
                             }
                         }
 
@@ -606,7 +603,6 @@ namespace Tribes
                                     PeonTyp T2 = (PeonTyp)PT[PeonNr];
                                     ListViewItem lvi = lst_PlanetQueue.Items.Add("", GetIcon(PeonNr));
                                     lvi.ToolTipText = T2.Name + "  Costs " + T2.ProductionTime;
-                                    lst_PlanetQueue.Items[lvi.Index] = lvi;
                                 }
                                 if (S.StartsWith("PeonUpgrade"))
                                 {
@@ -620,7 +616,6 @@ namespace Tribes
                                         UpgradeTyp UT2 = (UpgradeTyp)UT[Up];
                                         ListViewItem lvi = lst_PlanetQueue.Items.Add("", Up);
                                         lvi.ToolTipText = UT2.Name + "  Costs " + UT2.Duration;
-                                        lst_PlanetQueue.Items[lvi.Index] = lvi;
                                     }
                                 }
                             }
@@ -682,7 +677,6 @@ namespace Tribes
                 {
                     ListViewItem lvi = lst_PlanetQueue.Items.Add("", 0);
                     lvi.ToolTipText = "Trade Goods";
-                    lst_PlanetQueue.Items[lvi.Index] = lvi;
                     if (ListMode == 3) cmd_PlanetBuy.Text = "Change";
                 }
 

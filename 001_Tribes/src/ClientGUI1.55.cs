@@ -266,7 +266,6 @@ namespace Tribes
 					// Tag keeps the index into Building and UT, because row positions skip
 					// buildings that are not owned.
 					listViewItem.Tag = i;
-					this.lst_Shop.Items[listViewItem.Index] = listViewItem;
 				}
 			}
 		}

@@ -43,14 +43,12 @@ namespace Tribes
             lst_Shop.Items.Clear();
             ListViewItem I = lst_Shop.Items.Add("Trade Goods", 0);
             I.ToolTipText = "Trade Goods\nConverts the production of colony into BCs for the imperial treasury.";
-            lst_Shop.Items[I.Index] = I;
             // Image slot 1 is overwritten with a race-specific spy picture loaded from a path
             // relative to the working directory. Race is zero-based, so race 0 loads "spy1.jpg".
             imageList48.Images[1] = Image.FromFile("resources\\spy" + (TR0.Race + 1) + ".jpg");
             I = lst_Shop.Items.Add("Spy", 1);
             I.SubItems.Add("Costs 100");
             I.ToolTipText = "Spy\nTrains a number of spies that you can either use as defensive agents or active spies to steal technology or sabotage enemy installations. Cost 100.";
-            lst_Shop.Items[I.Index] = I;
             UpgradeTyp UT0;
             // Every building follows the same rule: it is offered only when it is not yet built
             // here and not already queued. This keeps duplicates out of the queue.
@@ -60,7 +58,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add("Starbase", 2);
                 I.ToolTipText = "Starbase\n" + UT0.Info + " Costs " + UT0.Duration + "  Maintenance " + UT0.Maintenance;
                 I.SubItems.Add("Costs " + UT0.Duration);
-                lst_Shop.Items[I.Index] = I;
             }
             UpgradeTyp UT1;
             if (TR0.bBattleStation == true && (bool)TC0.Building[3] == false && InQueue(3) == false)
@@ -69,7 +66,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT1.cat, UT1.lvl, UT1.subcat], 3);
                 I.ToolTipText = ResearchInfo[UT1.cat, UT1.lvl, UT1.subcat] + " Costs " + UT1.Duration + "  Maintenance " + UT1.Maintenance;
                 I.SubItems.Add("Costs " + UT1.Duration);
-                lst_Shop.Items[I.Index] = I;
             }
             UpgradeTyp UT2;
             if (TR0.bStarFortress == true && (bool)TC0.Building[4] == false && InQueue(4) == false)
@@ -78,7 +74,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT2.cat, UT2.lvl, UT2.subcat], 4);
                 I.ToolTipText = ResearchInfo[UT2.cat, UT2.lvl, UT2.subcat] + " Costs " + UT2.Duration + "  Maintenance " + UT2.Maintenance;
                 I.SubItems.Add("Costs " + UT2.Duration);
-                lst_Shop.Items[I.Index] = I;
             }
             UpgradeTyp UT3;
             if ((bool)TC0.Building[5] == false && InQueue(5) == false)
@@ -87,7 +82,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add("Marine Barracks", 5);
                 I.ToolTipText = "Marine Barracks:" + UT3.Info + " Costs " + UT3.Duration + "  Maintenance " + UT3.Maintenance;
                 I.SubItems.Add("Costs " + UT3.Duration);
-                lst_Shop.Items[I.Index] = I;
             }
             // From here on, id is both the UT index and the image index. Each block increments it
             // whether or not it adds an entry, so the next block lands on the right id. Removing
@@ -100,7 +94,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT4.cat, UT4.lvl, UT4.subcat], id);
                 I.ToolTipText = ResearchInfo[UT4.cat, UT4.lvl, UT4.subcat] + " Costs " + UT4.Duration + "  Maintenance " + UT4.Maintenance;
                 I.SubItems.Add("Costs " + UT4.Duration);
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT5;
@@ -110,7 +103,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT5.cat, UT5.lvl, UT5.subcat], id);
                 I.SubItems.Add("Costs " + UT5.Duration);
                 I.ToolTipText = ResearchInfo[UT5.cat, UT5.lvl, UT5.subcat] + " Costs " + UT5.Duration + "  Maintenance " + UT5.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT6;
@@ -122,7 +114,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT6.cat, UT6.lvl, UT6.subcat], id);
                 I.SubItems.Add("Costs " + UT6.Duration);
                 I.ToolTipText = ResearchInfo[UT6.cat, UT6.lvl, UT6.subcat] + " Costs " + UT6.Duration + "  Maintenance " + UT6.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT7;
@@ -132,7 +123,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT7.cat, UT7.lvl, UT7.subcat], id);
                 I.SubItems.Add("Costs " + UT7.Duration);
                 I.ToolTipText = ResearchInfo[UT7.cat, UT7.lvl, UT7.subcat] + " Costs " + UT7.Duration + "  Maintenance " + UT7.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT8;
@@ -142,7 +132,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT8.cat, UT8.lvl, UT8.subcat], id);
                 I.SubItems.Add("Costs " + UT8.Duration);
                 I.ToolTipText = ResearchInfo[UT8.cat, UT8.lvl, UT8.subcat] + " Costs " + UT8.Duration + "  Maintenance " + UT8.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT9;
@@ -152,7 +141,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT9.cat, UT9.lvl, UT9.subcat], id);
                 I.SubItems.Add("Costs " + UT9.Duration);
                 I.ToolTipText = ResearchInfo[UT9.cat, UT9.lvl, UT9.subcat] + " Costs " + UT9.Duration + "  Maintenance " + UT9.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT10;
@@ -162,7 +150,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT10.cat, UT10.lvl, UT10.subcat], id);
                 I.SubItems.Add("Costs " + UT10.Duration);
                 I.ToolTipText = ResearchInfo[UT10.cat, UT10.lvl, UT10.subcat] + " Costs " + UT10.Duration + "  Maintenance " + UT10.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT11;
@@ -172,7 +159,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT11.cat, UT11.lvl, UT11.subcat], id);
                 I.SubItems.Add("Costs " + UT11.Duration);
                 I.ToolTipText = ResearchInfo[UT11.cat, UT11.lvl, UT11.subcat] + " Costs " + UT11.Duration + "  Maintenance " + UT11.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT12;
@@ -182,7 +168,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT12.cat, UT12.lvl, UT12.subcat], id);
                 I.SubItems.Add("Costs " + UT12.Duration);
                 I.ToolTipText = ResearchInfo[UT12.cat, UT12.lvl, UT12.subcat] + " Costs " + UT12.Duration + "  Maintenance " + UT12.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT13;
@@ -192,7 +177,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT13.cat, UT13.lvl, UT13.subcat], id);
                 I.SubItems.Add("Costs " + UT13.Duration);
                 I.ToolTipText = ResearchInfo[UT13.cat, UT13.lvl, UT13.subcat] + " Costs " + UT13.Duration + "  Maintenance " + UT13.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT14;
@@ -202,7 +186,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT14.cat, UT14.lvl, UT14.subcat], id);
                 I.SubItems.Add("Costs " + UT14.Duration);
                 I.ToolTipText = ResearchInfo[UT14.cat, UT14.lvl, UT14.subcat] + " Costs " + UT14.Duration + "  Maintenance " + UT14.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT15;
@@ -212,7 +195,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT15.cat, UT15.lvl, UT15.subcat], id);
                 I.SubItems.Add("Costs " + UT15.Duration);
                 I.ToolTipText = ResearchInfo[UT15.cat, UT15.lvl, UT15.subcat] + " Costs " + UT15.Duration + "  Maintenance " + UT15.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT16;
@@ -225,7 +207,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT16.cat, UT16.lvl, UT16.subcat], id);
                 I.SubItems.Add("Costs " + UT16.Duration);
                 I.ToolTipText = ResearchInfo[UT16.cat, UT16.lvl, UT16.subcat] + " Costs " + UT16.Duration + "  Maintenance " + UT16.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT17;
@@ -235,7 +216,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT17.cat, UT17.lvl, UT17.subcat], id);
                 I.SubItems.Add("Costs " + UT17.Duration);
                 I.ToolTipText = ResearchInfo[UT17.cat, UT17.lvl, UT17.subcat] + " Costs " + UT17.Duration + "  Maintenance " + UT17.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT18;
@@ -246,7 +226,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT18.cat, UT18.lvl, UT18.subcat], id);
                 I.SubItems.Add("Costs " + UT18.Duration);
                 I.ToolTipText = ResearchInfo[UT18.cat, UT18.lvl, UT18.subcat] + " Costs " + UT18.Duration + "  Maintenance " + UT18.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT19;
@@ -263,7 +242,6 @@ namespace Tribes
                         I = lst_Shop.Items.Add(Research[UT19.cat, UT19.lvl, UT19.subcat], id);
                         I.SubItems.Add("Costs " + UT19.Duration);
                         I.ToolTipText = ResearchInfo[UT19.cat, UT19.lvl, UT19.subcat] + " Costs " + UT19.Duration + "  Maintenance " + UT19.Maintenance;
-                        lst_Shop.Items[I.Index] = I;
                     }
                 }
             }
@@ -275,7 +253,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT20.cat, UT20.lvl, UT20.subcat], id);
                 I.SubItems.Add("Costs " + UT20.Duration);
                 I.ToolTipText = ResearchInfo[UT20.cat, UT20.lvl, UT20.subcat] + " Costs " + UT20.Duration + "  Maintenance " + UT20.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT21;
@@ -285,7 +262,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT21.cat, UT21.lvl, UT21.subcat], id);
                 I.SubItems.Add("Costs " + UT21.Duration);
                 I.ToolTipText = ResearchInfo[UT21.cat, UT21.lvl, UT21.subcat] + " Costs " + UT21.Duration + "  Maintenance " + UT21.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT22;
@@ -295,7 +271,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT22.cat, UT22.lvl, UT22.subcat], id);
                 I.SubItems.Add("Costs " + UT22.Duration);
                 I.ToolTipText = ResearchInfo[UT22.cat, UT22.lvl, UT22.subcat] + " Costs " + UT22.Duration + "  Maintenance " + UT22.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT23;
@@ -305,7 +280,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT23.cat, UT23.lvl, UT23.subcat], id);
                 I.SubItems.Add("Costs " + UT23.Duration);
                 I.ToolTipText = ResearchInfo[UT23.cat, UT23.lvl, UT23.subcat] + " Costs " + UT23.Duration + "  Maintenance " + UT23.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT24;
@@ -315,7 +289,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT24.cat, UT24.lvl, UT24.subcat], id);
                 I.SubItems.Add("Costs " + UT24.Duration);
                 I.ToolTipText = ResearchInfo[UT24.cat, UT24.lvl, UT24.subcat] + " Costs " + UT24.Duration + "  Maintenance " + UT24.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT25;
@@ -325,7 +298,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT25.cat, UT25.lvl, UT25.subcat], id);
                 I.SubItems.Add("Costs " + UT25.Duration);
                 I.ToolTipText = ResearchInfo[UT25.cat, UT25.lvl, UT25.subcat] + " Costs " + UT25.Duration + "  Maintenance " + UT25.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT26;
@@ -335,7 +307,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT26.cat, UT26.lvl, UT26.subcat], id);
                 I.SubItems.Add("Costs " + UT26.Duration);
                 I.ToolTipText = ResearchInfo[UT26.cat, UT26.lvl, UT26.subcat] + " Costs " + UT26.Duration + "  Maintenance " + UT26.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT27;
@@ -345,7 +316,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT27.cat, UT27.lvl, UT27.subcat], id);
                 I.SubItems.Add("Costs " + UT27.Duration);
                 I.ToolTipText = ResearchInfo[UT27.cat, UT27.lvl, UT27.subcat] + " Costs " + UT27.Duration + "  Maintenance " + UT27.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT28;
@@ -355,7 +325,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT28.cat, UT28.lvl, UT28.subcat], id);
                 I.SubItems.Add("Costs " + UT28.Duration);
                 I.ToolTipText = ResearchInfo[UT28.cat, UT28.lvl, UT28.subcat] + " Costs " + UT28.Duration + "  Maintenance " + UT28.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT29;
@@ -365,7 +334,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT29.cat, UT29.lvl, UT29.subcat], id);
                 I.SubItems.Add("Costs " + UT29.Duration);
                 I.ToolTipText = ResearchInfo[UT29.cat, UT29.lvl, UT29.subcat] + " Costs " + UT29.Duration + "  Maintenance " + UT29.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT30;
@@ -375,7 +343,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT30.cat, UT30.lvl, UT30.subcat], id);
                 I.SubItems.Add("Costs " + UT30.Duration);
                 I.ToolTipText = ResearchInfo[UT30.cat, UT30.lvl, UT30.subcat] + " Costs " + UT30.Duration + "  Maintenance " + UT30.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             // A is true only for Climate 2 through 7, the climates that terraforming accepts.
@@ -403,7 +370,6 @@ namespace Tribes
                     // 1000. The tooltip repeats the same formula.
                     I.SubItems.Add("Costs " + (UT31.Duration + (P0.Terraformed * 250)));
                     I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + (UT31.Duration + (P0.Terraformed * 250)) + "  Maintenance " + UT31.Maintenance;
-                    lst_Shop.Items[I.Index] = I;
                 }
             }
             id++;
@@ -416,7 +382,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT32.cat, UT32.lvl, UT32.subcat], id);
                 I.SubItems.Add("Costs " + UT32.Duration);
                 I.ToolTipText = ResearchInfo[UT32.cat, UT32.lvl, UT32.subcat] + " Costs " + UT32.Duration + "  Maintenance " + UT32.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT33;
@@ -426,7 +391,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT33.cat, UT33.lvl, UT33.subcat], id);
                 I.SubItems.Add("Costs " + UT33.Duration);
                 I.ToolTipText = ResearchInfo[UT33.cat, UT33.lvl, UT33.subcat] + " Costs " + UT33.Duration + "  Maintenance " + UT33.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT34;
@@ -436,7 +400,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT34.cat, UT34.lvl, UT34.subcat], id);
                 I.SubItems.Add("Costs " + UT34.Duration);
                 I.ToolTipText = ResearchInfo[UT34.cat, UT34.lvl, UT34.subcat] + " Costs " + UT34.Duration + "  Maintenance " + UT34.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT35;
@@ -446,7 +409,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT35.cat, UT35.lvl, UT35.subcat], id);
                 I.SubItems.Add("Costs " + UT35.Duration);
                 I.ToolTipText = ResearchInfo[UT35.cat, UT35.lvl, UT35.subcat] + " Costs " + UT35.Duration + "  Maintenance " + UT35.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT36;
@@ -456,7 +418,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT36.cat, UT36.lvl, UT36.subcat], id);
                 I.SubItems.Add("Costs " + UT36.Duration);
                 I.ToolTipText = ResearchInfo[UT36.cat, UT36.lvl, UT36.subcat] + " Costs " + UT36.Duration + "  Maintenance " + UT36.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT37;
@@ -466,7 +427,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT37.cat, UT37.lvl, UT37.subcat], id);
                 I.SubItems.Add("Costs " + UT37.Duration);
                 I.ToolTipText = ResearchInfo[UT37.cat, UT37.lvl, UT37.subcat] + " Costs " + UT37.Duration + "  Maintenance " + UT37.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT38;
@@ -476,7 +436,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT38.cat, UT38.lvl, UT38.subcat], id);
                 I.SubItems.Add("Costs " + UT38.Duration);
                 I.ToolTipText = ResearchInfo[UT38.cat, UT38.lvl, UT38.subcat] + " Costs " + UT38.Duration + "  Maintenance " + UT38.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
 
@@ -498,7 +457,6 @@ namespace Tribes
                     I = lst_Shop.Items.Add(Research[UT31.cat, UT31.lvl, UT31.subcat], id);
                     I.SubItems.Add("Costs " + UT31.Duration);
                     I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + UT31.Duration + "  Maintenance " + UT31.Maintenance;
-                    lst_Shop.Items[I.Index] = I;
                 }
             }
             id++;
@@ -509,7 +467,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT39.cat, UT39.lvl, UT39.subcat], id);
                 I.SubItems.Add("Costs " + UT39.Duration);
                 I.ToolTipText = ResearchInfo[UT39.cat, UT39.lvl, UT39.subcat] + " Costs " + UT39.Duration + "  Maintenance " + UT39.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT40;
@@ -522,7 +479,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT40.cat, UT40.lvl, UT40.subcat], id);
                 I.SubItems.Add("Costs " + UT40.Duration);
                 I.ToolTipText = ResearchInfo[UT40.cat, UT40.lvl, UT40.subcat] + " Costs " + UT40.Duration + "  Maintenance " + UT40.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             if (TR0.bAndroidResearcher == true && P0.Pop + TC0.iAndroidFarmers + TC0.iAndroidResearchers + TC0.iAndroidWorkers < P0.MaxPop)
@@ -531,7 +487,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT31.cat, UT31.lvl, UT31.subcat], id);
                 I.SubItems.Add("Costs " + UT31.Duration);
                 I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + UT31.Duration + "  Maintenance " + UT31.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             if (TR0.bAndroidWorker == true && P0.Pop + TC0.iAndroidFarmers + TC0.iAndroidResearchers + TC0.iAndroidWorkers < P0.MaxPop)
@@ -540,7 +495,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT31.cat, UT31.lvl, UT31.subcat], id);
                 I.SubItems.Add("Costs " + UT31.Duration);
                 I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + UT31.Duration + "  Maintenance " + UT31.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT41;
@@ -550,7 +504,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT41.cat, UT41.lvl, UT41.subcat], id);
                 I.SubItems.Add("Costs " + UT41.Duration);
                 I.ToolTipText = ResearchInfo[UT41.cat, UT41.lvl, UT41.subcat] + " Costs " + UT41.Duration + "  Maintenance " + UT41.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT42;
@@ -560,7 +513,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT42.cat, UT42.lvl, UT42.subcat], id);
                 I.SubItems.Add("Costs " + UT42.Duration);
                 I.ToolTipText = ResearchInfo[UT42.cat, UT42.lvl, UT42.subcat] + " Costs " + UT42.Duration + "  Maintenance " + UT42.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT43;
@@ -570,7 +522,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT43.cat, UT43.lvl, UT43.subcat], id);
                 I.SubItems.Add("Costs " + UT43.Duration);
                 I.ToolTipText = ResearchInfo[UT43.cat, UT43.lvl, UT43.subcat] + " Costs " + UT43.Duration + "  Maintenance " + UT43.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT44;
@@ -580,7 +531,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT44.cat, UT44.lvl, UT44.subcat], id);
                 I.SubItems.Add("Costs " + UT44.Duration);
                 I.ToolTipText = ResearchInfo[UT44.cat, UT44.lvl, UT44.subcat] + " Costs " + UT44.Duration + "  Maintenance " + UT44.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT45;
@@ -592,7 +542,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT45.cat, UT45.lvl, UT45.subcat], id);
                 I.SubItems.Add("Costs " + UT45.Duration);
                 I.ToolTipText = ResearchInfo[UT45.cat, UT45.lvl, UT45.subcat] + " Costs " + UT45.Duration + "  Maintenance " + UT45.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT46;
@@ -602,7 +551,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT46.cat, UT46.lvl, UT46.subcat], id);
                 I.SubItems.Add("Costs " + UT46.Duration);
                 I.ToolTipText = ResearchInfo[UT46.cat, UT46.lvl, UT46.subcat] + " Costs " + UT46.Duration + "  Maintenance " + UT46.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT47;
@@ -612,7 +560,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT47.cat, UT47.lvl, UT47.subcat], id);
                 I.SubItems.Add("Costs " + UT47.Duration);
                 I.ToolTipText = ResearchInfo[UT47.cat, UT47.lvl, UT47.subcat] + " Costs " + UT47.Duration + "  Maintenance " + UT47.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             if (TR0.bAstroMech == true)
@@ -622,7 +569,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT45.cat, UT45.lvl, UT45.subcat], id);
                 I.SubItems.Add("Costs " + UT45.Duration);
                 I.ToolTipText = ResearchInfo[UT45.cat, UT45.lvl, UT45.subcat] + " Costs " + UT45.Duration + "  Maintenance " + UT45.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT48;
@@ -634,7 +580,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT48.cat, UT48.lvl, UT48.subcat], id);
                 I.SubItems.Add("Costs " + UT48.Duration);
                 I.ToolTipText = ResearchInfo[UT48.cat, UT48.lvl, UT48.subcat] + " Costs " + UT48.Duration + "  Maintenance " + UT48.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT49;
@@ -644,7 +589,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT49.cat, UT49.lvl, UT49.subcat], id);
                 I.SubItems.Add("Costs " + UT49.Duration);
                 I.ToolTipText = ResearchInfo[UT49.cat, UT49.lvl, UT49.subcat] + " Costs " + UT49.Duration + "  Maintenance " + UT49.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             if (TR0.SpaceMonsterCreation > 2)
@@ -653,7 +597,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT31.cat, UT31.lvl, UT31.subcat], id);
                 I.SubItems.Add("Costs " + UT31.Duration);
                 I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + UT31.Duration + "  Maintenance " + UT31.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             if (TR0.SpaceMonsterCreation > 3)
@@ -662,7 +605,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT31.cat, UT31.lvl, UT31.subcat], id);
                 I.SubItems.Add("Costs " + UT31.Duration);
                 I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + UT31.Duration + "  Maintenance " + UT31.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             if (TR0.SpaceMonsterCreation > 4)
@@ -671,7 +613,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT31.cat, UT31.lvl, UT31.subcat], id);
                 I.SubItems.Add("Costs " + UT31.Duration);
                 I.ToolTipText = ResearchInfo[UT31.cat, UT31.lvl, UT31.subcat] + " Costs " + UT31.Duration + "  Maintenance " + UT31.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT50;
@@ -681,7 +622,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT50.cat, UT50.lvl, UT50.subcat], id);
                 I.SubItems.Add("Costs " + UT50.Duration);
                 I.ToolTipText = ResearchInfo[UT50.cat, UT50.lvl, UT50.subcat] + " Costs " + UT50.Duration + "  Maintenance " + UT50.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             // Capitol is offered only while the tribe has none. It uses the fixed name and UT
@@ -692,7 +632,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add("Capitol", id);
                 I.SubItems.Add("Costs " + UT49.Duration);
                 I.ToolTipText = "Capitol: " + UT49.Info + " Costs " + UT49.Duration + "  Maintenance " + UT49.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             // This entry depends on bEmpireStrikeBack alone. It ignores research, buildings and
@@ -703,7 +642,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add("BORG Cube", id);
                 I.SubItems.Add("Costs " + UT48.Duration);
                 I.ToolTipText = "Wave II special " + UT48.Info + " Costs " + UT48.Duration + "  Maintenance " + UT48.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             UpgradeTyp UT51;
@@ -713,7 +651,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add(Research[UT51.cat, UT51.lvl, UT51.subcat], id);
                 I.SubItems.Add("Costs " + UT51.Duration);
                 I.ToolTipText = ResearchInfo[UT51.cat, UT51.lvl, UT51.subcat] + " Costs " + UT51.Duration + "  Maintenance " + UT51.Maintenance;
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
             // Housing is offered while the planet is below MaxPop. Its cost column is left empty
@@ -724,7 +661,6 @@ namespace Tribes
                 I = lst_Shop.Items.Add("Housing", id);
                 I.SubItems.Add("");
                 I.ToolTipText = "Increases the population growth by 25%";
-                lst_Shop.Items[I.Index] = I;
             }
             id++;
 
@@ -740,14 +676,12 @@ namespace Tribes
                     I.ToolTipText = ResearchInfo[4, 1, 0] + " Costs 500";
                     I.SubItems.Add("Costs 500");
                 }
-                lst_Shop.Items[I.Index] = I;
                 I = lst_Shop.Items.Add("Outpost", ShipOffset + 1);
                 // The cost column for outposts, freighters and colony bases is filled only when
                 // the colony has production.
                 if (TC0.Production > 0) { I.SubItems.Add("Costs 100"); }
                 I.Tag = ShipOffset + 1;
                 I.ToolTipText = ResearchInfo[4, 1, 1] + " Costs 100";
-                lst_Shop.Items[I.Index] = I;
                 // Transports require the marine barracks, which is Building[5].
                 if ((bool)TC0.Building[5] == true)
                 {
@@ -755,7 +689,6 @@ namespace Tribes
                     I.Tag = ShipOffset + 2;
                     I.ToolTipText = ResearchInfo[4, 1, 2] + " Costs 100";
                     I.SubItems.Add("Costs 100");
-                    lst_Shop.Items[I.Index] = I;
                 }
             }
             if (TR0.Upgrades[4] > 0)
@@ -764,7 +697,6 @@ namespace Tribes
                 I.Tag = ShipOffset + 3;
                 I.ToolTipText = ResearchInfo[4, 0, 0] + " Costs 50";
                 if (TC0.Production > 0) { I.SubItems.Add("Costs 50"); }
-                lst_Shop.Items[I.Index] = I;
             }
 
             // BB is true when this colony has more than one population and another planet in the
@@ -793,7 +725,6 @@ namespace Tribes
                 // The turn estimate uses integer division, so 200 cost at 30 production shows 6
                 // turns.
                 I.ToolTipText = "Colony Base: Creates a colony on another planet inside the same star system as the building colony.\nCosts " + 200 + "\n" + (int)(200 / (TC0.Production)) + " turns";
-                lst_Shop.Items[I.Index] = I;
             }
             int SC = 0;
             // Custom ship designs need Upgrades 1, 3 and 4 all researched.
@@ -882,7 +813,6 @@ namespace Tribes
                                     // shown with a red background.
                                     if (A2 == true) { I.BackColor = Color.Black; }
                                     else { I.BackColor = Color.Red; }
-                                    lst_Shop.Items[I.Index] = I;
                                     // SC counts only the player's own designs, not shared Creator
                                     // -1 ones. It is stored in ShipTypsAvailable.
                                     if (PP0.Creator == SpNr - 1) { SC++; }
