@@ -834,7 +834,7 @@ namespace Tribes {
 		/// <summary>
 		/// Empty chat text sends no order.
 		/// </summary>
-		private void cmd_AudienceOK_Click(object sender, System.EventArgs e) {
+		public void cmd_AudienceOK_Click(object sender, System.EventArgs e) {
 			if (rac.txt_AudienceChat.Text.Length>0) {
 				AddOrder("PeonChat"+SpNr+";"+(AudienceNr+1)+";"+rac.txt_AudienceChat.Text);
 			}

@@ -654,6 +654,7 @@ namespace Tribes
             this.cmd_AudienceOK.TabIndex = 66;
             this.cmd_AudienceOK.Text = "Chat";
             this.cmd_AudienceOK.UseVisualStyleBackColor = true;
+            this.cmd_AudienceOK.Click += new System.EventHandler(this.cmd_AudienceOK_Click);
             // 
             // pic_Ruler1B
             // 

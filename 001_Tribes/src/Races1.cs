@@ -131,6 +131,12 @@ namespace Tribes
             f.cmd_Audience_Click(sender,e);
         }
 
+        private void cmd_AudienceOK_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.cmd_AudienceOK_Click(sender, e);
+        }
+
        
         private void lst_Audience2_SelectedIndexChanged(object sender, EventArgs e)
         {
