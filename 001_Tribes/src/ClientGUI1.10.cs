@@ -654,7 +654,7 @@ namespace Tribes
 		/// Clearing the selection when the pointer leaves lets the same topic fire
 		/// SelectedIndexChanged again on the next click.
 		/// </summary>
-		private void lst_Research1_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research1_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -664,7 +664,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research2_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research2_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -688,7 +688,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research3_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research3_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -698,7 +698,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research4_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research4_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -719,7 +719,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research5_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research5_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -740,7 +740,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research6_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research6_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -750,7 +750,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research7_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research7_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)
@@ -760,7 +760,7 @@ namespace Tribes
 			}
 		}
 	
-		private void lst_Research8_MouseLeave(object sender, System.EventArgs e)
+		public void lst_Research8_MouseLeave(object sender, System.EventArgs e)
 		{
 			ListView l = (ListView)sender;
 			for(int x = 0 ; x<3 ; x++)

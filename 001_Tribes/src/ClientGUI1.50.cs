@@ -353,16 +353,16 @@ namespace Tribes {
 
         }
 
-        private void pan_Ship_MouseMove(object sender, MouseEventArgs e)
+        public void pan_Ship_MouseMove(object sender, MouseEventArgs e)
         {
 
         }
 
-        private void pan_Audience_MouseMove(object sender, MouseEventArgs e)
+        public void pan_Audience_MouseMove(object sender, MouseEventArgs e)
         {
 
         }
-        private void pan_Leaders_MouseLeave(object sender, EventArgs e)
+        public void pan_Leaders_MouseLeave(object sender, EventArgs e)
         {
 
         }
@@ -386,7 +386,7 @@ namespace Tribes {
         {
 
         }
-        private void pan_Leaders_MouseMove(object sender, MouseEventArgs e)
+        public void pan_Leaders_MouseMove(object sender, MouseEventArgs e)
         {
 
         }

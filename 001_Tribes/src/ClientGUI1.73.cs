@@ -130,25 +130,25 @@ bool StealTech(int t1,int t2,bool troopers)
 	return ret;
 	}
 
-		private void pic_Ruler1_Click(object sender, System.EventArgs e)
+		public void pic_Ruler1_Click(object sender, System.EventArgs e)
 			{
 			PlayMOOSound();
 			ShowRaces();
 			}
-		private void pic_Ruler1B_Click(object sender, System.EventArgs e)
+		public void pic_Ruler1B_Click(object sender, System.EventArgs e)
 			{
 			PlayMOOSound();
 			
 			}
 
-		private void pic_Ruler1B_MouseEnter(object sender, System.EventArgs e)
+		public void pic_Ruler1B_MouseEnter(object sender, System.EventArgs e)
 			{
 			Tribe S1=(Tribe)TR[AudienceNr];
 			tip.SetToolTip(rac.pic_Ruler1B,S1.LeaderName+"\n"+"of the "+S1.TribeName);
 			tip.Active=true;
 			}
 
-		private void pic_Ruler1B_MouseLeave(object sender, System.EventArgs e)
+		public void pic_Ruler1B_MouseLeave(object sender, System.EventArgs e)
 			{
 			tip.Active=false;
 			}
@@ -194,7 +194,7 @@ public void lst_Diplomats_DrawItem(object sender, System.Windows.Forms.DrawListV
 
 			}
 
-private void lst_Diplomats_DrawSubItem(object sender, System.Windows.Forms.DrawListViewSubItemEventArgs e)
+public void lst_Diplomats_DrawSubItem(object sender, System.Windows.Forms.DrawListViewSubItemEventArgs e)
 		{
 	if(e!=null && e.Graphics!=null && e.SubItem.Text.Length>0)
 		e.Graphics.DrawString(e.SubItem.Text,e.SubItem.Font,System.Drawing.Brushes.Orange,e.Bounds.Left+66,e.Bounds.Top);

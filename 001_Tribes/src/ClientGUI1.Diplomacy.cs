@@ -568,7 +568,7 @@ namespace Tribes {
 			PlayMOOSound();
 		}
 
-		private void cmd_AudienceCancel_Click(object sender, System.EventArgs e) {
+		public void cmd_AudienceCancel_Click(object sender, System.EventArgs e) {
 			PlayMOOSound();
 			HideAll();
 
@@ -582,7 +582,7 @@ namespace Tribes {
 			StartAudience(true);
 		}
 
-		private void cmd_War_Click(object sender, System.EventArgs e) {
+		public void cmd_War_Click(object sender, System.EventArgs e) {
 			PlayMOOSoundAction();
 
 			// Order format: PeonDiplomacy + own 1-based number ; target 1-based number ; action.
@@ -590,7 +590,7 @@ namespace Tribes {
 			AddOrder("PeonDiplomacy"+SpNr+";"+(AudienceNr+1)+";"+0);
 		}
 
-		private void cmd_Peace_Click(object sender, System.EventArgs e) {
+		public void cmd_Peace_Click(object sender, System.EventArgs e) {
 			PlayMOOSoundAction();
 
 			AddOrder("PeonDiplomacy"+SpNr+";"+(AudienceNr+1)+";"+1);

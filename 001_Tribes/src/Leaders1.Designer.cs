@@ -88,6 +88,8 @@ namespace Tribes
             this.pan_Leaders.Name = "pan_Leaders";
             this.pan_Leaders.Size = new System.Drawing.Size(638, 228);
             this.pan_Leaders.TabIndex = 86;
+            this.pan_Leaders.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pan_Leaders_MouseMove);
+            this.pan_Leaders.MouseLeave += new System.EventHandler(this.pan_Leaders_MouseLeave);
             // 
             // lst_LeaderColonies
             // 

@@ -37,6 +37,18 @@ namespace Tribes
             frm.lst_LeaderShips_DrawItem(sender, e);
         }
 
+        private void pan_Leaders_MouseMove(object sender, MouseEventArgs e)
+        {
+            ClientGUI1 frm = (ClientGUI1)this.Owner.Owner;
+            frm.pan_Leaders_MouseMove(sender, e);
+        }
+
+        private void pan_Leaders_MouseLeave(object sender, EventArgs e)
+        {
+            ClientGUI1 frm = (ClientGUI1)this.Owner.Owner;
+            frm.pan_Leaders_MouseLeave(sender, e);
+        }
+
         private void lst_Leaders_SelectedIndexChanged(object sender, EventArgs e)
         {
             ClientGUI1 frm = (ClientGUI1)this.Owner.Owner;

@@ -141,6 +141,7 @@ namespace Tribes
             this.lst_Diplomats.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.lst_Diplomats_DrawItem);
             this.lst_Diplomats.SelectedIndexChanged += new System.EventHandler(this.lst_Diplomats_SelectedIndexChanged);
             this.lst_Diplomats.DoubleClick += new System.EventHandler(this.lst_Diplomats_DoubleClick);
+            this.lst_Diplomats.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.lst_Diplomats_DrawSubItem);
             // 
             // columnHeader78
             // 
@@ -437,6 +438,7 @@ namespace Tribes
             this.pic_Ruler1.Size = new System.Drawing.Size(75, 89);
             this.pic_Ruler1.TabIndex = 90;
             this.pic_Ruler1.TabStop = false;
+            this.pic_Ruler1.Click += new System.EventHandler(this.pic_Ruler1_Click);
             // 
             // txt_Diplomacy
             // 
@@ -590,6 +592,7 @@ namespace Tribes
             this.pan_Audience.Size = new System.Drawing.Size(616, 191);
             this.pan_Audience.TabIndex = 111;
             this.pan_Audience.Visible = false;
+            this.pan_Audience.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pan_Audience_MouseMove);
             // 
             // pan_Symp2
             // 
@@ -666,6 +669,9 @@ namespace Tribes
             this.pic_Ruler1B.Size = new System.Drawing.Size(32, 32);
             this.pic_Ruler1B.TabIndex = 73;
             this.pic_Ruler1B.TabStop = false;
+            this.pic_Ruler1B.Click += new System.EventHandler(this.pic_Ruler1B_Click);
+            this.pic_Ruler1B.MouseEnter += new System.EventHandler(this.pic_Ruler1B_MouseEnter);
+            this.pic_Ruler1B.MouseLeave += new System.EventHandler(this.pic_Ruler1B_MouseLeave);
             // 
             // lst_Audience2
             // 
@@ -719,6 +725,7 @@ namespace Tribes
             this.cmd_War.Text = " War";
             this.cmd_War.UseVisualStyleBackColor = false;
             this.cmd_War.Visible = false;
+            this.cmd_War.Click += new System.EventHandler(this.cmd_War_Click);
             // 
             // cmd_AudienceCancel
             // 
@@ -737,6 +744,7 @@ namespace Tribes
             this.cmd_AudienceCancel.Text = "Cancel";
             this.cmd_AudienceCancel.UseVisualStyleBackColor = true;
             this.cmd_AudienceCancel.Visible = false;
+            this.cmd_AudienceCancel.Click += new System.EventHandler(this.cmd_AudienceCancel_Click);
             // 
             // cmd_Peace
             // 
@@ -755,6 +763,7 @@ namespace Tribes
             this.cmd_Peace.Text = "Peace";
             this.cmd_Peace.UseVisualStyleBackColor = false;
             this.cmd_Peace.Visible = false;
+            this.cmd_Peace.Click += new System.EventHandler(this.cmd_Peace_Click);
             // 
             // pic_Ruler2B
             // 

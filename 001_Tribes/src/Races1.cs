@@ -138,6 +138,60 @@ namespace Tribes
         }
 
        
+        private void cmd_War_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.cmd_War_Click(sender, e);
+        }
+
+        private void cmd_Peace_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.cmd_Peace_Click(sender, e);
+        }
+
+        private void cmd_AudienceCancel_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.cmd_AudienceCancel_Click(sender, e);
+        }
+
+        private void pic_Ruler1_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.pic_Ruler1_Click(sender, e);
+        }
+
+        private void pic_Ruler1B_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.pic_Ruler1B_Click(sender, e);
+        }
+
+        private void pic_Ruler1B_MouseEnter(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.pic_Ruler1B_MouseEnter(sender, e);
+        }
+
+        private void pic_Ruler1B_MouseLeave(object sender, EventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.pic_Ruler1B_MouseLeave(sender, e);
+        }
+
+        private void lst_Diplomats_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.lst_Diplomats_DrawSubItem(sender, e);
+        }
+
+        private void pan_Audience_MouseMove(object sender, MouseEventArgs e)
+        {
+            ClientGUI1 f = (ClientGUI1)Owner.Owner;
+            f.pan_Audience_MouseMove(sender, e);
+        }
+
         private void lst_Audience2_SelectedIndexChanged(object sender, EventArgs e)
         {
             ClientGUI1 f = (ClientGUI1)Owner.Owner;

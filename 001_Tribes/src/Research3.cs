@@ -219,6 +219,46 @@ namespace Tribes
 			lst_Research_Click(7, sender, e, bdblclk: true);
 		}
 
+		private void lst_Research1_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research1_MouseLeave(sender, e);
+		}
+
+		private void lst_Research2_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research2_MouseLeave(sender, e);
+		}
+
+		private void lst_Research3_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research3_MouseLeave(sender, e);
+		}
+
+		private void lst_Research4_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research4_MouseLeave(sender, e);
+		}
+
+		private void lst_Research5_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research5_MouseLeave(sender, e);
+		}
+
+		private void lst_Research6_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research6_MouseLeave(sender, e);
+		}
+
+		private void lst_Research7_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research7_MouseLeave(sender, e);
+		}
+
+		private void lst_Research8_MouseLeave(object sender, EventArgs e)
+		{
+			((ClientGUI1)Owner.Owner).lst_Research8_MouseLeave(sender, e);
+		}
+
 		private void lst_Research1_Click(object sender, EventArgs e)
 		{
 			lst_Research_Click(0, sender, e, bdblclk: false);
@@ -432,6 +472,7 @@ namespace Tribes
 			this.lst_Research1.SelectedIndexChanged += new System.EventHandler(lst_Research1_SelectedIndexChanged);
 			this.lst_Research1.DoubleClick += new System.EventHandler(lst_Research1_DoubleClick);
 			this.lst_Research1.Click += new System.EventHandler(lst_Research1_Click);
+			this.lst_Research1.MouseLeave += new System.EventHandler(lst_Research1_MouseLeave);
 			this.lbl_Research2Cost.AutoSize = true;
 			this.lbl_Research2Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research2Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -483,6 +524,7 @@ namespace Tribes
 			this.lst_Research2.SelectedIndexChanged += new System.EventHandler(lst_Research2_SelectedIndexChanged);
 			this.lst_Research2.DoubleClick += new System.EventHandler(lst_Research2_DoubleClick);
 			this.lst_Research2.Click += new System.EventHandler(lst_Research2_Click);
+			this.lst_Research2.MouseLeave += new System.EventHandler(lst_Research2_MouseLeave);
 			this.lbl_Research3Cost.AutoSize = true;
 			this.lbl_Research3Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research3Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -534,6 +576,7 @@ namespace Tribes
 			this.lst_Research3.SelectedIndexChanged += new System.EventHandler(lst_Research3_SelectedIndexChanged);
 			this.lst_Research3.DoubleClick += new System.EventHandler(lst_Research3_DoubleClick);
 			this.lst_Research3.Click += new System.EventHandler(lst_Research3_Click);
+			this.lst_Research3.MouseLeave += new System.EventHandler(lst_Research3_MouseLeave);
 			this.lbl_Research4Cost.AutoSize = true;
 			this.lbl_Research4Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research4Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -585,6 +628,7 @@ namespace Tribes
 			this.lst_Research4.SelectedIndexChanged += new System.EventHandler(lst_Research4_SelectedIndexChanged);
 			this.lst_Research4.DoubleClick += new System.EventHandler(lst_Research4_DoubleClick);
 			this.lst_Research4.Click += new System.EventHandler(lst_Research4_Click);
+			this.lst_Research4.MouseLeave += new System.EventHandler(lst_Research4_MouseLeave);
 			this.lbl_Research5Cost.AutoSize = true;
 			this.lbl_Research5Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research5Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -636,6 +680,7 @@ namespace Tribes
 			this.lst_Research5.SelectedIndexChanged += new System.EventHandler(lst_Research5_SelectedIndexChanged);
 			this.lst_Research5.DoubleClick += new System.EventHandler(lst_Research5_DoubleClick);
 			this.lst_Research5.Click += new System.EventHandler(lst_Research5_Click);
+			this.lst_Research5.MouseLeave += new System.EventHandler(lst_Research5_MouseLeave);
 			this.lbl_Research6Cost.AutoSize = true;
 			this.lbl_Research6Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research6Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -687,6 +732,7 @@ namespace Tribes
 			this.lst_Research6.SelectedIndexChanged += new System.EventHandler(lst_Research6_SelectedIndexChanged);
 			this.lst_Research6.DoubleClick += new System.EventHandler(lst_Research6_DoubleClick);
 			this.lst_Research6.Click += new System.EventHandler(lst_Research6_Click);
+			this.lst_Research6.MouseLeave += new System.EventHandler(lst_Research6_MouseLeave);
 			this.lbl_Research7Cost.AutoSize = true;
 			this.lbl_Research7Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research7Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -738,6 +784,7 @@ namespace Tribes
 			this.lst_Research7.SelectedIndexChanged += new System.EventHandler(lst_Research7_SelectedIndexChanged);
 			this.lst_Research7.DoubleClick += new System.EventHandler(lst_Research7_DoubleClick);
 			this.lst_Research7.Click += new System.EventHandler(lst_Research7_Click);
+			this.lst_Research7.MouseLeave += new System.EventHandler(lst_Research7_MouseLeave);
 			this.lbl_Research8Cost.AutoSize = true;
 			this.lbl_Research8Cost.BackColor = System.Drawing.Color.Transparent;
 			this.lbl_Research8Cost.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
@@ -789,6 +836,7 @@ namespace Tribes
 			this.lst_Research8.SelectedIndexChanged += new System.EventHandler(lst_Research8_SelectedIndexChanged);
 			this.lst_Research8.DoubleClick += new System.EventHandler(lst_Research8_DoubleClick);
 			this.lst_Research8.Click += new System.EventHandler(lst_Research8_Click);
+			this.lst_Research8.MouseLeave += new System.EventHandler(lst_Research8_MouseLeave);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackgroundImage = Tribes.Properties.Resources.research24e;

@@ -160,6 +160,62 @@ namespace Tribes
             mygui.lst_Weapons_MouseDown(sender, e);
         }
 
+        private void cmd_Wait_Click(object sender, EventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.cmd_Wait_Click(sender, e);
+        }
+
+        private void lst_ShipRank_MouseEnter(object sender, EventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.lst_ShipRank_MouseEnter(sender, e);
+        }
+
+        private void lst_ShipRank_MouseLeave(object sender, EventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.lst_ShipRank_MouseLeave(sender, e);
+        }
+
+        private void chk_ShipFollow_MouseEnter(object sender, EventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.chk_ShipFollow_MouseEnter(sender, e);
+        }
+
+        private void chk_ShipFollow_MouseLeave(object sender, EventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.chk_ShipFollow_MouseLeave(sender, e);
+        }
+
+        private void lst_Weapons_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.lst_Weapons_DrawSubItem(sender, e);
+        }
+
+        private void pan_Ship_MouseMove(object sender, MouseEventArgs e)
+        {
+            ClientGUI1 mygui;
+
+            mygui = (ClientGUI1)this.Owner.Owner;
+            mygui.pan_Ship_MouseMove(sender, e);
+        }
+
         private void lst_Weapons_Click(object sender, EventArgs e)
         {
             ClientGUI1 mygui;
@@ -387,6 +443,7 @@ namespace Tribes
             this.pan_Ship.Size = new System.Drawing.Size(642, 129);
             this.pan_Ship.TabIndex = 52;
             this.pan_Ship.Paint += new System.Windows.Forms.PaintEventHandler(this.pan_Ship_Paint);
+            this.pan_Ship.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pan_Ship_MouseMove);
             // 
             // lst_ShipRank
             // 
@@ -410,6 +467,8 @@ namespace Tribes
             this.lst_ShipRank.TileSize = new System.Drawing.Size(16, 16);
             this.lst_ShipRank.UseCompatibleStateImageBehavior = false;
             this.lst_ShipRank.View = System.Windows.Forms.View.List;
+            this.lst_ShipRank.MouseEnter += new System.EventHandler(this.lst_ShipRank_MouseEnter);
+            this.lst_ShipRank.MouseLeave += new System.EventHandler(this.lst_ShipRank_MouseLeave);
             // 
             // columnHeader50
             // 
@@ -538,6 +597,8 @@ namespace Tribes
             this.chk_ShipFollow.TabIndex = 65;
             this.chk_ShipFollow.UseVisualStyleBackColor = true;
             this.chk_ShipFollow.Visible = false;
+            this.chk_ShipFollow.MouseEnter += new System.EventHandler(this.chk_ShipFollow_MouseEnter);
+            this.chk_ShipFollow.MouseLeave += new System.EventHandler(this.chk_ShipFollow_MouseLeave);
             // 
             // pic_EnemyShipLifeBar2
             // 
@@ -914,6 +975,7 @@ namespace Tribes
             this.cmd_Wait.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmd_Wait.UseVisualStyleBackColor = false;
             this.cmd_Wait.Visible = false;
+            this.cmd_Wait.Click += new System.EventHandler(this.cmd_Wait_Click);
             // 
             // txt_ShipLeader
             // 
@@ -956,6 +1018,7 @@ namespace Tribes
             this.lst_Weapons.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lst_Weapons_MouseClick);
             this.lst_Weapons.MouseDown += new System.Windows.Forms.MouseEventHandler(this.lst_Weapons_MouseDown);
             this.lst_Weapons.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.lst_Weapons_DrawItem);
+            this.lst_Weapons.DrawSubItem += new System.Windows.Forms.DrawListViewSubItemEventHandler(this.lst_Weapons_DrawSubItem);
             this.lst_Weapons.SelectedIndexChanged += new System.EventHandler(this.lst_Weapons_SelectedIndexChanged);
             this.lst_Weapons.Click += new System.EventHandler(this.lst_Weapons_Click);
             // 

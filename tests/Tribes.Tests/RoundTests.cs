@@ -249,13 +249,15 @@ namespace Tribes.Tests
 		[Fact]
 		public void LastTribeStandingWinsTheGalaxy()
 		{
-			int pirates = host.Get(c => c.Universe.Players - 1);
+			int pirates = host.Get(c => c.Universe.Players - 1), npc = host.Get(c => c.SpAnz);
+			host.Do(c => c.AddOrder("PeonDiplomacy" + (npc + 1) + ";" + c.SpNr + ";17")); // the computer player capitulates to us
+			Assert.True(host.WaitUntil(c => ((ClientGUI1.Tribe)c.TR[npc]).bGameOver, 20), "the computer player falls");
+			Assert.Equal(10, host.Get(c => c.Phase)); // the pirates are left
 			Paused(c =>
 			{
 				c.DeathStarDestroyed = c.bFinalWave = true; // as the Death Star's end and the final wave leave them
 				var p = (ClientGUI1.Tribe)c.TR[pirates];
-				for (int i = 0; i < p.TownCenter.Count; i++) { var tc = (ClientGUI1.TC)p.TownCenter[i]; tc.Live = 0; p.TownCenter[i] = tc; } // the last pirate bases fall
-				c.AddOrder("PeonDiplomacy" + (c.SpAnz + 1) + ";" + c.SpNr + ";17"); // and the computer player capitulates to us
+				for (int i = 0; i < p.TownCenter.Count; i++) { var tc = (ClientGUI1.TC)p.TownCenter[i]; tc.Live = 0; p.TownCenter[i] = tc; } // and the last pirate bases fall
 			});
 			Assert.True(host.WaitUntil(c => c.Phase > 10, 20), "WorkTC: phase 11 when the own tribe is the last one");
 			Assert.True(host.WaitUntil(c =>

@@ -99,6 +99,9 @@ namespace Tribes.Tests
 				Assert.Equal(c.Research[2, t.Upgrades[2], 0], c.r3.lst_Research3.Items[0].Text.TrimStart('+'));
 				Raise(c.r3.lst_Research3, "OnClick", EventArgs.Empty); // nothing selected: no order, the window stays
 				Assert.True(c.r3.Visible);
+				c.r3.lst_Research3.Items[1].Selected = true;
+				Raise(c.r3.lst_Research3, "OnMouseLeave", EventArgs.Empty); // leaving the list drops the choice
+				Assert.Empty(c.r3.lst_Research3.SelectedItems);
 				c.r3.lst_Research3.Items[2].Selected = true;
 				Raise(c.r3.lst_Research3, "OnClick", EventArgs.Empty);
 				Assert.False(c.r3.Visible);
