@@ -1123,8 +1123,9 @@ namespace Tribes
 		/// </summary>
 		public void CreateEmptySpace()
 		{
-			// A new Random is created on every call, so the layout differs between calls.
-			Random random = new Random();
+			// Seeded with the game's seed: GenerateGalaxy counts these stars when it places cosmic
+			// objects, so every client must lay out the same ones.
+			Random random = new Random(Seed);
 			for (int i = 0; i < this.gameBoard.GetLength(0); i++)
 			{
 				for (int j = 0; j < this.gameBoard.GetLength(1); j++)

@@ -374,9 +374,8 @@ namespace Tribes.Tests
 			Assert.False(p.Get(c => box.Visible));
 		}
 
-		/// <summary>host and join a game of two and go to its rounds; false if the two fell out of step at the start (the
-		/// server answers Stop to differing random counters: seen in about one start of five, not yet explained)</summary>
-		static bool Start(ClientHost a, ClientHost b)
+		/// <summary>host and join a game of two and go to its rounds (the server answers Stop to differing random counters)</summary>
+		static void Start(ClientHost a, ClientHost b)
 		{
 			Assert.True(a.WaitUntil(c => c.Step > 60) && b.WaitUntil(c => c.Step > 60), "start panels");
 			a.Do(c =>
@@ -395,38 +394,30 @@ namespace Tribes.Tests
 			a.Do(c => c.NG.cmd_NewGameAccept.PerformClick());
 			Pass(a, 0, 1, "Alice");
 			Pass(b, 1, 2, "Bob");
-			if (a.WaitUntil(c => c.Phase == 10 && c.Round > 2, 60) && b.WaitUntil(c => c.Phase == 10 && c.Round > 2, 30)) return true;
-			Assert.True(a.Get(c => c.bPause) && b.Get(c => c.bPause) && a.Get(c => c.randctr) != b.Get(c => c.randctr), "rounds");
-			return false;
+			Assert.True(a.WaitUntil(c => c.Phase == 10 && c.Round > 2, 60) && b.WaitUntil(c => c.Phase == 10 && c.Round > 2, 30), "the two run their rounds in step");
 		}
 
 		[Fact]
 		public void ChatLinesReachTheOtherPlayer()
 		{
-			for (int tries = 2; ; tries--)
+			ServerHost.WaitFor(false);
+			using (var a = new ClientHost())
+			using (var b = new ClientHost(a))
 			{
-				ServerHost.WaitFor(false);
-				using (var a = new ClientHost())
-				using (var b = new ClientHost(a))
-				{
-					bool started = Start(a, b);
-					if (!started && tries > 1) continue;
-					Assert.True(started, "the game runs");
-					string alice = a.Get(c => ((ClientGUI1.Tribe)c.TR[0]).TribeName), bob = b.Get(c => ((ClientGUI1.Tribe)c.TR[1]).TribeName);
-					Chat(a, "hello Bob", false);
-					DiplomacyTests.Said(b, "Alice of the " + alice + " says: hello Bob");
-					DiplomacyTests.Said(a, "You say hello Bob to Bob of the " + bob);
-					Chat(b, "hi Alice", true);
-					DiplomacyTests.Said(a, "Bob of the " + bob + " says: hi Alice");
-					Chat(a, "ok;qxz", false); // a ';' ends the order's text field: the rest is lost
-					DiplomacyTests.Said(b, "Alice of the " + alice + " says: ok");
-					Assert.DoesNotContain("qxz", b.Get(DiplomacyTests.Msgs));
-					DiplomacyTests.Strip(b, 2); // the audience's chat line to a race chosen in the races window
-					b.Do(c => { c.rac.lst_Diplomats.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 0).Selected = true; c.rac.txt_AudienceChat.Text = "psst";
-						DiplomacyTests.Raise(c.rac.cmd_AudienceOK, "OnClick", EventArgs.Empty); });
-					DiplomacyTests.Said(a, "Bob of the " + bob + " says: psst");
-					return;
-				}
+				Start(a, b);
+				string alice = a.Get(c => ((ClientGUI1.Tribe)c.TR[0]).TribeName), bob = b.Get(c => ((ClientGUI1.Tribe)c.TR[1]).TribeName);
+				Chat(a, "hello Bob", false);
+				DiplomacyTests.Said(b, "Alice of the " + alice + " says: hello Bob");
+				DiplomacyTests.Said(a, "You say hello Bob to Bob of the " + bob);
+				Chat(b, "hi Alice", true);
+				DiplomacyTests.Said(a, "Bob of the " + bob + " says: hi Alice");
+				Chat(a, "ok;qxz", false); // a ';' ends the order's text field: the rest is lost
+				DiplomacyTests.Said(b, "Alice of the " + alice + " says: ok");
+				Assert.DoesNotContain("qxz", b.Get(DiplomacyTests.Msgs));
+				DiplomacyTests.Strip(b, 2); // the audience's chat line to a race chosen in the races window
+				b.Do(c => { c.rac.lst_Diplomats.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 0).Selected = true; c.rac.txt_AudienceChat.Text = "psst";
+					DiplomacyTests.Raise(c.rac.cmd_AudienceOK, "OnClick", EventArgs.Empty); });
+				DiplomacyTests.Said(a, "Bob of the " + bob + " says: psst");
 			}
 		}
 	}
