@@ -372,48 +372,54 @@ namespace Tribes.Tests
 		[Fact]
 		public void Job15_ShipAttacksAMonsterAndTheBattleIsKept()
 		{
-			// a new scout from the home planet's yard
+			// a new scout from the home planet's yard; another one when pirates on the way destroy it before it can fire
 			Speed(8);
 			var home = h.Get(Home);
 			int typ = h.Get(c => L<Peon>(Me(c).P).First(p => p.Typ > 4 && ((PeonTyp)c.PT[p.Typ]).Engines > 0).Typ);
-			int[] alive = h.Get(c => Own(c).Where(i => P(c, i).Live > 0).ToArray());
-			Func<ClientGUI1, int> built = c => Own(c).Where(i => P(c, i).Live > 0 && P(c, i).Typ == typ && !alive.Contains(i)).DefaultIfEmpty(-1).First();
-			h.Do(c => c.AddOrder("PeonCreate" + c.SpNr + ";1;" + (typ + 1)));
-			Speed(1);
-			Wait(c => built(c) >= 0, 30);
-			int s = h.Get(built);
-			Speed(8);
 			Func<ClientGUI1, int, Thing> th = (c, i) => (Thing)c.T[i];
-			// a near and weak monster
-			int m = h.Get(c => Enumerable.Range(0, c.T.Count).Where(i => th(c, i).Typ < 6 && th(c, i).Amount > 5)
-				.OrderBy(i => Math.Abs(th(c, i).X - home.X) + Math.Abs(th(c, i).Y - home.Y) + 15 * th(c, i).Typ).First());
-			Func<ClientGUI1, Point> mob = c => new Point(th(c, m).X, th(c, m).Y);
-			// a right-click on the monster before the ship is picked sends nothing
-			var at = h.Get(mob);
-			Center(at.X, at.Y);
-			Click(c => At(c, mob(c).X, mob(c).Y), Right);
-			Rounds(2);
-			Assert.Equal(1, h.Get(c => P(c, s).Status));
-			// picked on the map, it goes on the offensive and is sent against the monster
-			at = h.Get(c => Pt(P(c, s)));
-			Aim(at.X, at.Y, Left);
-			h.Do(c => c.shi.cb_Stance.SelectedIndex = 3);
-			at = h.Get(mob);
-			Center(at.X, at.Y);
-			Click(c => At(c, mob(c).X, mob(c).Y), Right);
-			Wait(c => P(c, s).Status == 103 && P(c, s).EnemyPeon == m);
-
-			// it flies there and fights; struck, it loses armour before structure, until it is destroyed
-			int hp = h.Get(c => P(c, s).StructuredRemained), r0 = h.Get(c => c.Round), amount = h.Get(c => th(c, m).Amount);
+			int s = -1, m = -1, r0 = 0;
 			bool fired = false, armourFirst = true;
-			Speed(5); // slow enough that a reload or a shot in flight is seen
-			Wait(c =>
+			Func<ClientGUI1, Point> mob = c => new Point(th(c, m).X, th(c, m).Y);
+			for (int attempt = 0; !fired && attempt < 3; attempt++)
 			{
-				var p = P(c, s);
-				fired |= th(c, m).Amount < amount || L<Weapon>(p.Weapon).Any(w => w.Reload > 0) || L<Shot>(c.S).Any(x => x.spOwn == c.SpNr - 1 && x.peOwn == s);
-				armourFirst &= p.StructuredRemained == hp || p.ArmorRemained <= 0;
-				return p.Live <= -98;
-			}, 60);
+				int[] alive = h.Get(c => Own(c).Where(i => P(c, i).Live > 0).ToArray());
+				Func<ClientGUI1, int> built = c => Own(c).Where(i => P(c, i).Live > 0 && P(c, i).Typ == typ && !alive.Contains(i)).DefaultIfEmpty(-1).First();
+				h.Do(c => c.AddOrder("PeonCreate" + c.SpNr + ";1;" + (typ + 1)));
+				Speed(1);
+				Wait(c => built(c) >= 0, 30);
+				s = h.Get(built);
+				Speed(8);
+				// a near and weak monster
+				m = h.Get(c => Enumerable.Range(0, c.T.Count).Where(i => th(c, i).Typ < 6 && th(c, i).Amount > 5)
+					.OrderBy(i => Math.Abs(th(c, i).X - home.X) + Math.Abs(th(c, i).Y - home.Y) + 15 * th(c, i).Typ).First());
+				// a right-click on the monster before the ship is picked sends nothing
+				var at = h.Get(mob);
+				Center(at.X, at.Y);
+				Click(c => At(c, mob(c).X, mob(c).Y), Right);
+				Rounds(2);
+				Assert.Equal(1, h.Get(c => P(c, s).Status));
+				// picked on the map, it goes on the offensive and is sent against the monster
+				at = h.Get(c => Pt(P(c, s)));
+				Aim(at.X, at.Y, Left);
+				h.Do(c => c.shi.cb_Stance.SelectedIndex = 3);
+				at = h.Get(mob);
+				Center(at.X, at.Y);
+				Click(c => At(c, mob(c).X, mob(c).Y), Right);
+				Wait(c => P(c, s).Status == 103 && P(c, s).EnemyPeon == m);
+
+				// it flies there and fights; struck, it loses armour before structure, until it is destroyed
+				int hp = h.Get(c => P(c, s).StructuredRemained), amount = h.Get(c => th(c, m).Amount);
+				r0 = h.Get(c => c.Round);
+				fired = false; armourFirst = true;
+				Speed(5); // slow enough that a reload or a shot in flight is seen
+				Wait(c =>
+				{
+					var p = P(c, s);
+					fired |= th(c, m).Amount < amount || L<Weapon>(p.Weapon).Any(w => w.Reload > 0) || L<Shot>(c.S).Any(x => x.spOwn == c.SpNr - 1 && x.peOwn == s);
+					armourFirst &= p.StructuredRemained == hp || p.ArmorRemained <= 0;
+					return p.Live <= -98;
+				}, 60);
+			}
 			Speed(8);
 			Assert.True(fired, "it fired: " + h.Get(Msgs));
 			Assert.True(armourFirst, "armour is struck first");
