@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
@@ -47,7 +48,7 @@ namespace Tribes.Tests
 		void Speed(int v) => h.Do(c => F<TrackBar>(c, "trackBar_Time").Value = v);
 		float Zoom(Action<ClientGUI1> a) => h.Get(c => { a(c); return c.zoomFactor; });
 		static void Press(ClientGUI1 c, string pic) => Raise(F<Control>(c, pic), "OnClick", EventArgs.Empty);
-		void Wait(Func<ClientGUI1, bool> f, int s = 10, Func<ClientGUI1, string> why = null) => Assert.True(h.WaitUntil(f, s), why == null ? null : h.Get(why));
+		void Wait(Func<ClientGUI1, bool> f, int s = 10, Func<ClientGUI1, string> why = null, [CallerLineNumber] int line = 0) => Assert.True(h.WaitUntil(f, s), "line " + line + (why == null ? "" : ": " + h.Get(why)));
 		void Rounds(int n) { int r = h.Get(c => c.Round); Wait(c => c.Round >= r + n); }
 		static int[] Tags(ClientGUI1 c) => c.col.lst_Colonies.Items.Cast<ListViewItem>().Select(i => (int)i.Tag).ToArray();
 
@@ -262,7 +263,10 @@ namespace Tribes.Tests
 			// beside the home planet: the ship goes there and finds it colonized
 			Center(home.X, home.Y);
 			var next = h.Get(c => Enumerable.Range(0, 9).Select(i => new Point(home.X + i % 3 - 1, home.Y + i / 3 - 1))
-				.First(t => Free(c, t) && Beside(c, t.X, t.Y) == new Point(home.X, home.Y)));
+				.Where(t => t != Pt(P(c, k)) && Planets(c).All(p => p.X != t.X || p.Y != t.Y) && Beside(c, t.X, t.Y) == new Point(home.X, home.Y))
+				.OrderBy(t => Free(c, t) ? 0 : 1).First());
+			h.Do(c => { foreach (int i in Own(c).Where(i => P(c, i).Live > 0 && Pt(P(c, i)) == next)) Move(c, i, new Point(next.X - 4, next.Y - 4)); }); // a ship parked there goes
+			Wait(c => Free(c, next), 20);
 			Click(next.X, next.Y, Right);
 			Wait(c => Cockpit(c).Contains("Prepare landing on " + home.Name));
 			Speed(1);
@@ -273,7 +277,7 @@ namespace Tribes.Tests
 			// a free planet in reach: the ship becomes a colony, which the colony list shows
 			Aim(near.X, near.Y, Right);
 			Speed(1);
-			Wait(c => L<TC>(Me(c).TownCenter).Any(t => t.Name == near.Name && t.Live > 0), 30);
+			Wait(c => L<TC>(Me(c).TownCenter).Any(t => t.Name == near.Name && t.Live > 0), 30, c => near.Name + " " + near.X + "," + near.Y + " ship " + P(c, k).X + "," + P(c, k).Y + " to " + To(P(c, k)) + " st " + P(c, k).Status + " live " + P(c, k).Live + " | " + Cockpit(c) + " | " + Msgs(c));
 			Speed(8);
 			Assert.Contains("New Colony on " + near.Name, h.Get(Msgs));
 			Assert.True(h.Get(c => P(c, k).Live <= 0));
@@ -330,7 +334,8 @@ namespace Tribes.Tests
 			// passive, so that it leaves the monsters alone meanwhile
 			h.Do(c => c.shi.cb_Stance.SelectedIndex = 4);
 			Wait(c => P(c, k).Stance == 4);
-			var to = h.Get(c => new Point(P(c, k).X + 3, P(c, k).Y - 3));
+			var to = h.Get(c => new[] { 3, -3 }.SelectMany(x => new[] { new Point(P(c, k).X + x, P(c, k).Y - 3), new Point(P(c, k).X + x, P(c, k).Y + 3) })
+				.First(t => Free(c, t) && Free(c, new Point(t.X + 2, t.Y)))); // empty tiles for the move and the waypoint
 			Func<ClientGUI1, bool> idle = c => P(c, k).WP.Count == 0 && Pt(P(c, k)) == To(P(c, k));
 			Click(to.X, to.Y, Right);
 			Wait(c => To(P(c, k)) == to && Cockpit(c).Contains("New coordinates"));
@@ -347,11 +352,14 @@ namespace Tribes.Tests
 			Rounds(2);
 			Assert.NotEqual(d, h.Get(c => To(P(c, k))));
 
+			var back = h.Get(c => Pt(P(c, k)));
+			Aim(back.X, back.Y, Left); // the ship window again, whatever the far click picked
+			Wait(c => c.ListMode == 4 && c.PENR == k && idle(c));
 			int dir = h.Get(c => P(c, k).Dir);
 			h.Do(c => c.shi.cmd_ShipLeft.PerformClick());
-			Wait(c => P(c, k).Dir == (dir + 1) % 8 && Cockpit(c).Contains("Turn left"));
+			Wait(c => P(c, k).Dir == (dir + 1) % 8 && Cockpit(c).Contains("Turn left"), 10, c => P(c, k).Dir + " " + dir + " " + Cockpit(c));
 			h.Do(c => c.shi.cmd_ShipRight.PerformClick());
-			Wait(c => P(c, k).Dir == dir && Cockpit(c).Contains("Turn right"));
+			Wait(c => P(c, k).Dir == dir && Cockpit(c).Contains("Turn right"), 10, c => P(c, k).Dir + " " + dir + " " + Cockpit(c));
 			// weapons: a click on a row switches that weapon; below the last row switches none
 			Func<ClientGUI1, bool> off = c => ((Weapon)P(c, k).Weapon[0]).bDisabled;
 			h.Do(c => Raise(c.shi.lst_Weapons, "OnMouseDown", new MouseEventArgs(Left, 1, 5, 3, 0)));
