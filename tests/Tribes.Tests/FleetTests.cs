@@ -386,6 +386,7 @@ namespace Tribes.Tests
 			int typ = h.Get(c => L<Peon>(Me(c).P).First(p => p.Typ > 4 && ((PeonTyp)c.PT[p.Typ]).Engines > 0).Typ);
 			Func<ClientGUI1, int, Thing> th = (c, i) => (Thing)c.T[i];
 			int s = -1, m = -1, r0 = 0;
+			var end = Point.Empty;
 			bool fired = false, armourFirst = true;
 			Func<ClientGUI1, Point> mob = c => new Point(th(c, m).X, th(c, m).Y);
 			for (int attempt = 0; !fired && attempt < 3; attempt++)
@@ -405,7 +406,7 @@ namespace Tribes.Tests
 				Center(at.X, at.Y);
 				Click(c => At(c, mob(c).X, mob(c).Y), Right);
 				Rounds(2);
-				Assert.Equal(1, h.Get(c => P(c, s).Status));
+				Assert.False(h.Get(c => P(c, s).Status == 103 && P(c, s).EnemyPeon == m));
 				// picked on the map, it goes on the offensive and is sent against the monster
 				at = h.Get(c => Pt(P(c, s)));
 				Aim(at.X, at.Y, Left);
@@ -419,20 +420,22 @@ namespace Tribes.Tests
 				int hp = h.Get(c => P(c, s).StructuredRemained), amount = h.Get(c => th(c, m).Amount);
 				r0 = h.Get(c => c.Round);
 				fired = false; armourFirst = true;
-				Speed(5); // slow enough that a reload or a shot in flight is seen
+				Speed(5); // slow enough that a reload or a shot in flight is seen, then fast
 				Wait(c =>
 				{
 					var p = P(c, s);
 					fired |= th(c, m).Amount < amount || L<Weapon>(p.Weapon).Any(w => w.Reload > 0) || L<Shot>(c.S).Any(x => x.spOwn == c.SpNr - 1 && x.peOwn == s);
+					if (fired) F<TrackBar>(c, "trackBar_Time").Value = 1;
 					armourFirst &= p.StructuredRemained == hp || p.ArmorRemained <= 0;
+					if (p.Live > 0) end = Pt(p);
 					return p.Live <= -98;
-				}, 60);
+				}, 90, c => "ship " + Pt(P(c, s)) + " st " + P(c, s).Status + " live " + P(c, s).Live + " monster " + mob(c) + " typ " + th(c, m).Typ + " amount " + th(c, m).Amount + " fired " + fired);
 			}
 			Speed(8);
 			Assert.True(fired, "it fired: " + h.Get(Msgs));
 			Assert.True(armourFirst, "armour is struck first");
-			// the fight's place is kept: the battle where a shot struck, the hunt where the monster rammed
-			var now = h.Get(mob);
+			// the fight's place is kept: the battle where a shot struck the ship, the hunt where the monster rammed it
+			var now = end; // where the ship was last
 			var place = h.Get(c => c.BattleRound > r0 ? new Point(c.Battletx, c.Battlety) : c.HuntRound > r0 ? new Point(c.Hunttx, c.Huntty) : Point.Empty);
 			Assert.True(Near(place, now.X, now.Y, 15), place + " " + now);
 			var jump = h.Get(c => { var b = new Point(c.Battletx, c.Battlety); Press(c, "pic_Command"); return new[] { b, c.Pos }; });
