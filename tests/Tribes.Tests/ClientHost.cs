@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -56,6 +57,16 @@ namespace Tribes.Tests
 			Client = first.Get(c => { var f = new ClientGUI1(); f.Show(); return f; });
 		}
 
+		/// <summary>raises an event of a control or form as the player's input does (PictureBoxes and labels have no PerformClick)</summary>
+		public static void Raise(object o, string on, EventArgs e = null)
+		{
+			e = e ?? EventArgs.Empty;
+			o.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(o, new object[] { e });
+		}
+		public static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
+		/// <summary>the shown messages, newest first, with the parts AddMsg splits long lines into joined again</summary>
+		public static string Msg(ClientGUI1 c) => string.Concat(Enumerable.Range(0, c.Msg.Count).Select(i => ((ClientGUI1.MsgTyp)c.Msg[i]).Text));
+
 		public bool Running => ui.IsAlive && !Client.IsDisposed;
 		/// <summary>whether the program's message loop ends within the given seconds</summary>
 		public bool Ends(int seconds) => ui.Join(seconds * 1000);
@@ -74,6 +85,20 @@ namespace Tribes.Tests
 				Thread.Sleep(100);
 			}
 			return false;
+		}
+
+		/// <summary>the setup dialogs as a player goes through them (settings accepted, the first race and banner, the offered ruler name), until round 2</summary>
+		public void PassSetup()
+		{
+			Assert.True(WaitUntil(c => c.NG != null && c.NG.bconnected), "galaxy settings");
+			Do(c => c.NG.cmd_NewGameAccept.PerformClick());
+			Assert.True(WaitUntil(c => c.SR != null && c.SR.Visible, 30), "race");
+			Do(c => { c.SR.lst_Races.Items[0].Selected = true; c.SR.cmd_RaceAccept.PerformClick(); });
+			Assert.True(WaitUntil(c => c.SB != null && c.SB.Visible, 30), "banner");
+			Do(c => c.SB.cmd_Banner1.PerformClick());
+			Assert.True(WaitUntil(c => c.RN != null && c.RN.Visible, 30), "ruler name");
+			Do(c => c.RN.cmd_RulerNameOK.PerformClick());
+			Assert.True(WaitUntil(c => c.Phase == 10 && c.Round > 2, 120), "round 2");
 		}
 
 		public void Dispose()
@@ -101,15 +126,7 @@ namespace Tribes.Tests
 			Host = new ClientHost();
 			Host.WaitUntil(c => c.Step > 60);
 			Host.Do(c => Host.Field<Button>("cmd_StartPanelCont").PerformClick());
-			Assert.True(Host.WaitUntil(c => c.NG != null && c.NG.bconnected), "galaxy settings");
-			Host.Do(c => c.NG.cmd_NewGameAccept.PerformClick());
-			Assert.True(Host.WaitUntil(c => c.SR != null && c.SR.Visible, 30), "race");
-			Host.Do(c => { c.SR.lst_Races.Items[0].Selected = true; c.SR.cmd_RaceAccept.PerformClick(); });
-			Assert.True(Host.WaitUntil(c => c.SB != null && c.SB.Visible, 30), "banner");
-			Host.Do(c => c.SB.cmd_Banner1.PerformClick());
-			Assert.True(Host.WaitUntil(c => c.RN != null && c.RN.Visible, 30), "ruler name");
-			Host.Do(c => c.RN.cmd_RulerNameOK.PerformClick());
-			Assert.True(Host.WaitUntil(c => c.Phase == 10 && c.Round > 2, 120), "round 2");
+			Host.PassSetup();
 		}
 
 		public void Dispose()

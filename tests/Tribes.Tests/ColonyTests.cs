@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
+using static Tribes.Tests.ClientHost;
 
 namespace Tribes.Tests
 {
@@ -18,12 +19,6 @@ namespace Tribes.Tests
 
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 		static readonly MouseEventArgs Left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
-		/// <summary>raises a control's event as the player's click does</summary>
-		static void Raise(object k, string on, EventArgs e = null)
-		{
-			e = e ?? EventArgs.Empty;
-			k.GetType().GetMethod(on, All, null, new[] { e.GetType() }, null).Invoke(k, new object[] { e });
-		}
 		static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, All).GetValue(o);
 		static ClientGUI1.Tribe Me(ClientGUI1 c) => (ClientGUI1.Tribe)c.TR[c.SpNr - 1];
 		static ClientGUI1.TC Tc(ClientGUI1 c, int i = 0) => (ClientGUI1.TC)Me(c).TownCenter[i];

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using static Tribes.Tests.ClientHost;
 
 namespace Tribes.Tests
 {
@@ -25,7 +26,6 @@ namespace Tribes.Tests
 		readonly ClientHost h;
 		public DiplomacyTests(LocalGame game) { h = game.Host; }
 
-		internal static string Msgs(ClientGUI1 c) => string.Concat(c.Msg.Cast<ClientGUI1.MsgTyp>().Select(m => m.Text)); // split lines join
 		static ClientGUI1.Tribe Tr(ClientGUI1 c, int i) => (ClientGUI1.Tribe)c.TR[i];
 		static ClientGUI1.DiplomacyTyp Dip(ClientGUI1 c, int from, int to) => (ClientGUI1.DiplomacyTyp)Tr(c, from).Diplomacy[to];
 		static ClientGUI1.LeaderTyp Lead(ClientGUI1 c, int i) => (ClientGUI1.LeaderTyp)c.L[i];
@@ -37,9 +37,7 @@ namespace Tribes.Tests
 			.Select(n => rows ? (n / 3 % 8, n / 24, n % 3) : (n / 36, n / 3 % 12, n % 3))
 			.Where(t => Tr(c, a).Researched[t.Item1, t.Item2, t.Item3] && !Tr(c, b).Researched[t.Item1, t.Item2, t.Item3] && c.Research[t.Item1, t.Item2, t.Item3].Length > 0)
 			.Select(t => c.Research[t.Item1, t.Item2, t.Item3]);
-		internal static void Raise(Control c, string on, EventArgs e) =>
-			typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-		internal static void Said(ClientHost h, string text) => Assert.True(h.WaitUntil(c => Msgs(c).Contains(text), 20), "message: " + text + " / " + h.Get(Msgs));
+		internal static void Said(ClientHost h, string text) => Assert.True(h.WaitUntil(c => Msg(c).Contains(text), 20), "message: " + text + " / " + h.Get(Msg));
 		void Said(string text) => Said(h, text);
 
 		/// <summary>a click on zone 1 (leaders) or 2 (races) of the right button strip, whose handler reads the mouse</summary>
@@ -134,8 +132,8 @@ namespace Tribes.Tests
 			// a demand is met above 80 sympathy and otherwise costs 10 of it
 			float sympathy = h.Get(c => Dip(c, Ki(c), Me(c)).Sympathy);
 			Offer(19, "Cancel", "Demand Tribute");
-			Assert.True(h.WaitUntil(c => Msgs(c).Contains(them + " agrees to pay 10%") || Msgs(c).Contains(them + " refuses to pay 10% Tribute to you.")), "the answer");
-			if (h.Get(c => Msgs(c).Contains(them + " agrees to pay 10%")))
+			Assert.True(h.WaitUntil(c => Msg(c).Contains(them + " agrees to pay 10%") || Msg(c).Contains(them + " refuses to pay 10% Tribute to you.")), "the answer");
+			if (h.Get(c => Msg(c).Contains(them + " agrees to pay 10%")))
 				Assert.Equal(4, h.Get(c => Dip(c, Ki(c), Me(c)).Stance));
 			else
 				Assert.True(h.Get(c => Dip(c, Ki(c), Me(c)).Sympathy) < sympathy - 5);
@@ -370,7 +368,7 @@ namespace Tribes.Tests
 			Assert.True(p.Get(c => ok.Visible && !box.Visible));
 			p.Do(c => ok.PerformClick());
 			Assert.True(p.Get(c => box.Visible && c.ListMode == 12), "the chat line opens");
-			p.Do(c => { box.Text = text; if (enter) DiplomacyTests.Raise(box, "OnKeyUp", new KeyEventArgs(Keys.Enter)); else ok.PerformClick(); });
+			p.Do(c => { box.Text = text; if (enter) Raise(box, "OnKeyUp", new KeyEventArgs(Keys.Enter)); else ok.PerformClick(); });
 			Assert.False(p.Get(c => box.Visible));
 		}
 
@@ -413,10 +411,10 @@ namespace Tribes.Tests
 				DiplomacyTests.Said(a, "Bob of the " + bob + " says: hi Alice");
 				Chat(a, "ok;qxz", false); // a ';' ends the order's text field: the rest is lost
 				DiplomacyTests.Said(b, "Alice of the " + alice + " says: ok");
-				Assert.DoesNotContain("qxz", b.Get(DiplomacyTests.Msgs));
+				Assert.DoesNotContain("qxz", b.Get(Msg));
 				DiplomacyTests.Strip(b, 2); // the audience's chat line to a race chosen in the races window
 				b.Do(c => { c.rac.lst_Diplomats.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 0).Selected = true; c.rac.txt_AudienceChat.Text = "psst";
-					DiplomacyTests.Raise(c.rac.cmd_AudienceOK, "OnClick", EventArgs.Empty); });
+					Raise(c.rac.cmd_AudienceOK, "OnClick", EventArgs.Empty); });
 				DiplomacyTests.Said(a, "Bob of the " + bob + " says: psst");
 			}
 		}

@@ -6,9 +6,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Xunit;
-using Xunit.Abstractions;
-using Xunit.Sdk;
 using static Tribes.ClientGUI1;
+using static Tribes.Tests.ClientHost;
 
 namespace Tribes.Tests
 {
@@ -26,7 +25,6 @@ namespace Tribes.Tests
 		const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 		static readonly Type X11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
 		static T F<T>(object o, string n) => (T)o.GetType().GetField(n, All).GetValue(o);
-		static void Raise(object o, string n, EventArgs e) => o.GetType().GetMethod(n, All, null, new[] { e.GetType() }, null).Invoke(o, new object[] { e });
 		static Tribe Me(ClientGUI1 c) => (Tribe)c.TR[c.SpNr - 1];
 		static Peon P(ClientGUI1 c, int i) => (Peon)Me(c).P[i];
 		static ShadowTile Sh(ClientGUI1 c, int i) => (ShadowTile)((ShadowTribe)c.ST[c.SpNr - 1]).OldPeon[i];
@@ -39,7 +37,6 @@ namespace Tribes.Tests
 		static int[] Selected(ClientGUI1 c) => Own(c).Where(i => Sh(c, i).bSelected).ToArray();
 		// a copy of a list the game thread changes (by index: an enumerator would object)
 		static List<T> L<T>(System.Collections.IList a) => Enumerable.Range(0, a.Count).Select(i => (T)a[i]).ToList();
-		static string Msgs(ClientGUI1 c) => string.Join("|", L<MsgTyp>(c.Msg).Select(m => m.Text));
 		static string Cockpit(ClientGUI1 c) => string.Join("|", c.shi.lst_Cockpit.Items.Cast<object>());
 		static string[] Listed(ClientGUI1 c) => c.col.lst_Colonies.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 		static ListView FleetBar(ClientGUI1 c) => F<ListView>(c, "lst_FleetNew");
@@ -144,7 +141,7 @@ namespace Tribes.Tests
 			Assert.Equal(1.1f, Zoom(c => Raise(c, "OnMouseWheel", new MouseEventArgs(0, 0, 9, 9, 120))));
 			Assert.Equal(1f, Zoom(c => Raise(c, "OnMouseWheel", new MouseEventArgs(0, 0, 9, 9, -120))));
 			Assert.Equal(1.5f, Zoom(c => F<TrackBar>(c, "trackBar_Zoom").Value = 5));
-			Assert.Contains("ZoomFactor:1.5", h.Get(Msgs));
+			Assert.Contains("ZoomFactor:1.5", h.Get(Msg));
 			// the centre button: upper band zooms out a step, lower band in, middle band goes home at zoom 1
 			Assert.Equal(1.6f, Zoom(c => Strip(c, "pic_ButtonsCenter", 300, 5)), 3);
 			Assert.Equal(1.5f, Zoom(c => Strip(c, "pic_ButtonsCenter", 300, 55)), 3);
@@ -257,7 +254,7 @@ namespace Tribes.Tests
 
 			// a planet beyond the fuel range: the landing order comes back "Target out of range"
 			Aim(far.X, far.Y, Right);
-			Wait(c => Msgs(c).Contains("Target out of range"));
+			Wait(c => Msg(c).Contains("Target out of range"));
 			Assert.Equal(1, h.Get(c => P(c, k).Status));
 
 			// beside the home planet: the ship goes there and finds it colonized
@@ -270,16 +267,16 @@ namespace Tribes.Tests
 			Click(next.X, next.Y, Right);
 			Wait(c => Cockpit(c).Contains("Prepare landing on " + home.Name));
 			Speed(1);
-			Wait(c => Msgs(c).Contains("Planet " + home.Name + " already colonized."), 30);
+			Wait(c => Msg(c).Contains("Planet " + home.Name + " already colonized."), 30);
 			Speed(8);
 			Assert.True(h.Get(c => P(c, k).Live > 0 && P(c, k).Status == 1));
 
 			// a free planet in reach: the ship becomes a colony, which the colony list shows
 			Aim(near.X, near.Y, Right);
 			Speed(1);
-			Wait(c => L<TC>(Me(c).TownCenter).Any(t => t.Name == near.Name && t.Live > 0), 30, c => near.Name + " " + near.X + "," + near.Y + " ship " + P(c, k).X + "," + P(c, k).Y + " to " + To(P(c, k)) + " st " + P(c, k).Status + " live " + P(c, k).Live + " | " + Cockpit(c) + " | " + Msgs(c));
+			Wait(c => L<TC>(Me(c).TownCenter).Any(t => t.Name == near.Name && t.Live > 0), 30, c => near.Name + " " + near.X + "," + near.Y + " ship " + P(c, k).X + "," + P(c, k).Y + " to " + To(P(c, k)) + " st " + P(c, k).Status + " live " + P(c, k).Live + " | " + Cockpit(c) + " | " + Msg(c));
 			Speed(8);
-			Assert.Contains("New Colony on " + near.Name, h.Get(Msgs));
+			Assert.Contains("New Colony on " + near.Name, h.Get(Msg));
 			Assert.True(h.Get(c => P(c, k).Live <= 0));
 			h.Do(c => Strip(c, "pic_ButtonsLeft", c.Left + 40, 22));
 			Assert.Equal(0, h.Get(c => c.colmode));
@@ -306,7 +303,7 @@ namespace Tribes.Tests
 			int n = h.Get(c => Count(c, "Target out of range"));
 			var d0 = h.Get(c => To(P(c, k)));
 			h.Do(c => { Move(c, k, outside); Move(c, b, new Point(home.X + 2, home.Y)); });
-			Wait(c => Count(c, "Target out of range") > n && Cockpit(c).Contains("Engines still not working"), 10, c => Msgs(c) + " || " + Cockpit(c));
+			Wait(c => Count(c, "Target out of range") > n && Cockpit(c).Contains("Engines still not working"), 10, c => Msg(c) + " || " + Cockpit(c));
 			Assert.Equal(d0, h.Get(c => To(P(c, k))));
 
 			// a move in reach: the ship goes a tile a round at most on each axis
@@ -368,13 +365,13 @@ namespace Tribes.Tests
 			Rounds(2);
 			Assert.True(h.Get(off));
 			h.Do(c => { c.shi.txt_ShipName.Text = "Hawk"; Raise(c.shi.txt_ShipName, "OnKeyUp", new KeyEventArgs(Keys.Return)); });
-			Wait(c => P(c, k).Name == "Hawk" && Msgs(c).Contains("now called Hawk"));
+			Wait(c => P(c, k).Name == "Hawk" && Msg(c).Contains("now called Hawk"));
 			Assert.Equal(1, h.Get(c => { c.shi.cmd_Scan.PerformClick(); c.shi.cmd_Board.PerformClick(); return c.ScanModus * c.BoardModus; }));
 			h.Do(c => c.shi.cmd_Patrol.PerformClick());
 			Wait(c => Cockpit(c).Contains("Exploration started."), 10, Cockpit);
 			// "Retreat" self-destructs the ship
 			h.Do(c => c.shi.cmd_Retreat.PerformClick());
-			Wait(c => Msgs(c).Contains("Self Destruct Hawk") && P(c, k).Live <= 0, 20);
+			Wait(c => Msg(c).Contains("Self Destruct Hawk") && P(c, k).Live <= 0, 20);
 		}
 
 		[Fact]
@@ -432,7 +429,7 @@ namespace Tribes.Tests
 				}, 90, c => "ship " + Pt(P(c, s)) + " st " + P(c, s).Status + " live " + P(c, s).Live + " monster " + mob(c) + " typ " + th(c, m).Typ + " amount " + th(c, m).Amount + " fired " + fired);
 			}
 			Speed(8);
-			Assert.True(fired, "it fired: " + h.Get(Msgs));
+			Assert.True(fired, "it fired: " + h.Get(Msg));
 			Assert.True(armourFirst, "armour is struck first");
 			// the fight's place is kept: the battle where a shot struck the ship, the hunt where the monster rammed it
 			var now = end; // where the ship was last

@@ -53,20 +53,6 @@ namespace Tribes.Tests
 		static ClientGUI1.Tribe Own(ClientGUI1 c) => (ClientGUI1.Tribe)c.TR[c.SpNr - 1];
 		static Best OpenBest() => Application.OpenForms.OfType<Best>().FirstOrDefault();
 
-		/// <summary>the setup dialogs as a player goes through them (settings accepted, first race and banner, offered name)</summary>
-		static void SetUp(ClientHost h)
-		{
-			Assert.True(h.WaitUntil(c => c.NG != null && c.NG.bconnected), "galaxy settings");
-			h.Do(c => c.NG.cmd_NewGameAccept.PerformClick());
-			Assert.True(h.WaitUntil(c => c.SR != null && c.SR.Visible, 30), "race");
-			h.Do(c => { c.SR.lst_Races.Items[0].Selected = true; c.SR.cmd_RaceAccept.PerformClick(); });
-			Assert.True(h.WaitUntil(c => c.SB != null && c.SB.Visible, 30), "banner");
-			h.Do(c => c.SB.cmd_Banner1.PerformClick());
-			Assert.True(h.WaitUntil(c => c.RN != null && c.RN.Visible, 30), "ruler name");
-			h.Do(c => c.RN.cmd_RulerNameOK.PerformClick());
-			Assert.True(h.WaitUntil(c => c.Phase == 10 && c.Round > 2, 120), "round 2");
-		}
-
 		/// <summary>
 		/// Shortcut to game over: the game is paused (the player's pause, so the game thread no longer writes the
 		/// tribes back), then the own tribe's fame, FinalFame and Phase 11 are set as WorkTC sets them when the own
@@ -123,7 +109,7 @@ namespace Tribes.Tests
 				host.Do(c => ((Button)c.hof.Controls.Find("button1", true)[0]).PerformClick());
 				string[] before = FileRows(host);
 				host.Do(c => host.Field<Button>("cmd_StartPanelCont").PerformClick());
-				SetUp(host);
+				host.PassSetup();
 
 				// a fame below every row: the file keeps its rows, no row marked, no Best
 				GameOver(host, 50);
@@ -189,7 +175,7 @@ namespace Tribes.Tests
 			using (var host = new ClientHost())
 			{
 				HostInLobby(host);
-				SetUp(host);
+				host.PassSetup();
 				GameOver(host, 5000);
 				Assert.True(host.WaitUntil(c => c.Phase == 12, 10), "game over");
 				string[] hall = Rows(host.Get(c => c.ghof.HallOfFameText));

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using static Tribes.Tests.ClientHost;
 
 namespace Tribes.Tests
 {
@@ -32,7 +33,6 @@ namespace Tribes.Tests
 		static ClientGUI1.TC Home(ClientGUI1 c) => (ClientGUI1.TC)Own(c).TownCenter[0];
 		static ClientGUI1.StarStruct Star(ClientGUI1 c, int g, int s) => (ClientGUI1.StarStruct)((ClientGUI1.GalaxyStruct)c.Universe.Galaxy[g]).Star[s];
 		static ClientGUI1.PlanetStruct HomePlanet(ClientGUI1 c) => (ClientGUI1.PlanetStruct)Star(c, Home(c).g, Home(c).s).Planet[Home(c).p];
-		internal static string Msg(ClientGUI1 c) => string.Concat(c.Msg.Cast<ClientGUI1.MsgTyp>().Select(m => m.Text)); // AddMsg splits long lines
 		static ListViewItem News(ClientGUI1 c, int code) => c.lst_Visitors.Items.Cast<ListViewItem>().FirstOrDefault(i => i.ImageIndex == code);
 		int Round => host.Get(c => c.Round);
 
@@ -331,7 +331,7 @@ namespace Tribes.Tests
 			host.Do(c => c.AddOrder("PeonDiplomacy" + c.SpNr + ";" + (npc + 1) + ";17")); // the audience's capitulation
 			Assert.True(host.WaitUntil(c => c.Phase == 12, 20), "WorkTC ends the game: phase 11, the high score check, phase 12");
 			Assert.True(host.Get(c => RoundTests.Own(c).bGameOver && ((ClientGUI1.Tribe)c.TR[npc]).TownCenter.Count > colonies), "the colonies went to the computer player");
-			Assert.Contains("You surrender to", host.Get(RoundTests.Msg));
+			Assert.Contains("You surrender to", host.Get(Msg));
 		}
 
 		[Fact]

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
+using static Tribes.Tests.ClientHost;
 
 namespace Tribes.Tests
 {
@@ -51,11 +51,6 @@ namespace Tribes.Tests
 		readonly ClientHost host;
 		public WindowTests(AutoGame auto) { this.auto = auto; host = auto.Game.Host; }
 
-		/// <summary>raises a control's event as the user's click would (PictureBoxes and the Research3 labels have no PerformClick)</summary>
-		static void Raise(Control c, string on, EventArgs e) =>
-			typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-		static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
-		static string Msg(ClientGUI1 c) => string.Concat(c.Msg.Cast<ClientGUI1.MsgTyp>().Select(m => m.Text)); // AddMsg splits long lines
 		int Round => host.Get(c => c.Round);
 
 		[Fact]
