@@ -82,6 +82,9 @@ namespace Tribes
 			// Keep the window's bottom edge just above the control panel whatever height was
 			// chosen.
 			col.Top = C.Bottom - pan_Armatur.Height - col.Height;
+			// Mono leaves a hidden anchored control where it was when the window changes size:
+			// the sort box is put back level with the All picture under it.
+			col.cb_Sort.Top = col.pic_All.Top;
 			for(int tctr=0;tctr<t.TownCenter.Count;tctr++)//Every Town Center
 			{
 				// Recalculate every town center, living or not, before its figures are read.

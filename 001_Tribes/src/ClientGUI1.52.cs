@@ -259,7 +259,9 @@ namespace Tribes
         {
             // Toggling Scrollable on and off before re-laying out the strip makes the control drop
             // any scrollbar after the border change.
-            lst_ShortCuts.BorderStyle = BorderStyle.Fixed3D;
+            // Mono makes the list a new native window for every new border, and the pointer's
+            // passing then takes all windows down, so the border only changes on .NET.
+            if (Type.GetType("Mono.Runtime") == null) lst_ShortCuts.BorderStyle = BorderStyle.Fixed3D;
             lst_ShortCuts.Scrollable = true;
             lst_ShortCuts.Scrollable = false;
             lst_ShortCuts.ResumeLayout();
@@ -289,7 +291,7 @@ namespace Tribes
         }
         private void lst_PlanetFarmer_MouseLeave(object sender, EventArgs e)
         {
-            lst_ShortCuts.BorderStyle = BorderStyle.None;
+            if (Type.GetType("Mono.Runtime") == null) lst_ShortCuts.BorderStyle = BorderStyle.None;
             lst_ShortCuts.Scrollable = true;
             lst_ShortCuts.Scrollable = false;
             lst_ShortCuts.ResumeLayout();
@@ -363,7 +365,8 @@ namespace Tribes
                 // positions set below.
                 lst_temp.AutoArrange = false;
                 // Mono keeps icons on its own grid: a set Position only reorders the items there
-                // and fails after a removal, so the positions are set on .NET only.
+                // and fails after a removal, so the positions are set on .NET only. Mono puts
+                // them in one row when aligned left, each as wide as its icon once it has a text.
                 if (Type.GetType("Mono.Runtime") == null)
                 for (int i = 0; i < lst_temp.Items.Count; i++)
                 {
@@ -371,6 +374,12 @@ namespace Tribes
                     pt.X = 2 + i * ax;
                     pt.Y = 1;
                     lst_temp.Items[i].Position = pt;
+                }
+                else
+                {
+                    lst_temp.Alignment = ListViewAlignment.Left;
+                    foreach (ListViewItem item in lst_temp.Items) item.Text = " ";
+                    lst_temp.ArrangeIcons();
                 }
             }
             lst_temp.ResumeLayout();
@@ -447,7 +456,7 @@ namespace Tribes
         }
         private void lst_PlanetWorker_MouseEnter(object sender, EventArgs e)
         {
-            lst_PlanetWorker.BorderStyle = BorderStyle.Fixed3D;
+            if (Type.GetType("Mono.Runtime") == null) lst_PlanetWorker.BorderStyle = BorderStyle.Fixed3D;
             lst_PlanetWorker.Scrollable = true;
             lst_PlanetWorker.Scrollable = false;
             lst_PlanetWorker.ResumeLayout();
@@ -458,7 +467,7 @@ namespace Tribes
         }
         private void lst_PlanetWorker_MouseLeave(object sender, EventArgs e)
         {
-            lst_PlanetWorker.BorderStyle = BorderStyle.None;
+            if (Type.GetType("Mono.Runtime") == null) lst_PlanetWorker.BorderStyle = BorderStyle.None;
             lst_PlanetWorker.Scrollable = true;
             lst_PlanetWorker.Scrollable = false;
             lst_PlanetWorker.ResumeLayout();
@@ -531,7 +540,7 @@ namespace Tribes
         }
         private void lst_PlanetResearcher_MouseEnter(object sender, EventArgs e)
         {
-            lst_PlanetResearcher.BorderStyle = BorderStyle.Fixed3D;
+            if (Type.GetType("Mono.Runtime") == null) lst_PlanetResearcher.BorderStyle = BorderStyle.Fixed3D;
             lst_PlanetResearcher.Scrollable = true;
             lst_PlanetResearcher.Scrollable = false;
             lst_PlanetResearcher.ResumeLayout();
@@ -542,7 +551,7 @@ namespace Tribes
         }
         private void lst_PlanetResearcher_MouseLeave(object sender, EventArgs e)
         {
-            lst_PlanetResearcher.BorderStyle = BorderStyle.None;
+            if (Type.GetType("Mono.Runtime") == null) lst_PlanetResearcher.BorderStyle = BorderStyle.None;
             lst_PlanetResearcher.Scrollable = true;
             lst_PlanetResearcher.Scrollable = false;
             lst_PlanetResearcher.ResumeLayout();

@@ -63,6 +63,7 @@ namespace Tribes
             // 
             this.cb_RacePicture.BackColor = System.Drawing.Color.Black;
             this.cb_RacePicture.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_RacePicture.ForeColor = System.Drawing.Color.Orange;
             this.cb_RacePicture.Location = new System.Drawing.Point(130, 40);
             this.cb_RacePicture.Name = "cb_RacePicture";
             this.cb_RacePicture.Size = new System.Drawing.Size(90, 21);
@@ -100,6 +101,7 @@ namespace Tribes
             // 
             this.cb_Government.BackColor = System.Drawing.Color.Black;
             this.cb_Government.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_Government.ForeColor = System.Drawing.Color.Orange;
             this.cb_Government.Items.AddRange(new object[] {
             "Feudal",
             "Dictatorship",

@@ -30,7 +30,7 @@ namespace Tribes
             for (int i = 0; i < 9; i++)
             {
                 Controls.Add(new Label { Text = Grades[i], Location = new Point(12, 95 + i * 24), AutoSize = true });
-                cb_Grade[i] = new ComboBox { Name = "cb_Grade" + i, DropDownStyle = ComboBoxStyle.DropDownList, BackColor = Color.Black, Location = new Point(130, 92 + i * 24), Width = 90 };
+                cb_Grade[i] = new ComboBox { Name = "cb_Grade" + i, DropDownStyle = ComboBoxStyle.DropDownList, BackColor = Color.Black, ForeColor = this.ForeColor, Location = new Point(130, 92 + i * 24), Width = 90 };
                 cb_Grade[i].Items.AddRange(new object[] { "Poor", "Average", "Good", "Great" });
                 cb_Grade[i].SelectedIndex = 1;
                 Controls.Add(cb_Grade[i]);

@@ -40,7 +40,7 @@ namespace Tribes
             for (int i = 0; i < 8; i++)
             {
                 pan_Settings.Controls.Add(new Label { Text = Names[i], Location = new Point(8, 11 + i * 26), AutoSize = true });
-                cb_Setting[i] = new ComboBox { Name = "cb_Setting" + i, DropDownStyle = ComboBoxStyle.DropDownList, BackColor = Color.Black, Location = new Point(120, 8 + i * 26), Width = 120 };
+                cb_Setting[i] = new ComboBox { Name = "cb_Setting" + i, DropDownStyle = ComboBoxStyle.DropDownList, BackColor = Color.Black, ForeColor = this.ForeColor, Location = new Point(120, 8 + i * 26), Width = 120 };
                 cb_Setting[i].Items.AddRange(Choices[i]);
                 cb_Setting[i].SelectedIndexChanged += new EventHandler(cb_Setting_SelectedIndexChanged);
                 pan_Settings.Controls.Add(cb_Setting[i]);

@@ -198,8 +198,8 @@ namespace Tribes
 			this.groupBox1.Controls.Add(this.txt_migraPort);
 			this.groupBox1.Controls.Add(this.label3);
 			this.groupBox1.Controls.Add(this.label4);
-			this.groupBox1.Controls.Add(this.button1);
 			this.groupBox1.Controls.Add(this.cmd_Start);
+			this.groupBox1.Controls.Add(this.button1);
 			this.groupBox1.Location = new System.Drawing.Point(12, 12);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new System.Drawing.Size(630, 56);

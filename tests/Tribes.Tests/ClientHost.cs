@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -64,6 +65,21 @@ namespace Tribes.Tests
 			o.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(o, new object[] { e });
 		}
 		public static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
+		/// <summary>whether the control shows the colour on the screen inside its border, as a caption or value does: some pixels, less than half</summary>
+		public static bool Shows(Control x, Color color)
+		{
+			var r = x.RectangleToScreen(x.ClientRectangle);
+			r.Inflate(-3, -3);
+			int n = 0;
+			using (var b = new Bitmap(r.Width, r.Height))
+			{
+				using (var g = Graphics.FromImage(b)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+				for (int i = 0; i < r.Width; i++)
+					for (int j = 0; j < r.Height; j++)
+						if (b.GetPixel(i, j).ToArgb() == color.ToArgb()) n++;
+			}
+			return n > 0 && n < r.Width * r.Height / 2;
+		}
 		/// <summary>the shown messages, newest first, with the parts AddMsg splits long lines into joined again</summary>
 		public static string Msg(ClientGUI1 c) => string.Concat(Enumerable.Range(0, c.Msg.Count).Select(i => ((ClientGUI1.MsgTyp)c.Msg[i]).Text));
 

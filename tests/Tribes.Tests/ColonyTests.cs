@@ -61,12 +61,27 @@ namespace Tribes.Tests
 				Raise(c.pic_ButtonsLeft, "OnClick");
 				Assert.True(c.col.Visible);
 				Assert.Equal(Me(c).TownCenter.Cast<ClientGUI1.TC>().Count(t => t.Live > 0), c.col.lst_Colonies.Items.Count);
+				var sort = c.col.cb_Sort;
+				Assert.True(sort.Visible && sort.Top >= c.col.lst_Colonies.Bottom && sort.Bottom <= c.col.ClientSize.Height, "the sort box below the list, in the window");
+				sort.SelectedIndex = 3; // Food
+				Assert.StartsWith(Tc(c).Food.ToString("000") + " F", c.col.lst_Colonies.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 0).Text);
+				sort.SelectedIndex = 0;
 				c.col.lst_Colonies.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 0).Selected = true;
 				Raise(c.col.lst_Colonies, "OnDoubleClick");
 				var t0 = Tc(c);
 				Assert.True(c.ListMode == 3 && c.TCNR == 0 && c.txt_PlanetName.Text == t0.Name, "the home world's toolbar");
 				Assert.Equal(new[] { t0.Farmer + t0.iAndroidFarmers, t0.Worker + t0.iAndroidWorkers, t0.Researcher + t0.iAndroidResearchers },
 					new[] { c.lst_ShortCuts.Items.Count, c.lst_PlanetWorker.Items.Count, c.lst_PlanetResearcher.Items.Count });
+				foreach (var l in new[] { c.lst_ShortCuts, c.lst_PlanetWorker, c.lst_PlanetResearcher })
+				{
+					var window = l.Handle;
+					Raise(l, "OnMouseEnter");
+					Raise(l, "OnMouseLeave");
+					Assert.Equal(window, l.Handle); // the pointer's passing keeps the list's window
+					// one icon a person, side by side in the strip, as many as it holds
+					var icons = Enumerable.Range(0, Math.Min(l.Items.Count, 4)).Select(l.GetItemRect).ToList();
+					Assert.True(icons.All(r => r.Y == icons[0].Y && r.Right <= l.ClientSize.Width) && icons.Zip(icons.Skip(1), (a, b) => a.X < b.X).All(x => x), l.Name + " in a row");
+				}
 				f = t0.Farmer; w = t0.Worker;
 				Move(c.lst_ShortCuts, c.lst_ShortCuts);
 				Assert.False(Ordered(c, "PeonChange" + c.SpNr + ";1;0;"), "a farmer put back on the farm is no order");
@@ -91,6 +106,10 @@ namespace Tribes.Tests
 			{
 				Home(c);
 				old = Me(c).TaxRate;
+			});
+			Assert.True(h.WaitUntil(c => Shows(c.txt_PlanetName, c.txt_PlanetName.ForeColor), 5), "the colony's name is seen");
+			h.Do(c =>
+			{
 				c.txt_PlanetName.Text = "";
 				Raise(c.txt_PlanetName, "OnKeyUp", new KeyEventArgs(Keys.Return));
 				Assert.False(Ordered(c, "PeonPName"), "an empty name is no order");
@@ -260,6 +279,10 @@ namespace Tribes.Tests
 				Home(c);
 				Raise(c.lst_PlanetBC, "OnSelectedIndexChanged"); // the surface view
 				Assert.True(c.ListMode == 11 && c.cmd_PlanetBuy.Text == "Scrap");
+			});
+			Assert.True(h.WaitUntil(c => Shows(c.cmd_PlanetBuy, c.cmd_PlanetBuy.ForeColor), 5), "Scrap is seen");
+			h.Do(c =>
+			{
 				Assert.Equal(Enumerable.Range(0, Tc(c).Building.Count).Where(i => (bool)Tc(c).Building[i]), c.lst_Shop.Items.Cast<ListViewItem>().Select(i => (int)i.Tag));
 				c.cmd_PlanetBuy.PerformClick();
 				Assert.Contains("Select a building to scrap !", Said(c));
@@ -379,9 +402,12 @@ namespace Tribes.Tests
 		public void DesignSavedToAShpFileLoadsBack()
 		{
 			string line = null;
+			h.Do(c => { Home(c); c.cmd_PlanetBuy.PerformClick(); });
+			Assert.True(h.WaitUntil(c => c.cmd_PlanetBuy.Text == "Design" && Shows(c.cmd_PlanetBuy, c.cmd_PlanetBuy.ForeColor), 5), "the shop's Design is seen");
+			h.Do(Designer);
+			Assert.True(h.WaitUntil(c => Shows(c.cmd_DesignSave, c.cmd_DesignSave.ForeColor) && Shows(c.cmd_DesignLoad, c.cmd_DesignLoad.ForeColor), 5), "Save and Load are seen");
 			h.Do(c =>
 			{
-				Designer(c);
 				c.txt_DesignTyp.Text = "Shelf Queen";
 				c.cmd_DesignSave.PerformClick();
 				line = File.ReadAllLines(Path.Combine(h.Dir, "Shelf Queen.shp"))[0];

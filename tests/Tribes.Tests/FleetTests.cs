@@ -103,10 +103,10 @@ namespace Tribes.Tests
 			Wait(c => !c.bRepos);
 		}
 
-		// a zone of the button strip below the view, at the cursor height the code expects
+		// a zone of the button strip below the view, where the mouse is on the screen
 		static void Strip(ClientGUI1 c, string pic, int x, int y)
 		{
-			Cursor.Position = new Point(x, F<Control>(c, "pan_NewButtons").Top + y);
+			Cursor.Position = F<Control>(c, "pan_NewButtons").PointToScreen(new Point(x, y));
 			Press(c, pic);
 		}
 
@@ -207,7 +207,7 @@ namespace Tribes.Tests
 		[Fact]
 		public void Job13_ShipsGroupedIntoFleets()
 		{
-			h.Do(c => Strip(c, "pic_ButtonsLeft", c.Left + 200, 22));
+			h.Do(c => Strip(c, "pic_ButtonsLeft", 200, 22));
 			int[] ships = h.Get<int[]>(Tags);
 			Assert.True(ships.Length > 1);
 			Assert.True(h.Get(c => c.col.Visible && c.colmode == 2 && c.col.lbl_Titel.Text == ships.Length + " Ships"));
@@ -278,7 +278,7 @@ namespace Tribes.Tests
 			Speed(8);
 			Assert.Contains("New Colony on " + near.Name, h.Get(Msg));
 			Assert.True(h.Get(c => P(c, k).Live <= 0));
-			h.Do(c => Strip(c, "pic_ButtonsLeft", c.Left + 40, 22));
+			h.Do(c => Strip(c, "pic_ButtonsLeft", 40, 22));
 			Assert.Equal(0, h.Get(c => c.colmode));
 			Assert.Contains(h.Get(Listed), t => t.Contains(near.Name));
 		}
@@ -438,7 +438,7 @@ namespace Tribes.Tests
 			var jump = h.Get(c => { var b = new Point(c.Battletx, c.Battlety); Press(c, "pic_Command"); return new[] { b, c.Pos }; });
 			Assert.True(jump[0].X <= 0 || jump[0] == jump[1], "to the last battle " + jump[0] + " " + jump[1]);
 			// the destroyed ship leaves the ship list
-			h.Do(c => { if (c.col.Visible) c.col.Hide(); Strip(c, "pic_ButtonsLeft", c.Left + 200, 22); });
+			h.Do(c => { if (c.col.Visible) c.col.Hide(); Strip(c, "pic_ButtonsLeft", 200, 22); });
 			Assert.DoesNotContain(s, h.Get<int[]>(Tags));
 		}
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -52,6 +53,15 @@ namespace Tribes.Tests
 		public void Do(Action<ServerForm1> a) => Get(s => { a(s); return 0; });
 		public T Find<T>(string name) where T : Control => (T)Server.Controls.Find(name, true)[0];
 		public void Click(string button) => Do(s => Find<Button>(button).PerformClick());
+		/// <summary>clicks the button that lies in front at the middle of the named control, as the mouse does there; returns its caption</summary>
+		public string ClickAt(string name) => Get(s =>
+		{
+			var c = Find<Control>(name);
+			var at = new Point(c.Left + c.Width / 2, c.Top + c.Height / 2);
+			var front = (Button)c.Parent.Controls.Cast<Control>().First(x => x.Visible && x.Bounds.Contains(at));
+			front.PerformClick();
+			return front.Text;
+		});
 
 		/// <summary>one TCP connection per message, ASCII, one reply - as the client's Send; the half-close ends a Bye's empty reply</summary>
 		public static string Send(string message)
@@ -126,11 +136,12 @@ namespace Tribes.Tests
 			}
 			using (var host = new ServerHost(start: false))
 			{
-				host.Do(s => s.SetIPText("127.0.0.1"));
-				host.Click("cmd_Start");
+				host.Do(s => { s.SetIPText("127.0.0.1"); host.Find<CheckBox>("checkBox_List").Checked = true; });
+				Assert.Equal("Start", host.ClickAt("cmd_Start"));
 				ServerHost.WaitFor(true);
 				Talk("Yoho, hello Tribes !", "Tribes Server I");
-				host.Click("button1");
+				Assert.Contains(host.Get(s => host.Find<ListBox>("lst_Report").Items.Cast<string>().ToArray()), l => l.EndsWith(" TCPIP Listener Thread started."));
+				Assert.Equal("Cancel", host.ClickAt("cmd_Start")); // Start has given way to Cancel
 				ServerHost.WaitFor(false);
 			}
 		}

@@ -67,6 +67,7 @@ namespace Tribes.Tests
 				Assert.Equal(1, c.Get(x => x.Universe.Difficulty));
 				Change(c, 0, 2);
 				Assert.Equal(3, c.Get(x => x.Universe.Difficulty));
+				Assert.True(c.WaitUntil(x => Shows(Find<ComboBox>(x.NG, "cb_Setting1"), x.NG.ForeColor) && Shows(x.NG.cmd_NewGameAccept, x.NG.cmd_NewGameAccept.ForeColor), 5), "a setting's value and the Accept button are seen");
 				Accept(c);
 				Race(c, 2);
 				Assert.False(c.Get(x => x.SR.label2.Visible), "the beginner's hint only shows at difficulty 1");
@@ -92,6 +93,7 @@ namespace Tribes.Tests
 				Accept(c);
 				Race(c, 13);
 				Assert.True(c.WaitUntil(x => x.custom != null && x.custom.Visible), "custom race");
+				Assert.True(c.WaitUntil(x => Shows(Find<ComboBox>(x.custom, "cb_Grade0"), x.custom.ForeColor) && Shows(x.custom.cb_Government, x.custom.ForeColor), 5), "the race's values are seen");
 				c.Do(x =>
 				{
 					x.custom.cb_RacePicture.SelectedIndex = 4;
