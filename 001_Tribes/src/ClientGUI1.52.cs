@@ -260,12 +260,17 @@ namespace Tribes
             // Toggling Scrollable on and off before re-laying out the strip makes the control drop
             // any scrollbar after the border change.
             // Mono makes the list a new native window for every new border, and the pointer's
-            // passing then takes all windows down, so the border only changes on .NET.
-            if (Type.GetType("Mono.Runtime") == null) lst_ShortCuts.BorderStyle = BorderStyle.Fixed3D;
-            lst_ShortCuts.Scrollable = true;
-            lst_ShortCuts.Scrollable = false;
-            lst_ShortCuts.ResumeLayout();
-            ArrangeList(lst_ShortCuts);
+            // passing then takes all windows down, so the border only changes on .NET. Without a
+            // new border there is nothing to drop or lay out again, and on Mono the toggle and the
+            // new layout under the pointer raise the next leave and enter for good.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                lst_ShortCuts.BorderStyle = BorderStyle.Fixed3D;
+                lst_ShortCuts.Scrollable = true;
+                lst_ShortCuts.Scrollable = false;
+                lst_ShortCuts.ResumeLayout();
+                ArrangeList(lst_ShortCuts);
+            }
 
             Tribe M = (Tribe)TR[SpNr - 1];
             TC T = (TC)M.TownCenter[TCNR];
@@ -291,11 +296,14 @@ namespace Tribes
         }
         private void lst_PlanetFarmer_MouseLeave(object sender, EventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") == null) lst_ShortCuts.BorderStyle = BorderStyle.None;
-            lst_ShortCuts.Scrollable = true;
-            lst_ShortCuts.Scrollable = false;
-            lst_ShortCuts.ResumeLayout();
-            ArrangeList(lst_ShortCuts);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                lst_ShortCuts.BorderStyle = BorderStyle.None;
+                lst_ShortCuts.Scrollable = true;
+                lst_ShortCuts.Scrollable = false;
+                lst_ShortCuts.ResumeLayout();
+                ArrangeList(lst_ShortCuts);
+            }
             tip.Active = false;
         }
         private void lst_PlanetFarmer_MouseUp(object sender, MouseEventArgs e)
@@ -456,22 +464,28 @@ namespace Tribes
         }
         private void lst_PlanetWorker_MouseEnter(object sender, EventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") == null) lst_PlanetWorker.BorderStyle = BorderStyle.Fixed3D;
-            lst_PlanetWorker.Scrollable = true;
-            lst_PlanetWorker.Scrollable = false;
-            lst_PlanetWorker.ResumeLayout();
-            ArrangeList(lst_PlanetWorker);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                lst_PlanetWorker.BorderStyle = BorderStyle.Fixed3D;
+                lst_PlanetWorker.Scrollable = true;
+                lst_PlanetWorker.Scrollable = false;
+                lst_PlanetWorker.ResumeLayout();
+                ArrangeList(lst_PlanetWorker);
+            }
             Tribe M = (Tribe)TR[SpNr - 1];
             tip.SetToolTip(lst_PlanetWorker, lst_PlanetWorker.Items.Count + " " + M.TribeName + " Worker");
             tip.Active = true;
         }
         private void lst_PlanetWorker_MouseLeave(object sender, EventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") == null) lst_PlanetWorker.BorderStyle = BorderStyle.None;
-            lst_PlanetWorker.Scrollable = true;
-            lst_PlanetWorker.Scrollable = false;
-            lst_PlanetWorker.ResumeLayout();
-            ArrangeList(lst_PlanetWorker);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                lst_PlanetWorker.BorderStyle = BorderStyle.None;
+                lst_PlanetWorker.Scrollable = true;
+                lst_PlanetWorker.Scrollable = false;
+                lst_PlanetWorker.ResumeLayout();
+                ArrangeList(lst_PlanetWorker);
+            }
             tip.Active = false;
         }
         private void lst_PlanetResearcher_MouseUp(object sender, MouseEventArgs e)
@@ -540,22 +554,28 @@ namespace Tribes
         }
         private void lst_PlanetResearcher_MouseEnter(object sender, EventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") == null) lst_PlanetResearcher.BorderStyle = BorderStyle.Fixed3D;
-            lst_PlanetResearcher.Scrollable = true;
-            lst_PlanetResearcher.Scrollable = false;
-            lst_PlanetResearcher.ResumeLayout();
-            ArrangeList(lst_PlanetResearcher);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                lst_PlanetResearcher.BorderStyle = BorderStyle.Fixed3D;
+                lst_PlanetResearcher.Scrollable = true;
+                lst_PlanetResearcher.Scrollable = false;
+                lst_PlanetResearcher.ResumeLayout();
+                ArrangeList(lst_PlanetResearcher);
+            }
             Tribe M = (Tribe)TR[SpNr - 1];
             tip.SetToolTip(lst_PlanetResearcher, lst_PlanetResearcher.Items.Count + " " + M.TribeName + " Researcher");
             tip.Active = true;
         }
         private void lst_PlanetResearcher_MouseLeave(object sender, EventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") == null) lst_PlanetResearcher.BorderStyle = BorderStyle.None;
-            lst_PlanetResearcher.Scrollable = true;
-            lst_PlanetResearcher.Scrollable = false;
-            lst_PlanetResearcher.ResumeLayout();
-            ArrangeList(lst_PlanetResearcher);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                lst_PlanetResearcher.BorderStyle = BorderStyle.None;
+                lst_PlanetResearcher.Scrollable = true;
+                lst_PlanetResearcher.Scrollable = false;
+                lst_PlanetResearcher.ResumeLayout();
+                ArrangeList(lst_PlanetResearcher);
+            }
             tip.Active = false;
         }
         public void ShowPlanetToolBar(bool bshow)

@@ -562,13 +562,18 @@ namespace Tribes
 
         public void lst_SpyDefensive_MouseEnter(object sender, System.EventArgs e)
         {
-            rac.lst_SpyDefensive.BorderStyle = BorderStyle.Fixed3D;
             // Switching Scrollable on and then off forces the list to redo its layout before the
-            // items are arranged again.
-            rac.lst_SpyDefensive.Scrollable = true;
-            rac.lst_SpyDefensive.Scrollable = false;
-            rac.lst_SpyDefensive.ResumeLayout();
-            ArrangeList(rac.lst_SpyDefensive);
+            // items are arranged again. All of it only on .NET, as for the colony's population
+            // lists: on Mono a new border makes a new native window, and the toggle and the new
+            // layout under the pointer raise the next leave and enter for good.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                rac.lst_SpyDefensive.BorderStyle = BorderStyle.Fixed3D;
+                rac.lst_SpyDefensive.Scrollable = true;
+                rac.lst_SpyDefensive.Scrollable = false;
+                rac.lst_SpyDefensive.ResumeLayout();
+                ArrangeList(rac.lst_SpyDefensive);
+            }
             Tribe	 SpTrb=(Tribe)TR[SpNr-1];
             tip.SetToolTip(rac.lst_SpyDefensive, rac.lst_SpyDefensive.Items.Count
                 + " " + SpTrb.TribeName + " defensive Spies");
@@ -578,21 +583,27 @@ namespace Tribes
 
         public void lst_SpyDefensive_MouseLeave(object sender, System.EventArgs e)
         {
-            rac.lst_SpyDefensive.BorderStyle = BorderStyle.None;
-            rac.lst_SpyDefensive.Scrollable = true;
-            rac.lst_SpyDefensive.Scrollable = false;
-            rac.lst_SpyDefensive.ResumeLayout();
-            ArrangeList(rac.lst_SpyDefensive);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                rac.lst_SpyDefensive.BorderStyle = BorderStyle.None;
+                rac.lst_SpyDefensive.Scrollable = true;
+                rac.lst_SpyDefensive.Scrollable = false;
+                rac.lst_SpyDefensive.ResumeLayout();
+                ArrangeList(rac.lst_SpyDefensive);
+            }
             tip.Active = false;
         }
 
         public	void	lst_SpyOffensive_MouseEnter(object sender, System.EventArgs e)
         {
-            rac.lst_SpyOffensive.BorderStyle = BorderStyle.Fixed3D;
-            rac.lst_SpyOffensive.Scrollable = true;
-            rac.lst_SpyOffensive.Scrollable = false;
-            rac.lst_SpyOffensive.ResumeLayout();
-            ArrangeList(rac.lst_SpyOffensive);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                rac.lst_SpyOffensive.BorderStyle = BorderStyle.Fixed3D;
+                rac.lst_SpyOffensive.Scrollable = true;
+                rac.lst_SpyOffensive.Scrollable = false;
+                rac.lst_SpyOffensive.ResumeLayout();
+                ArrangeList(rac.lst_SpyOffensive);
+            }
             Tribe SpTrb = (Tribe)TR[SpNr - 1];
             tip.SetToolTip(rac.lst_SpyOffensive, rac.lst_SpyOffensive.Items.Count
                 + " " + SpTrb.TribeName + " offensive Spies");
@@ -601,11 +612,14 @@ namespace Tribes
 
         public void lst_SpyOffensive_MouseLeave(object sender, System.EventArgs e)
         {
-            rac.lst_SpyOffensive.BorderStyle = BorderStyle.None;
-            rac.lst_SpyOffensive.Scrollable = true;
-            rac.lst_SpyOffensive.Scrollable = false;
-            rac.lst_SpyOffensive.ResumeLayout();
-            ArrangeList(rac.lst_SpyOffensive);
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                rac.lst_SpyOffensive.BorderStyle = BorderStyle.None;
+                rac.lst_SpyOffensive.Scrollable = true;
+                rac.lst_SpyOffensive.Scrollable = false;
+                rac.lst_SpyOffensive.ResumeLayout();
+                ArrangeList(rac.lst_SpyOffensive);
+            }
             tip.Active = false;
         }
 

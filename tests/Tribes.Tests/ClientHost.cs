@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -64,6 +65,8 @@ namespace Tribes.Tests
 			e = e ?? EventArgs.Empty;
 			o.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(o, new object[] { e });
 		}
+		/// <summary>the pointer moved to a point of the screen, and a click there, as the player's mouse does (xdotool on the test's display)</summary>
+		public static void Pointer(Point p, bool click = false) => Process.Start(new ProcessStartInfo("xdotool", "mousemove " + p.X + " " + p.Y + (click ? " click 1" : "")) { UseShellExecute = false }).WaitForExit();
 		public static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
 		/// <summary>whether the control shows the colour on the screen inside its border, as a caption or value does: some pixels, less than half</summary>
 		public static bool Shows(Control x, Color color)
@@ -86,7 +89,14 @@ namespace Tribes.Tests
 		public bool Running => ui.IsAlive && !Client.IsDisposed;
 		/// <summary>whether the program's message loop ends within the given seconds</summary>
 		public bool Ends(int seconds) => ui.Join(seconds * 1000);
-		public T Get<T>(Func<ClientGUI1, T> f) => (T)Client.Invoke(new Func<T>(() => f(Client)));
+		/// <summary>runs on the UI thread; a UI thread that is busy for good fails the test instead of holding it</summary>
+		public T Get<T>(Func<ClientGUI1, T> f)
+		{
+			if (!Client.InvokeRequired) return f(Client);
+			var call = Client.BeginInvoke(new Func<T>(() => f(Client)));
+			if (!call.AsyncWaitHandle.WaitOne(60000)) throw new TimeoutException("the client's UI thread does not answer");
+			return (T)Client.EndInvoke(call);
+		}
 		public void Do(Action<ClientGUI1> a) => Get(c => { a(c); return 0; });
 		/// <summary>a control or field of the form that its code keeps private</summary>
 		public T Field<T>(string name) => Get(c => (T)typeof(ClientGUI1).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(c));

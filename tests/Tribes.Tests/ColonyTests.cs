@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static Tribes.Tests.ClientHost;
@@ -36,13 +37,17 @@ namespace Tribes.Tests
 		static void Order(ClientGUI1 c, string o) => c.AddOrder("Peon" + o.Replace("#", "" + c.SpNr));
 		/// <summary>the home world's planet toolbar, as a click on it on the map opens it</summary>
 		static void Home(ClientGUI1 c) { var t = Tc(c); c.SelectTC(t.X, t.Y, false); }
-		/// <summary>picks the last colonist of one job list and releases it over another list</summary>
-		static void Move(ListView from, ListView to)
+		/// <summary>picks the last colonist of one job list with a click on its icon and drops it with a click on the other list's
+		/// right end (where Mono lays out a list's scrollbar), the pointer moved there as the player's mouse does</summary>
+		void Move(Func<ClientGUI1, ListView> from, Func<ClientGUI1, ListView> to)
 		{
-			from.Items[from.Items.Count - 1].Selected = true;
-			Raise(from, "OnClick");
-			Raise(from, "OnMouseUp", Left);
-			Raise(to, "OnMouseUp", Left);
+			Pointer(h.Get(c => { var l = from(c); var r = l.GetItemRect(l.Items.Count - 1); return l.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2)); }), true);
+			Assert.True(h.WaitUntil(c => c.PeonCursor >= 0, 5), "the colonist is picked");
+			var drop = h.Get(c => to(c).PointToScreen(new Point(to(c).Width - 8, to(c).Height / 2)));
+			Pointer(drop);
+			Thread.Sleep(500);
+			Pointer(drop, true);
+			Assert.True(h.WaitUntil(c => c.PeonCursor == -1, 5), "the colonist is dropped");
 		}
 		static void Shop(ClientGUI1 c, Func<ListViewItem, bool> which)
 		{
@@ -83,14 +88,16 @@ namespace Tribes.Tests
 					Assert.True(icons.All(r => r.Y == icons[0].Y && r.Right <= l.ClientSize.Width) && icons.Zip(icons.Skip(1), (a, b) => a.X < b.X).All(x => x), l.Name + " in a row");
 				}
 				f = t0.Farmer; w = t0.Worker;
-				Move(c.lst_ShortCuts, c.lst_ShortCuts);
-				Assert.False(Ordered(c, "PeonChange" + c.SpNr + ";1;0;"), "a farmer put back on the farm is no order");
-				Assert.Equal(f + t0.iAndroidFarmers, c.lst_ShortCuts.Items.Count);
-				Move(c.lst_ShortCuts, c.lst_PlanetWorker);
-				Assert.True(Ordered(c, "PeonChange" + c.SpNr + ";1;0;1"));
-				Assert.Equal(w + t0.iAndroidWorkers + 1, c.lst_PlanetWorker.Items.Count);
 			});
+			Move(c => c.lst_ShortCuts, c => c.lst_ShortCuts);
+			h.Do(c =>
+			{
+				Assert.False(Ordered(c, "PeonChange" + c.SpNr + ";1;0;"), "a farmer put back on the farm is no order");
+				Assert.Equal(f + Tc(c).iAndroidFarmers, c.lst_ShortCuts.Items.Count);
+			});
+			Move(c => c.lst_ShortCuts, c => c.lst_PlanetWorker);
 			Assert.True(h.WaitUntil(c => Tc(c).Worker == w + 1, 10), "the job changes a round later");
+			Assert.True(h.WaitUntil(c => c.lst_PlanetWorker.Items.Count == w + Tc(c).iAndroidWorkers + 1, 5), "the worker list shows it");
 			h.Do(c =>
 			{
 				Assert.Equal(f - 1, Tc(c).Farmer);

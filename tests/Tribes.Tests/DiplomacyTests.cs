@@ -292,10 +292,17 @@ namespace Tribes.Tests
 			Assert.True(h.WaitUntil(c => !c.bReshowLeaders && c.lea.lst_Leaders.Items.Cast<ListViewItem>().All(i => (int)i.Tag != pilot)), "the dismissed leader leaves the list");
 		}
 
+		/// <summary>a spy carried as the player's mouse does: a click on the first icon of one list, the pointer moved onto the
+		/// other list and one click there</summary>
 		void Drag(ListView from, ListView to)
 		{
-			h.Do(c => { from.Items[0].Selected = true; Raise(from, "OnClick", EventArgs.Empty); Raise(from, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); });
-			h.Do(c => { Raise(to, "OnClick", EventArgs.Empty); Raise(to, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); });
+			Pointer(h.Get(c => { var r = from.GetItemRect(0); return from.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2)); }), true);
+			Assert.True(h.WaitUntil(c => c.SpyCursor == 0, 5), "the spy is picked");
+			var drop = h.Get(c => to.PointToScreen(new Point(60, to.Height / 2)));
+			Pointer(drop);
+			Thread.Sleep(500);
+			Pointer(drop, true);
+			Assert.True(h.WaitUntil(c => c.SpyCursor == -1, 5), "the spy is placed");
 		}
 
 		[Fact]
