@@ -73,6 +73,7 @@ namespace Tribes.Tests
 		{
 			Strip(h, 2);
 			Assert.True(h.Get(c => c.rac.Visible && c.ListMode == 8));
+			Assert.True(h.WaitUntil(c => ClientHost.Shows(c.rac.cmd_Audience, c.rac.cmd_Audience.ForeColor), 5), "the Audience caption is seen");
 			string ki = h.Get(c => Tr(c, Ki(c)).TribeName);
 			if (!h.Get(c => Dip(c, Me(c), Ki(c)).Contact || Dip(c, Ki(c), Me(c)).Contact))
 			{
@@ -200,7 +201,8 @@ namespace Tribes.Tests
 			Paused(c => { c.StartElections(); return 0; }); // shortcut: WorkTribes calls it every 1000 rounds
 			Said("The high council has convened to elect one leader to be emperor of the galaxy.");
 			Assert.True(h.WaitUntil(c => c.ele.Visible), "the council window");
-			Assert.True(h.WaitUntil(c => ClientHost.Shows(c.ele.lbl_Candidate1, c.ele.lbl_Candidate1.ForeColor) && ClientHost.Shows(c.ele.lbl_Votes2, c.ele.lbl_Votes2.ForeColor), 5), "the candidates and their votes are seen");
+			Assert.True(h.WaitUntil(c => ClientHost.Shows(c.ele.lbl_Candidate1, c.ele.lbl_Candidate1.ForeColor) && ClientHost.Shows(c.ele.lbl_Votes2, c.ele.lbl_Votes2.ForeColor)
+				&& ClientHost.Shows(c.ele.cmd_Vote1, c.ele.cmd_Vote1.ForeColor), 5), "the candidates, their votes and the vote buttons' captions are seen");
 			var (c1, c2, me, total) = h.Get(c => (c.candidate1, c.candidate2, Me(c), c.PlanetsTotal));
 			Assert.Contains(me, new[] { c1, c2 });
 			var names = h.Get(c => new[] { c.ele.lbl_Candidate1.Text, c.ele.lbl_Candidate2.Text, c.ele.cmd_Vote1.Text, c.ele.cmd_Vote2.Text });

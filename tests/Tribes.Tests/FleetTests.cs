@@ -328,6 +328,7 @@ namespace Tribes.Tests
 			int k = Ship(Scout);
 			Pick(k);
 			Assert.True(h.Get(c => c.ListMode == 4 && c.PENR == k && c.shi.Visible));
+			Assert.True(h.WaitUntil(c => Shows(c.shi.cmd_Scan, c.shi.cmd_Scan.ForeColor), 5), "the ship window's captions are seen");
 			// passive, so that it leaves the monsters alone meanwhile
 			h.Do(c => c.shi.cb_Stance.SelectedIndex = 4);
 			Wait(c => P(c, k).Stance == 4);

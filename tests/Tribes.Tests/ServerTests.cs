@@ -137,6 +137,8 @@ namespace Tribes.Tests
 			using (var host = new ServerHost(start: false))
 			{
 				host.Do(s => { s.SetIPText("127.0.0.1"); host.Find<CheckBox>("checkBox_List").Checked = true; });
+				Thread.Sleep(500); // painted
+				Assert.True(host.Get(s => ClientHost.Shows(host.Find<Control>("cmd_Start"), Color.Black) && ClientHost.Shows(host.Find<Control>("label3"), Color.Black)), "the Start caption and the address label are seen");
 				Assert.Equal("Start", host.ClickAt("cmd_Start"));
 				ServerHost.WaitFor(true);
 				Talk("Yoho, hello Tribes !", "Tribes Server I");
