@@ -456,7 +456,7 @@ namespace Tribes
 					if (!t.Researched[cat2,t.Upgrades[cat2],x])
 					{
 						// The second test repeats the outer one, so the inner else branch never
-						// runs. Researched slots in this field are therefore not cleared here.
+						// runs. Researched slots in this field are cleared by the outer else instead.
 						if (!t.Researched[cat2,t.Upgrades[cat2],x])
 						{
 							if (t.ResearchCategory == 5 && t.SubResearchCategory == x) {
@@ -517,6 +517,10 @@ namespace Tribes
 						{
 							r3.lst_Research6.Items[x].Text = "";
 						}
+					}
+					else
+					{
+						r3.lst_Research6.Items[x].Text = "";
 					}
 				}
 
