@@ -75,9 +75,8 @@ namespace Tribes
 						else if (i > 0)
 							j = 1;
 
-						// j2 buckets the current buffer with the same thresholds. It is not reset
-						// between facings, so a facing with Buffer 0 or less keeps the previous
-						// facing's value.
+						// j2 buckets the current buffer with the same thresholds. It is reset for
+						// each facing, so a facing with Buffer 0 or less shows no green part.
 						int j2=0;
 						if (s.Buffer > 250)
 							j2 = 5;
@@ -103,6 +102,7 @@ namespace Tribes
 						// The same bucketing is repeated for Shields[2] (right edge), Shields[1]
 						// (bottom edge) and Shields[3] (top edge).
 						s = (ShieldTyp) p.Shields[2];
+						j2 = 0;
 						if (s.Buffer > 250)
 							j2 = 5;
 						else if (s.Buffer > 50)
@@ -121,6 +121,7 @@ namespace Tribes
 						}
 
 						s = (ShieldTyp) p.Shields[1];
+						j2 = 0;
 						if (s.Buffer > 250)
 							j2 = 5;
 						else if (s.Buffer > 50)
@@ -139,6 +140,7 @@ namespace Tribes
 						}
 
 						s = (ShieldTyp) p.Shields[3];
+						j2 = 0;
 						if (s.Buffer > 250)
 							j2 = 5;
 						else if (s.Buffer > 50)
@@ -339,7 +341,10 @@ namespace Tribes
 					else
 					{
 						if (p.Typ < 5)
+						{
 							shi.pic_ShipLeader.Hide();
+							lasticon = -1;
+						}
 						// Status 1 or 100 shows the ship's own leader, status 101 shows an enemy
 						// ship, 102 an enemy planet and 103 a monster, addressed by EnemyPeon.
 						if (p.Status == 1 || p.Status == 100)
@@ -396,7 +401,7 @@ namespace Tribes
 								{
 									icon = 580 + p2.BannerColor + pt2.Typ*10 + pt2.Class*80;
 									if (t2.bPirates == true)
-										icon = GetIcon((int) p.Typ);
+										icon = GetIcon((int) p2.Typ);
 								}
 								else if (pt2.Engines == 1)
 									icon = 1580 + p2.BannerColor; // doomsday machine is special case, no options like normal battlepod
@@ -417,12 +422,12 @@ namespace Tribes
 									}
 									else if (p2.Typ == LoknarTyp)
 										shi.pic_ShipLeader.Image = Image.FromFile("Resources\\LokNar.jpg", true);
-									else if (p.Typ == AncientShipTyp)
+									else if (p2.Typ == AncientShipTyp)
 										shi.pic_ShipLeader.Image = Image.FromFile("Resources\\AncientShip.jpg", true);
-									else if (p.Typ == NCCShipTyp)
-										shi.pic_Ship.BackgroundImage = Image.FromFile("Resources\\NCCShip.jpg", true);
-									else if (p.Typ == NXShipTyp)
-										shi.pic_Ship.BackgroundImage = Image.FromFile("Resources\\NXShip.jpg", true);
+									else if (p2.Typ == NCCShipTyp)
+										shi.pic_ShipLeader.Image = Image.FromFile("Resources\\NCCShip.jpg", true);
+									else if (p2.Typ == NXShipTyp)
+										shi.pic_ShipLeader.Image = Image.FromFile("Resources\\NXShip.jpg", true);
 									else
 										shi.pic_ShipLeader.Image = Image.FromFile("Ships\\Ship"+icon+".bmp");
 									shi.pic_ShipLeader.Show();
@@ -470,6 +475,7 @@ namespace Tribes
 									}
 
 									s = (ShieldTyp) p.Shields[2];
+									j2 = 0;
 									if (s.Buffer > 250)
 										j2 = 5;
 									else if (s.Buffer > 50)
@@ -488,6 +494,7 @@ namespace Tribes
 									}
 
 									s = (ShieldTyp) p.Shields[1];
+									j2 = 0;
 									if (s.Buffer > 250)
 										j2 = 5;
 									else if (s.Buffer > 50)
@@ -506,6 +513,7 @@ namespace Tribes
 									}
 
 									s = (ShieldTyp) p.Shields[3];
+									j2 = 0;
 									if (s.Buffer > 250)
 										j2 = 5;
 									else if (s.Buffer > 50)
