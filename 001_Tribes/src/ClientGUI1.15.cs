@@ -194,7 +194,7 @@ public partial class ClientGUI1 : Form
                     {
                         if (tc.Production > 0)
                         {
-                            btn = "PeonCreate" + (NPCNr + 1) + ";" + (i + 1 + 4) + ";5";
+                            btn = "PeonCreate" + (NPCNr + 1) + ";" + (i + 1) + ";5";
                             tc.OrderList.Add(btn);
                         }
                     }
