@@ -994,7 +994,7 @@ namespace Tribes
                     {
                         a = x1 - x2;
                         b = y1 - y2;
-                        ret = (float)(Math.Asin(b / (Math.Sqrt(a * a + b * b))) + k + 1.5 * Math.PI);
+                        ret = (float)(Math.PI - Math.Asin(b / (Math.Sqrt(a * a + b * b))) + k);
                         if ((this.SpNr - 1) == 0)
                             AddMsg("Q3 " + ret);
                     }
@@ -1004,18 +1004,18 @@ namespace Tribes
                         {
                             a = x1 - x2;
                             b = y2 - y1;
-                            ret = (float)(Math.Asin(b / (Math.Sqrt(a * a + b * b))) + k + 1.5 * Math.PI);
+                            ret = (float)(Math.Asin(b / (Math.Sqrt(a * a + b * b))) + k + Math.PI);
                             if ((this.SpNr - 1) == 0)
                                 AddMsg("Q4 " + ret);
                         }
                     }
                 }
             }
-            // Straight horizontal or vertical offsets fall through to GetDir, so the result is an
-            // octant index, not radians.
-            if (ret == -1)
+            // Straight horizontal or vertical offsets are handled here, also in radians; equal
+            // points still give -1.
+            if (ret == -1 && (x1 != x2 || y1 != y2))
             {
-                ret = GetDir(x1, y1, x2, y2);
+                ret = (float)(Math.Atan2(y1 - y2, x2 - x1) + k);
 
             }
 
