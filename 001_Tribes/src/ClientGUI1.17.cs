@@ -890,6 +890,9 @@ namespace Tribes
                                 Old.TribeName = "New " + T2.TribeName;
                                 Old.LeaderName = this.LeaderName[(T2.Race * 5) + RandNext(5)] + " II";
                                 Old.BannerColor = BannerColor;
+                                Old.TownCenter = new();
+                                Old.P = new();
+                                TR[Devided] = Old;
                                 // The second half of the colonies and units, counted by index,
                                 // move to the new empire. Their originals are marked dead.
                                 for (int i = T2.TownCenter.Count / 2; i < T2.TownCenter.Count; i++)
