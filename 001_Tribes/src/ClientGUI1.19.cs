@@ -690,10 +690,14 @@ namespace Tribes
 								float angleDiff = 0f;
 								if (dir >= 0)
 								{
-									// The absolute difference is not wrapped to 0 to pi, so
-									// headings on either side of the 0/2pi seam compare as far
-									// apart.
+									// The absolute difference is wrapped to 0 to pi, so
+									// headings on either side of the 0/2pi seam compare as
+									// close.
 									angleDiff = Math.Abs(this.dirz[dir] - aPeon.Angle);
+									if (angleDiff > Math.PI)
+									{
+										angleDiff = (float)(2.0 * Math.PI - angleDiff);
+									}
 								}
 								bool inArc = false;
 								switch (aWeapon.Arc)

@@ -200,12 +200,13 @@ namespace Tribes
                                     // and the arc check is skipped, so the weapon counts as in
                                     // arc.
                                     if (d >= 0){
-                                        // The angle is the raw absolute difference from the ship's
-                                        // heading. Arc 0 covers under 45° (front), 1 under 90°, 2
+                                        // The angle is the absolute difference from the ship's
+                                        // heading, folded to 0..pi. Arc 0 covers under 45° (front), 1 under 90°, 2
                                         // over 135° (rear), 3 over 90°, and any other arc value
                                         // fires all round. These limits differ from the ones
                                         // FightPeon uses for arcs 1 and 3.
                                         float angle = Math.Abs(dirz[d] - thisPeon.Angle);
+                                        if (angle > Math.PI) angle = (float)(2.0 * Math.PI - angle);
                                         bInArc = false;
                                         switch (thisWeapon.Arc)
                                         {
@@ -357,6 +358,7 @@ namespace Tribes
                             float angle = 0;
                             if (d >= 0){
                                 angle = Math.Abs(dirz[d] - thisPeon.Angle);
+                                if (angle > Math.PI) angle = (float)(2.0 * Math.PI - angle);
                             }
 
                             bool bInArc = false;
