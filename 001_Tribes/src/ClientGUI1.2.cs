@@ -274,6 +274,7 @@ public partial class ClientGUI1 : System.Windows.Forms.Form
 		                  // facing. Arc 0 needs under pi/4 (front), arc 1 under 3pi/4, arc 2 over
 		                  // 3pi/4 (rear), arc 3 over pi/4. Any other arc always fires.
 		                  if(Dir1 >= 0) w = Math.Abs(dirz[Dir1] - Peo1.Angle);
+		                  if(w > Math.PI) w = (float)(2.0 * Math.PI - w);
 		                  Shoot = false;
 		                  switch(Weap1.Arc)
 		                  { case 0: if(w < 0.7853981633974483) Shoot = true; break;
