@@ -577,7 +577,7 @@ namespace Tribes
                         // heading.
                         if ((th.X + dix == pe.X && th.Y + diy == pe.Y))
                         {
-                            if (p == SpNr - 1)
+                            if (savei == SpNr - 1)
                             {
                                 Hunttx = pe.X;
                                 Huntty = pe.Y;
