@@ -364,12 +364,14 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
 								mod.chk_Mod1.Checked = ProtoWeapon.bPD;
 								mod.chk_Mod1.Show();
 							}else{
+								ProtoWeapon.bPD = false;
 								mod.chk_Mod1.Hide();
 							}
 							if (w.HeavyMount == 0){
 								mod.chk_Mod2.Checked = ProtoWeapon.bHeavyMount;
 								mod.chk_Mod2.Show();
 							}else{
+								ProtoWeapon.bHeavyMount = false;
 								mod.chk_Mod2.Hide();
 							} 
 							// no others
@@ -472,6 +474,15 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
 								ProtoWeapon.bEN = false;
 								mod.chk_Mod8.Hide();
 							}
+						}else{// alien weapon
+							ProtoWeapon.bECCM = false;
+							ProtoWeapon.bOverloaded = false;
+							ProtoWeapon.bFast = false;
+							ProtoWeapon.bEG = false;
+							ProtoWeapon.bArmored = false;
+							ProtoWeapon.bNR = false;
+							ProtoWeapon.bMIRV = false;
+							ProtoWeapon.bEN = false;
 						}
 						mod.cb_Angle.Show();
 						// Missiles and torpedoes are always Global, and the angle box is locked so
