@@ -382,7 +382,7 @@ namespace Tribes
 						if (mod.cb_Angle.SelectedIndex>=0) ProtoWeapon.Arc=mod.cb_Angle.SelectedIndex;
 						break;
 					case 13:
-						ProtoWeapon.Typ=MSGMAX;
+						ProtoWeapon.Typ=32;
 						if (mod.chk_Mod2.Checked)
 						{
 							ProtoWeapon.Typ=33;
