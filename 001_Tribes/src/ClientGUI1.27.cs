@@ -229,7 +229,7 @@ public void InitPeonTyp()
 
 	NewShotTyp = (ShotTyp)STyp[(int)GI.SpaceMachinegun];
 	Weapon MachineGunFortress = new Weapon();
-	ChainGun.wTyp = (int)wT.Projectile;
+	MachineGunFortress.wTyp = (int)wT.Projectile;
 	MachineGunFortress.Typ = (int)GI.SpaceMachinegun;
 	MachineGunFortress.Reload = 0;
 	MachineGunFortress.Range = NewShotTyp.Range;
