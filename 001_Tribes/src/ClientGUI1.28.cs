@@ -1161,13 +1161,13 @@ namespace Tribes
 
 
 
-            // A ship still alive that has no destination is aimed at the planet's X but keeps its
-            // own Y. If the planet is out of range, the order is cancelled.
+            // A ship still alive that has no destination is aimed at the planet's position.
+            // If the planet is out of range, the order is cancelled.
             if (currentPeon.DX == currentPeon.X && currentPeon.DY == currentPeon.Y && currentPeon.Live > 0)
             {
                 if (InRange(s, p, APL.X, APL.Y))
                 {
-                    currentPeon.DX = APL.X; currentPeon.DY = currentPeon.Y;
+                    currentPeon.DX = APL.X; currentPeon.DY = APL.Y;
                 }
                 else
                 {
