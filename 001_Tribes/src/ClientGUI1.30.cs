@@ -198,7 +198,7 @@ namespace Tribes
 										// this ship included, but never lower them.
 										for(int s2 = 0; s2 <a.P.Count; s2++)
 										{
-											Peon A2 = (Peon)a.P[s2];
+											Peon A2 = s2 == d ? A : (Peon)a.P[s2];
 											if(A2.Live >0 && Math.Abs(A.X-A2.X)< 12 && Math.Abs(A.Y-A2.Y)< 12)
 											{
 												if(Navi.Tactics>0)
@@ -216,6 +216,7 @@ namespace Tribes
 													if(A2.weaponed<Navi.FighterPilot)	A2.weaponed = Navi.FighterPilot;	
 													a.P[s2] = A2;
 												}
+												if(s2 == d) A = A2;
 											}
 										}
 									}
@@ -233,11 +234,12 @@ namespace Tribes
 										}
 										for(int s2 = 0; s2 <a.P.Count; s2++)
 										{
-											Peon A2 = (Peon)a.P[s2];
+											Peon A2 = s2 == d ? A : (Peon)a.P[s2];
 											if(A2.Live >0 && Math.Abs(A.X-A2.X)< 12 && Math.Abs(A.Y-A2.Y)< 12)
 											{
 												if(A2.weaponed<wanted)	A2.weaponed = wanted;	
 												a.P[s2] = A2;
+												if(s2 == d) A = A2;
 											}
 										}
 										A.Stance = 1;
@@ -521,6 +523,7 @@ namespace Tribes
 											{
 												if(TEST >0)
 													Report("mIND cONTROL "+E1.Name);
+												a.P[d] = A; TR[c] = a;
 												ControlShip(c,x2,y2);
 												// ControlShip changes the lists, so the ship is read
 												// back before it is changed further.
