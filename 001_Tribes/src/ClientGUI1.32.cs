@@ -1116,7 +1116,7 @@ namespace Tribes
                         w.Amount = PeonTypeInstance.Class - 2;
                         w.Arc = 4;
                         if ((bool)TribesInstance.Weapon[5])
-                            PeonTypeInstance.Weapon.Add(w);
+                            PeonInstance.Weapon.Add(w);
                     }
                     // Computer, armour and shield levels are copied from the tribe, so the base
                     // always matches the tribe's current levels.
@@ -1204,9 +1204,8 @@ namespace Tribes
                         PeonInstance.Shields[s2] = STI;
                     }
 
-                    // Extras and the added anti-missile weapon are written to the PT entry, not to
-                    // the peon. Every peon whose Typ indexes this entry therefore reads the
-                    // change.
+                    // Extras are written to the PT entry, not to the peon. Every peon whose Typ
+                    // indexes this entry therefore reads the change.
                     PT[PeonInstance.Typ] = PeonTypeInstance;
 
                     TribesInstance.P[k2] = PeonInstance;
