@@ -30,10 +30,10 @@ PeonTyp PTyp = (PeonTyp) PT[P.Typ];
 if (PTyp.Class < 6) // only for orbital peons
     {
      PlayFightSound(P.X,P.Y,GroundCombatsound);
-     // A is the attacker's strength but starts from the defending tribe's GroundCombat, while D
-     // starts from the attacker's; every later bonus goes to the matching side.
-     int A=100+T2.GroundCombat;
-     int D=100+T1.GroundCombat;
+     // A is the attacker's strength and starts from the attacking tribe's GroundCombat, while D
+     // starts from the defender's; every later bonus goes to the matching side.
+     int A=100+T1.GroundCombat;
+     int D=100+T2.GroundCombat;
      
      switch (T2.iRifle)
         {
@@ -164,7 +164,7 @@ if (PTyp.Class < 6) // only for orbital peons
                 }
                 
             }
-            else
+            else if (t == 0)
                 t = troops-i;
         }
         
