@@ -36,7 +36,6 @@ namespace Tribes
 			L1.ScienceLeader = L1.ScienceLeader + L1.ScienceLeader2;
 			L1.Security = L1.Security + L1.Security2;
 			L1.SpiritualLeader = L1.SpiritualLeader + L1.SpiritualLeader2;
-			L1.SpiritualLeader = L1.SpiritualLeader + L1.SpiritualLeader2;
 			L1.SpyMaster = L1.SpyMaster + L1.SpyMaster2;
 			L1.Tactics = L1.Tactics + L1.Tactics2;
 			L1.Telepath = L1.Telepath + L1.Telepath2;
