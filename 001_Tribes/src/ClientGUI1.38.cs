@@ -157,6 +157,11 @@ namespace Tribes
 				data = new Byte[1024];
 				Int32 bytes = stream.Read(data, 0, data.Length);
 				responseData = System.Text.Encoding.ASCII.GetString(data, 0, bytes);
+				while(bytes>0 && stream.DataAvailable)
+				{
+					bytes = stream.Read(data, 0, data.Length);
+					responseData += System.Text.Encoding.ASCII.GetString(data, 0, bytes);
+				}
 				if(DETAIL>0)Report("<" + responseData);
 				stream.Close();
 				client.Close();
@@ -795,8 +800,8 @@ namespace Tribes
 						{
 							for(int i=0;i<8;i++)
 							{
-								int x1 = P.X-(Pt.Horizont-1)*this.dirx[i]*5;
-								int y1 = P.Y-(Pt.Horizont-1)*this.diry[i]*5;
+								int x1 = P.X-(Pt.Horizont-1)*(j/2)*this.dirx[i]*5;
+								int y1 = P.Y-(Pt.Horizont-1)*(j/2)*this.diry[i]*5;
 								if(InRange(nr,pnr,x1,y1))
 								{
 									Point p = new Point(x1, y1);
