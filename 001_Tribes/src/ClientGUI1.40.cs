@@ -79,7 +79,7 @@ namespace Tribes
 							}
 
 							// Discovery
-							if (LE.GalacticLore > 0)
+							if (LE.GalacticLore > 0 && SpyNr == SpNr - 1)
 							{
 								TC TC = (TC)TE.TownCenter[0];
 
@@ -253,7 +253,7 @@ namespace Tribes
 							}
 						}
 
-						if (TacPe.Leader > 0)
+						if (TacPe.Leader >= 0)
 						{
 							if (TacPe.Leader != Lnr)
 							{
