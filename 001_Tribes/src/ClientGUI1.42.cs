@@ -442,7 +442,7 @@ namespace Tribes
 				int numberOfOrders=Convert.ToInt32(resp.Substring(5));
 				// The counter only advances for orders actually handled. A batched "Orders" reply
 				// carries several orders separated by '|', and each one counts.
-				for(int i=0 ; i<numberOfOrders ;)
+				for(int i=0 ; i<numberOfOrders && WorkerAlive ;)
 				{
 					str = "GetOrder"+(i+1);
 					resp=Send(str);
@@ -467,6 +467,7 @@ namespace Tribes
 					{
 						SayBye();
 						WorkerAlive=false;
+						return;
 					}
 				}
 				// Own orders are sent only the first time a round is completed, so a repeated
