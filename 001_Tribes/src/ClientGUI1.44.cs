@@ -8,6 +8,9 @@ namespace Tribes
 	{
         #region Cursor
 
+        // Tile where the current drag started.
+        private int iAnchorX, iAnchorY;
+
         public void OnMouseMove(int eX, int eY, bool bInside) 
         {
 
@@ -87,8 +90,8 @@ namespace Tribes
                     {
                         // Moves whichever rectangle corner lies on the cursor's side, so the box
                         // follows the cursor in any direction from the anchor.
-                        if (tx < x2) x1 = tx; else x2 = tx;
-                        if (ty < y2) y1 = ty; else y2 = ty;
+                        if (tx < iAnchorX) { x1 = tx; x2 = iAnchorX; } else { x1 = iAnchorX; x2 = tx; }
+                        if (ty < iAnchorY) { y1 = ty; y2 = iAnchorY; } else { y1 = iAnchorY; y2 = ty; }
 
                         if (x2 != x1 || y2 != y1)
                             bRectSelect = true;
@@ -331,6 +334,8 @@ namespace Tribes
             int oldtx = tx;
             int oldty = ty;
             CalculatePosFromMouse(ex, ey, false);
+            iAnchorX = tx;
+            iAnchorY = ty;
             
             ldown = true;
             x1=tx;
@@ -453,6 +458,8 @@ namespace Tribes
             int oldtx = tx;
             int oldty = ty;
             CalculatePosFromMouse(e.X, e.Y, false);
+            iAnchorX = tx;
+            iAnchorY = ty;
             
             ldown = true;
             x1=tx;
