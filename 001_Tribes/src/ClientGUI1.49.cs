@@ -849,8 +849,9 @@ namespace Tribes
 				return;
 			}
 			PlayMOOSound();
-			// Sets the sort only; the colony list is not redrawn here.
+			// Sets the sort and redraws the colony list.
 			ShowColonySort = -1;
+			ShowColonies2();
 		}
 
 		private void cmd_Planets_Click(object sender, System.EventArgs e)

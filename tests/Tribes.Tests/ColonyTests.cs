@@ -102,6 +102,9 @@ namespace Tribes.Tests
 			{
 				Assert.Equal(f - 1, Tc(c).Farmer);
 				Assert.Contains("Farmer becomes worker on Planet " + Tc(c).Name, Said(c));
+				c.col.Hide();
+				Raise(c.cmd_Colonies, "OnClick"); // the Colonies button beside the view
+				Assert.True(c.col.Visible && c.col.lst_Colonies.Items.Count > 0, "the colony list");
 			});
 		}
 
