@@ -638,7 +638,7 @@ namespace Tribes
                             {
                                 if (dipl2.Sympathy > 80)
                                 {
-                                    dipl2.Stance = 4;
+                                    dipl1.Stance = 4;
                                     if (SpNr - 1 == sender) AddMsg(tr2.LeaderName + " of the " + tr2.TribeName + " agrees to pay 10% Tribute to you.");
                                     AddAudienceMessage(empf + ";I agree to pay tribute.");
                                 }

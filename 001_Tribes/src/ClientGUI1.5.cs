@@ -711,7 +711,7 @@ namespace Tribes {
 				for (j2 = 0; j2 < Universe.Players; j2++)
 				{
 					Tribe STemp = (Tribe)TR[j2];
-					DiplomacyTyp DT = (DiplomacyTyp)STemp.Diplomacy[j2];
+					DiplomacyTyp DT = (DiplomacyTyp)STemp.Diplomacy[i];
 					if (DT.Stance == 4)
 					{
 						// Here the tribute only reduces the reported income. The BC move to the
@@ -734,7 +734,7 @@ namespace Tribes {
 					for (j2 = 0; j2 < Universe.Players; j2++)
 					{
 						Tribe STemp = (Tribe)TR[j2];
-						DiplomacyTyp DT = (DiplomacyTyp)STemp.Diplomacy[j2];
+						DiplomacyTyp DT = (DiplomacyTyp)STemp.Diplomacy[i];
 						if (DT.Stance == 4)
 						{
 							int TTax = wSum / 10;

@@ -135,7 +135,7 @@ namespace Tribes.Tests
 			Offer(19, "Cancel", "Demand Tribute");
 			Assert.True(h.WaitUntil(c => Msg(c).Contains(them + " agrees to pay 10%") || Msg(c).Contains(them + " refuses to pay 10% Tribute to you.")), "the answer");
 			if (h.Get(c => Msg(c).Contains(them + " agrees to pay 10%")))
-				Assert.Equal(4, h.Get(c => Dip(c, Ki(c), Me(c)).Stance));
+				Assert.Equal(4, h.Get(c => Dip(c, Me(c), Ki(c)).Stance));
 			else
 				Assert.True(h.Get(c => Dip(c, Ki(c), Me(c)).Sympathy) < sympathy - 5);
 			Pick("Good Bye");
