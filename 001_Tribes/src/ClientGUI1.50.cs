@@ -573,7 +573,7 @@ namespace Tribes {
                     if (geloescht == false)
                     {
                         Peon pp = (Peon)t.P[p];
-                        if (pp.Typ == 3)
+                        if ((pp.Typ == 3) && (pp.Live > 0))
                         {
                             // Ship numbers in orders are 1-based, hence p + 1.
                             AddOrder("PeonPopulate" + SpNr + ";" + (p + 1));
