@@ -55,6 +55,10 @@ namespace Tribes
                 // sees nothing but the false result.
                 if (TEST > 0)  Report(ex.Message + " Upload Error");
             }
+            finally
+            {
+                fs.Close();
+            }
             this.Cursor = Cursors.Default;
             return retval;
         }
@@ -76,12 +80,13 @@ namespace Tribes
             }
             // Short pause between the delete and recreating the same path.
             Thread.Sleep(100);
+            FileStream outputStream = null;
             try
             {
                 // FileMode.Create truncates or creates the target, so a failed transfer can leave
                 // an empty or partial local file behind.
-                FileStream outputStream = new FileStream(filePath + "\\" + fileName, FileMode.Create);
-                FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(new Uri("ftp://www." + ftpServerIP + "/" + fileName));
+                outputStream = new FileStream(filePath + "\\" + fileName, FileMode.Create);
+                FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(new Uri("ftp://" + ftpServerIP + "/" + fileName));
 
                 reqFTP.Method = WebRequestMethods.Ftp.DownloadFile;
                 reqFTP.UseBinary = true;
@@ -117,6 +122,10 @@ namespace Tribes
                 // Like Upload, download errors are shown only when TEST is above zero; the delete
                 // error above is always reported.
                 if (TEST > 0) Report(ex.Message + " Download Error");
+            }
+            finally
+            {
+                if (outputStream != null) outputStream.Close();
             }
             this.Cursor = Cursors.Default;
             return status;
