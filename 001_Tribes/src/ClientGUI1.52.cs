@@ -45,7 +45,7 @@ namespace Tribes
         private void pic_ButtonsCenter_Click(object sender, EventArgs e)
         {
             PlayMOOSound();
-            Point p = Cursor.Position;
+            Point p = pan_NewButtons.Parent.PointToClient(Cursor.Position);
             // The centre button image is split into three 22-pixel bands by cursor height: top
             // zooms one step down, middle recentres on home, bottom zooms one step up. The track
             // bar is clamped to its range, but ZoomOut still runs at the limit.
@@ -60,7 +60,7 @@ namespace Tribes
                 // Setting iCenterRefresh to 1 asks for a map redraw after the view changes.
                 iCenterRefresh = 1;
             }
-            else if (Cursor.Position.Y < pan_NewButtons.Top + 44)
+            else if (p.Y < pan_NewButtons.Top + 44)
             {
                 pic_ButtonsCenter.BackgroundImage = img_Center.Images[0];
                 MoveHome();
