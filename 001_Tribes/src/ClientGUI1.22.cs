@@ -448,10 +448,11 @@ public partial class ClientGUI1 : System.Windows.Forms.Form
                                             }
                                             planetStruct.X = num3;
                                             planetStruct.Y = num4;
-                                            // Unlike MovePlanets, this branch has no Climate 11
-                                            // case, so such a planet is drawn with the Typ-based
-                                            // tile formula.
-                                            if (planetStruct.AnimationLength == 0)
+                                            if (planetStruct.Climate == 11)
+                                            {
+                                                this.gameBoard[planetStruct.X, planetStruct.Y].Ground = (ClientGUI1.TileIndex)(40 + planetStruct.Rot);
+                                            }
+                                            else if (planetStruct.AnimationLength == 0)
                                             {
                                                 this.gameBoard[planetStruct.X, planetStruct.Y].Ground = (ClientGUI1.TileIndex)(planetStruct.Rot + planetStruct.Typ * 10 + 90);
                                             }

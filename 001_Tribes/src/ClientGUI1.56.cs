@@ -1292,9 +1292,10 @@ namespace Tribes
 						gameBoard[t1.X, t1.Y].Ground = TileIndex.None;
 						t1.X = t1.X + dirx[tmp_totalplanetscounter] * tmp2;
 						t1.Y = t1.Y + diry[tmp_totalplanetscounter] * tmp2;
-						// This redraw uses the Typ formula for every body, including airless ones
-						// placed on tile 40.
-						gameBoard[t1.X, t1.Y].Ground = (TileIndex)(t1.Typ * 10 + 90);
+						// This redraw uses the Typ formula, except for airless bodies, which stay
+						// on tile 40.
+						if (t1.Climate == 11) {gameBoard[t1.X, t1.Y].Ground = (TileIndex)40;}
+						else {gameBoard[t1.X, t1.Y].Ground = (TileIndex)(t1.Typ * 10 + 90);}
 						tmpStar.Planet[tmp_degreemovement] = t1;
 					}
 				}
