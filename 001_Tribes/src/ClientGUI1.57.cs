@@ -206,12 +206,13 @@ namespace Tribes
                                         {
                                             p = o.X;
                                             q = o.Y;
+                                            ok = true;
 
-                                            // Once ok turns false in a try it is never reset, so
-                                            // every later try in this search is also rejected.
+                                            // ok is reset at the start of each try, so a rejected
+                                            // spot does not affect later tries in this search.
                                             for (x = 0; x < (7); x++)
                                             {
-                                                for (y = 0; y < (6); y++)
+                                                for (y = 0; y < (7); y++)
                                                 {
                                                     if ((Inside(p + x, q + y) == true) && (Inside(p + x + w1, q + y + h2) == true))
                                                     {
