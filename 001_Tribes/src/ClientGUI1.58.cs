@@ -1066,8 +1066,10 @@ namespace Tribes
 							// and adds five more units.
 							if (this.Universe.TechLevel > 2)
 							{
+								tribe = (ClientGUI1.Tribe)this.TR[i];
 								tribe.ResearchBonus = 1000;
 								tribe.BC = 1000;
+								this.TR[i] = tribe;
 								this.CreatePeon(i, i + 4, homePlanet.X + 2, homePlanet.Y + 1, homePlanet.X + 2, homePlanet.Y + 3, 0, 0, galaxyIndex, starIndex, 1);
 								this.CreatePeon(i, i + 5, homePlanet.X + 3, homePlanet.Y + 1, homePlanet.X + 3, homePlanet.Y + 3, 0, 0, galaxyIndex, starIndex, 1);
 								this.CreatePeon(i, i + 6, homePlanet.X + 1, homePlanet.Y + 3, homePlanet.X + 1, homePlanet.Y + 5, 0, 8 + 8 * i + 2, galaxyIndex, starIndex, 1);

@@ -67,6 +67,8 @@ namespace Tribes.Tests
 				Assert.Equal(1, c.Get(x => x.Universe.Difficulty));
 				Change(c, 0, 2);
 				Assert.Equal(3, c.Get(x => x.Universe.Difficulty));
+				Change(c, 4, 2);
+				Assert.Equal(3, c.Get(x => x.Universe.TechLevel));
 				Assert.True(c.WaitUntil(x => Shows(Find<ComboBox>(x.NG, "cb_Setting1"), x.NG.ForeColor) && Shows(x.NG.cmd_NewGameAccept, x.NG.cmd_NewGameAccept.ForeColor), 5), "a setting's value and the Accept button are seen");
 				Accept(c);
 				Race(c, 2);
@@ -80,6 +82,7 @@ namespace Tribes.Tests
 				Assert.Equal(2, t.BannerColor);
 				Assert.Equal("Alice", t.LeaderName);
 				Assert.True(t.TownCenter.Count > 0, "the own home world");
+				Assert.True(t.ResearchBonus >= 1000, "tech level 3 starts with a research bonus of 1000");
 				Assert.True(c.WaitUntil(x => !x.RN.Visible && x.D.Visible, 5), "the game view replaces the ruler name");
 			}
 		}
