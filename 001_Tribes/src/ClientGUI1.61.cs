@@ -724,7 +724,7 @@ namespace Tribes
                 I.Tag = ShipOffset + 4;
                 // The turn estimate uses integer division, so 200 cost at 30 production shows 6
                 // turns.
-                I.ToolTipText = "Colony Base: Creates a colony on another planet inside the same star system as the building colony.\nCosts " + 200 + "\n" + (int)(200 / (TC0.Production)) + " turns";
+                I.ToolTipText = "Colony Base: Creates a colony on another planet inside the same star system as the building colony.\nCosts " + 200 + (TC0.Production > 0 ? "\n" + (int)(200 / (TC0.Production)) + " turns" : "");
             }
             int SC = 0;
             // Custom ship designs need Upgrades 1, 3 and 4 all researched.
