@@ -231,9 +231,9 @@ namespace Tribes
 				for(int p=0;p<NPC.P.Count; p++){
 					Peon P=(Peon)NPC.P[p];
 					PeonTyp PTY=(PeonTyp)PT[P.Typ];
-					// The && terms bind before ||, so a Status 100 ship enters the switch whatever
-					// its engines, life or motion.
-					if(PTY.Engines>0 &&  P.Engines>0 && P.Live >0 && P.Status == 1 && StandStill(NPCNr,p) || P.Status == 100){
+					// A living ship with engines enters the switch when it stands still with
+					// Status 1, or with Status 100 even while it moves.
+					if(PTY.Engines>0 &&  P.Engines>0 && P.Live >0 && (P.Status == 1 && StandStill(NPCNr,p) || P.Status == 100)){
 						switch(P.Typ){
 							case 3:		//antarans
 								break;

@@ -56,7 +56,7 @@ namespace Tribes
                     // A peon counts as a hunter when it is alive, has engines, has status 1 and
                     // stands still, or when its status is already 100. The same test is repeated
                     // in the second pass so both passes count the same peons.
-                    if (((peon.Engines > 0) && (peon.Live > 0) && (peon.Status == 1) && StandStill(NPCNr, h)) || (peon.Status == 100))
+                    if ((peon.Engines > 0) && (peon.Live > 0) && ((peon.Status == 1) && StandStill(NPCNr, h) || (peon.Status == 100)))
                     {
                         hunters++;
                     }
@@ -68,7 +68,7 @@ namespace Tribes
                     for (h = 0; h < NPC.P.Count; h++)
                     {
                         peon = ((Peon)NPC.P[h]);
-                        if (((peon.Engines > 0) && (peon.Live > 0) && (peon.Status == 1) && StandStill(NPCNr, h)) || (peon.Status == 100))
+                        if ((peon.Engines > 0) && (peon.Live > 0) && ((peon.Status == 1) && StandStill(NPCNr, h) || (peon.Status == 100)))
                         {
                             // Types 0 to 4 are counted toward the group size but never sent on the
                             // hunt.

@@ -42,7 +42,7 @@ namespace Tribes
                     {
                         Peon P = (Peon)T.P[a];
                         PeonTyp PPT = (PeonTyp)PT[P.Typ];
-                        if ((PPT.Engines > 0 && P.Engines > 0 && P.Live > 0 && (P.Status == 1) && StandStill(NPCNr, a)) || P.Status == 100)
+                        if (PPT.Engines > 0 && P.Engines > 0 && P.Live > 0 && ((P.Status == 1) && StandStill(NPCNr, a) || P.Status == 100))
                         {
                             switch (P.Typ)
                             {

@@ -246,9 +246,9 @@ namespace Tribes
 					{
 						Peon p = (Peon) T.P[x];
 						PeonTyp PCTyp = (PeonTyp)this.PT[p.Typ];
-						// && binds tighter than ||, so a ship with Status 100 passes this test
-						// even when it has no engines, is dead, or is still moving.
-						if(PCTyp.Engines > 0 && p.Engines > 0 && p.Live > 0 && p.Status == 1 && StandStill(NPCNr, x) || p.Status == 100) 
+						// Only living ships with engines pass this test: with Status 1 when they
+						// stand still, with Status 100 also while they move.
+						if(PCTyp.Engines > 0 && p.Engines > 0 && p.Live > 0 && (p.Status == 1 && StandStill(NPCNr, x) || p.Status == 100)) 
 						{
 							switch(p.Typ)
 							{

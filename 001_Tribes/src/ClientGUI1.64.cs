@@ -1097,12 +1097,12 @@ namespace Tribes
 					ClientGUI1.Peon P = ((ClientGUI1.Peon)(Tr.P[a]));
 					ClientGUI1.PeonTyp PT = ((ClientGUI1.PeonTyp)(this.PT[P.Typ]));
 					
-					if ((((((PT.Engines > 0) 
+					if (((((PT.Engines > 0) 
 								&& (P.Engines > 0)) 
 								&& (P.Live > 0)) 
-								&& ((P.Status == 1) 
-								&& this.StandStill(NPCNr, a))) 
-								|| (P.Status == 100)))
+								&& (((P.Status == 1) 
+								&& this.StandStill(NPCNr, a)) 
+								|| (P.Status == 100))))
 					{
 						int rowLen;
 						int armor;

@@ -31,9 +31,9 @@ public void KIGeneral9(int NPCNr) {
         int ctrUnassigned = 0;
         for (int z = 0; z < Tribe.P.Count; z++) {
              Peon P = (Peon)Tribe.P[z];
-             // && binds tighter than ||, so a peon with Status 100 counts whatever its engines,
-             // life or movement.
-             if (P.Engines > 0 && P.Live > 0 && P.Status == 1 && StandStill(NPCNr, z) || P.Status == 100) {
+             // A living peon with engines counts when it stands still with Status 1, or with
+             // Status 100 even while it moves.
+             if (P.Engines > 0 && P.Live > 0 && (P.Status == 1 && StandStill(NPCNr, z) || P.Status == 100)) {
                    ctrUnassigned++;
              }
         }
@@ -44,7 +44,7 @@ public void KIGeneral9(int NPCNr) {
                 Peon P = (Peon)Tribe.P[z];
                 // This must use the same test as the counting loop, or the grid size would not
                 // match the ships placed on it.
-                if (P.Engines > 0 && P.Live > 0 && P.Status == 1 && StandStill(NPCNr, z) || P.Status == 100) {
+                if (P.Engines > 0 && P.Live > 0 && (P.Status == 1 && StandStill(NPCNr, z) || P.Status == 100)) {
                     // Types 0 to 4 are counted as idle but never sent on the hunt.
                     switch (P.Typ) {
                         case 0 : break;

@@ -133,7 +133,7 @@ namespace Tribes
                     {
                         Peon p = (Peon)Me.P[n];
                         PeonTyp pt = (PeonTyp)PT[p.Typ];
-                        if (pt.Engines > 0 && p.Engines > 0 && p.Live > 0 && p.Status == 1 && StandStill(NPCNr, n) || p.Status == 100)
+                        if (pt.Engines > 0 && p.Engines > 0 && p.Live > 0 && (p.Status == 1 && StandStill(NPCNr, n) || p.Status == 100))
                         {
                             switch (p.Typ)
                             {

@@ -827,8 +827,8 @@ namespace Tribes
                     {
                         pe = (Peon)tr.P[n];
                         pet = (PeonTyp)PT[pe.Typ];
-                        if (((pet.Engines > 0) && (pe.Engines > 0) && (pe.Live > 0)
-                            && ((pe.Status == 1) && StandStill(NPCNr, n)) || (pe.Status == 100)))
+                        if ((pet.Engines > 0) && (pe.Engines > 0) && (pe.Live > 0)
+                            && ((pe.Status == 1) && StandStill(NPCNr, n) || (pe.Status == 100)))
                         {
                             // continue moves on to the next ship, so the armor and formation logic
                             // below runs only for types not listed here.

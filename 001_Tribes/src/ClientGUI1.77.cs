@@ -28,10 +28,9 @@ namespace Tribes
 				for(int a=0;a<thisTribe.P.Count;a++)
 				{
 					Peon thisPeon=(Peon)thisTribe.P[a];
-					// Operator precedence makes this (engine, alive, moving and standing still) OR
-					// Status==100, so a unit with Status 100 is counted even with no engines or no
-					// life left.
-					if((thisPeon.Engines>0)&&(thisPeon.Live>0)&&(thisPeon.Status==1)&&(StandStill(NPCNr,a))||(thisPeon.Status==100))
+					// A living unit with engines is counted when it stands still with Status 1, or
+					// with Status 100 even while it moves.
+					if((thisPeon.Engines>0)&&(thisPeon.Live>0)&&((thisPeon.Status==1)&&(StandStill(NPCNr,a))||(thisPeon.Status==100)))
 					{
 						peoncnt++;
 					}
@@ -39,7 +38,7 @@ namespace Tribes
 				for(int a=0;a<thisTribe.P.Count;a++)
 				{
 					Peon thisPeon=(Peon)thisTribe.P[a];
-					if((thisPeon.Engines>0)&&(thisPeon.Live>0)&&(thisPeon.Status==1)&&(StandStill(NPCNr,a))||(thisPeon.Status==100))
+					if((thisPeon.Engines>0)&&(thisPeon.Live>0)&&((thisPeon.Status==1)&&(StandStill(NPCNr,a))||(thisPeon.Status==100)))
 					{
 						switch(thisPeon.Typ)
 						{

@@ -35,9 +35,8 @@ namespace Tribes
 						if(p1.Engines > 0)
 						if(p1.Live > 0)
 						{
-							// The && binds tighter than ||, so a ship with Status 100 qualifies
-							// even with no engines or no hit points; the outer engine and live
-							// checks only guard this loop.
+							// A ship with Status 100 qualifies even while it moves; the outer
+							// engine and live checks hold for both.
 							if(p1.Status == 1 && StandStill(NPCNr,p)
 							|| p1.Status == 100 )
 							{
@@ -93,10 +92,10 @@ namespace Tribes
 				for(int p=0;p<r1.P.Count;p++)
 				{
 					Peon p1= (Peon)r1.P[p];
-					// Same precedence as above: Status 100 ships are counted regardless of
-					// Engines, Live or standing still.
-					if(p1.Engines > 0 && p1.Live > 0 && p1.Status == 1 && StandStill(NPCNr,p)
-					|| p1.Status == 100 )
+					// Same test as above: living Status 100 ships with engines are counted even
+					// while they move.
+					if(p1.Engines > 0 && p1.Live > 0 && (p1.Status == 1 && StandStill(NPCNr,p)
+					|| p1.Status == 100 ))
 					{
 						gathering++;
 					}
@@ -109,8 +108,8 @@ namespace Tribes
 					for(int p=0;p<r1.P.Count;p++)
 					{
 						Peon p1= (Peon)r1.P[p];
-						if(p1.Engines > 0 && p1.Live > 0 && p1.Status == 1 && StandStill(NPCNr,p)
-						|| p1.Status == 100 )
+						if(p1.Engines > 0 && p1.Live > 0 && (p1.Status == 1 && StandStill(NPCNr,p)
+						|| p1.Status == 100 ))
 						{
 							switch(p1.Typ)
 							{
@@ -188,8 +187,8 @@ namespace Tribes
 				for(int p=0;p<r1.P.Count;p++)
 				{
 					Peon p1= (Peon)r1.P[p];
-					if(p1.Engines > 0 && p1.Live > 0 && p1.Status == 1 && StandStill(NPCNr,p)
-					|| p1.Status == 100 )
+					if(p1.Engines > 0 && p1.Live > 0 && (p1.Status == 1 && StandStill(NPCNr,p)
+					|| p1.Status == 100 ))
 					{
 						gathering++;
 					}
@@ -200,8 +199,8 @@ namespace Tribes
 					for(int p=0;p<r1.P.Count;p++)
 					{
 						Peon p1= (Peon)r1.P[p];
-						if(p1.Engines > 0 && p1.Live > 0 && p1.Status == 1 && StandStill(NPCNr,p)
-						|| p1.Status == 100 )
+						if(p1.Engines > 0 && p1.Live > 0 && (p1.Status == 1 && StandStill(NPCNr,p)
+						|| p1.Status == 100 ))
 						{
 							switch(p1.Typ)
 							{
@@ -335,8 +334,8 @@ namespace Tribes
 				{
 					Peon p1= (Peon)r1.P[p];
 					PeonTyp pt1=(PeonTyp)PT[p1.Typ];
-					if(pt1.Engines > 0 && p1.Engines > 0 && p1.Live > 0 && p1.Status == 1 && StandStill(NPCNr,p)
-					|| p1.Status == 100 )
+					if(pt1.Engines > 0 && p1.Engines > 0 && p1.Live > 0 && (p1.Status == 1 && StandStill(NPCNr,p)
+					|| p1.Status == 100 ))
 					{
 						switch(p1.Typ)
 						{

@@ -74,15 +74,15 @@ namespace Tribes
              for (int i = 0; i < tr.P.Count; i++)
              {
                 Peon p = (Peon)tr.P[i];
-                // A ship with status 100 counts whatever its engines, life or movement state.
-                if ((p.Engines > 0 && p.Live > 0 && p.Status == 1 && StandStill(NPCNr, i)) || (p.Status == 100))
+                // A living ship with engines and status 100 counts even while it moves.
+                if (p.Engines > 0 && p.Live > 0 && (p.Status == 1 && StandStill(NPCNr, i) || (p.Status == 100)))
                    ctr3++;
              }
 
              for (int i = 0; i < tr.P.Count; i++)
              {
                 Peon p = (Peon)tr.P[i];
-                if ((p.Engines > 0 && p.Live > 0 && p.Status == 1 && StandStill(NPCNr, i)) || (p.Status == 100))
+                if (p.Engines > 0 && p.Live > 0 && (p.Status == 1 && StandStill(NPCNr, i) || (p.Status == 100)))
                 {
                    switch (p.Typ)
                    {
@@ -168,7 +168,7 @@ namespace Tribes
                 Peon p=(Peon)tr.P[i];
                 // This is the same eligibility test as in KI4Attack, so the count matches the
                 // ships moved below.
-                if ((p.Engines>0 && p.Live>0 && p.Status==1 && StandStill(NPCNr, i)) || (p.Status==100))
+                if (p.Engines>0 && p.Live>0 && (p.Status==1 && StandStill(NPCNr, i) || (p.Status==100)))
                    count++;
              }
              // At least 6 eligible ships are needed before a hunt starts.
@@ -180,7 +180,7 @@ namespace Tribes
                 for (int i=0; i<tr.P.Count; i++)
                 {
                    Peon p=(Peon)tr.P[i];
-                   if ((p.Engines>0 && p.Live>0 && p.Status==1 && StandStill(NPCNr, i)) || (p.Status==100))
+                   if (p.Engines>0 && p.Live>0 && (p.Status==1 && StandStill(NPCNr, i) || (p.Status==100)))
                    {
                       // Unlike the attack, the hunt also leaves command ships (type 2) behind.
                       // Only types above 4 move.

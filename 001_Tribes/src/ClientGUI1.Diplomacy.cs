@@ -25,15 +25,15 @@ namespace Tribes {
 				int justCombat=0;
 				for (int i=0;i<T.P.Count;i++) {
 					Peon P=(Peon)T.P[i];
-					// Status 100 peons count regardless of engines, life or standstill.
-					if ((P.Engines>0 && P.Live>0 && P.Status==1 && StandStill(NPCNr,i)) || P.Status==100) {
+					// Living Status 100 peons with engines count even while they move.
+					if (P.Engines>0 && P.Live>0 && (P.Status==1 && StandStill(NPCNr,i) || P.Status==100)) {
 						justCombat++;
 					}
 				}
 
 				for(int i=0;i<T.P.Count;i++) {
 					Peon P=(Peon)T.P[i];
-					if ((P.Engines>0 && P.Live>0 && P.Status==1 && StandStill(NPCNr,i)) || P.Status==100) {
+					if (P.Engines>0 && P.Live>0 && (P.Status==1 && StandStill(NPCNr,i) || P.Status==100)) {
 						switch(P.Typ) {
 							case 0: //lsu
 								break;
@@ -127,7 +127,7 @@ namespace Tribes {
 					int justCombat=0;
 					for (int i=0;i<T.P.Count;i++) {
 						Peon P=(Peon)T.P[i];
-						if ((P.Engines>0 && P.Live>0 && P.Status==1 && StandStill(NPCNr,i)) || P.Status==100) {
+						if (P.Engines>0 && P.Live>0 && (P.Status==1 && StandStill(NPCNr,i) || P.Status==100)) {
 							justCombat++;
 						}
 					}
@@ -138,7 +138,7 @@ namespace Tribes {
 						Report("Big Hunt "+T.TribeName);
 						for(int i=0;i<T.P.Count;i++) {
 							Peon P=(Peon)T.P[i];
-							if ((P.Engines>0 && P.Live>0 && P.Status==1 && StandStill(NPCNr,i)) || P.Status==100) {
+							if (P.Engines>0 && P.Live>0 && (P.Status==1 && StandStill(NPCNr,i) || P.Status==100)) {
 								switch(P.Typ) {
 									case 0: //lsu
 										break;

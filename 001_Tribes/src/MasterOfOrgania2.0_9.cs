@@ -857,9 +857,9 @@ namespace Tribes
                 {
                     var p = (Peon)Npc.P[x];
                     var ps = (PeonTyp)PT[p.Typ];
-                    // pl counts idle ships with engines and every unit with Status 100, and sets
-                    // the size of the attack formation.
-                    if ((((ps.Engines > 0) && (p.Engines > 0) && (p.Live > 0) && (p.Status == 1) && (StandStill(NPCNr,x)))) || (p.Status == 100))
+                    // pl counts living ships with engines that are idle or have Status 100, and
+                    // sets the size of the attack formation.
+                    if ((ps.Engines > 0) && (p.Engines > 0) && (p.Live > 0) && (((p.Status == 1) && (StandStill(NPCNr,x))) || (p.Status == 100)))
                     {
                         pl++;
                     }
@@ -868,9 +868,8 @@ namespace Tribes
                 {
                     var p = (Peon)Npc.P[x];
                     var ps = (PeonTyp)PT[p.Typ];
-                    // The || (p.Status == 100) is outside the && chain, so a Status 100 unit
-                    // qualifies even without engines or Live.
-                    if ((ps.Engines > 0) && (p.Engines > 0) && (p.Live > 0) && ((p.Status == 1) && (StandStill(NPCNr,x))) || (p.Status == 100))
+                    // A living unit with engines and Status 100 qualifies even while it moves.
+                    if ((ps.Engines > 0) && (p.Engines > 0) && (p.Live > 0) && (((p.Status == 1) && (StandStill(NPCNr,x))) || (p.Status == 100)))
                     {
                         
                         var pType = p.Typ;
