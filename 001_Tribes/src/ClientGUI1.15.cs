@@ -166,6 +166,7 @@ public partial class ClientGUI1 : Form
                             }
                         }
                     }
+                    TR[NPCNr] = t;
 
                     bool bColony = false;
                     if (p1.Pop > 1)

@@ -171,6 +171,7 @@ namespace Tribes {
                 }
               }
               
+              TR[NPCNr] = tribe;
               bool startNewColony = false;
               
               // A second colony in the same system is started only when this planet's population

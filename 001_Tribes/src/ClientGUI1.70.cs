@@ -195,6 +195,7 @@ namespace Tribes
 										}
 									}
 								}
+								this.TR[NPCNr] = tribe;
 								bool freePlanet = false;
 								if (planetStruct.Pop > 1)
 								{

@@ -148,6 +148,7 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
                                     }
                                 }
                             }
+                            TR[NPCNr] = MyTribe;
 
                             bool bEmptyPlanet=false;
                             // Only a colony with more than 1 population looks for an uninhabited

@@ -202,6 +202,7 @@ namespace Tribes
 										}
 									}
 								}
+								TR[NPCNr] = T;
 
 								// A populated colony with an unsettled planet (Climate below 9,
 								// Pop 0) in the same star system orders the in-system settler
