@@ -165,7 +165,7 @@ private void DoKI5(int NPCNr)
 				Tech = RandNext(8);
 				int LowestT = 100000;
 				for (T=0; T<8; T++) 
-					if (ResearchCost[T1.Upgrades[T], T] < LowestT) { Tech = T; LowestT=ResearchCost[T1.Upgrades[T], T];}
+					if (T1.Upgrades[T] < 11 && ResearchCost[T1.Upgrades[T], T] < LowestT) { Tech = T; LowestT=ResearchCost[T1.Upgrades[T], T];}
 				// Fixed priorities override the cheapest pick: category 1 first, then category 3,
 				// then category 4 up to level 2.
 				if (T1.Upgrades[1] == 0) Tech = 1;

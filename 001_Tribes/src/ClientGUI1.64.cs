@@ -250,7 +250,8 @@ namespace Tribes
 				
 				for (int a = 0; (a < 8); a++)
 				{
-					if ((this.ResearchCost[Tr.Upgrades[a], a] < mind))
+					if (((Tr.Upgrades[a] < 11) 
+						&& (this.ResearchCost[Tr.Upgrades[a], a] < mind)))
 					{
 						med = a;
 						mind = this.ResearchCost[Tr.Upgrades[a], a];
@@ -803,6 +804,7 @@ namespace Tribes
 						{
 							dt.Sympathy = 0;
 							Tr2.bUsedBWeapons = false;
+							this.TR[bs] = Tr2;
 						}
 						
 						int opponents = 0;

@@ -192,7 +192,7 @@ namespace Tribes
                 int cost = 100000;
                 for (int tct = 0; tct < 8; tct++)
                 {
-                    if (this.ResearchCost[tribe.Upgrades[tct], tct] < cost)
+                    if (tribe.Upgrades[tct] < 11 && this.ResearchCost[tribe.Upgrades[tct], tct] < cost)
                     {
                         ibr8ch = tct;
                         cost = this.ResearchCost[tribe.Upgrades[tct], tct];

@@ -170,7 +170,7 @@ namespace Tribes {
                 int cheapest = 100000;
                 int c = 0;
                 for (; (c < 8); c++) {
-                    if ((int)this.ResearchCost[(int)tribe.Upgrades[c], c] < cheapest) {
+                    if ((int)tribe.Upgrades[c] < 11 && (int)this.ResearchCost[(int)tribe.Upgrades[c], c] < cheapest) {
                         category = c;
                         cheapest = (int)this.ResearchCost[(int)tribe.Upgrades[c], c];
                     }
