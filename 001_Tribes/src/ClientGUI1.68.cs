@@ -54,8 +54,8 @@ namespace Tribes
 			  Thing ThR=(Thing)T[i];
 			  // Hit test in C# precedence, as written: a monster must have Amount>5 and be on the
 			  // shot's tile with Typ below 6 or above 25, or be Typ 31 with the shot 1 to 4 tiles
-			  // along its down-right diagonal. Typ MSGMAX (32) is a separate branch with no Amount
-			  // check, matched at three fixed offsets.
+			  // along its down-right diagonal. Typ MSGMAX (32) is a separate branch that also needs
+			  // Amount>5, matched at three fixed offsets.
 			  if ((ThR.Amount>5 && 
 			  (ThR.X==x && ThR.Y==y &&
 			  (ThR.Typ<6 || ThR.Typ>25) ||
@@ -63,7 +63,7 @@ namespace Tribes
 			                   (ThR.X==x-2 && ThR.Y==y-2) ||
 					           (ThR.X==x-3 && ThR.Y==y-3) ||
 					           (ThR.X==x-4 && ThR.Y==y-4))))) ||
-			  (ThR.Typ==MSGMAX && ((ThR.X==x-1 && ThR.Y==y-1) ||
+			  (ThR.Typ==MSGMAX && ThR.Amount>5 && ((ThR.X==x-1 && ThR.Y==y-1) ||
                               (ThR.X==x-2 && ThR.Y==y+2) ||
 					          (ThR.X==x-3 && ThR.Y==y+1))))
 			   {
@@ -332,8 +332,8 @@ namespace Tribes
 
                     if (DETAIL > 1){Report("HitMonster-3");} 
 
-				 // This check runs even on a missed roll, so a monster already at 5 or below goes
-				 // through the death handling on every hit test.
+				 // This check runs even on a missed roll, after any damage dealt in this hit
+				 // test.
 				 if (ThR.Amount<=5) // dead monster ?
 				     {
 					 if (DETAIL > 1){Report("MonsterDead "+i);}
@@ -770,12 +770,12 @@ namespace Tribes
               // up-right of the impact, and len stops at -10 so this branch stops running.
               switch (--Sh.len)
                  {
-                 case -9: if (!IsFog(Sh.x,Sh.y)) gameBoard[Sh.x+1,Sh.y-1].Foreground=TileIndex.None;
+                 case -9: if (!IsFog(Sh.x,Sh.y) && Inside(Sh.x+1,Sh.y-1)) gameBoard[Sh.x+1,Sh.y-1].Foreground=TileIndex.None;
                           Sh.len=-10; break; 
 				 case -1: if (!IsFog(Sh.x,Sh.y)) gameBoard[Sh.x,Sh.y].Foreground=TileIndex.None;
-						  if (!IsFog(Sh.x,Sh.y)) gameBoard[Sh.x+1,Sh.y-1].Foreground=(TileIndex)(29-(Sh.len));
+						  if (!IsFog(Sh.x,Sh.y) && Inside(Sh.x+1,Sh.y-1)) gameBoard[Sh.x+1,Sh.y-1].Foreground=(TileIndex)(29-(Sh.len));
 						  break;
-				 default: if (!IsFog(Sh.x,Sh.y)) gameBoard[Sh.x+1,Sh.y-1].Foreground=(TileIndex)(29-(Sh.len));
+				 default: if (!IsFog(Sh.x,Sh.y) && Inside(Sh.x+1,Sh.y-1)) gameBoard[Sh.x+1,Sh.y-1].Foreground=(TileIndex)(29-(Sh.len));
 						  break;
                  }
              }
