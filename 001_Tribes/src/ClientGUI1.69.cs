@@ -271,7 +271,7 @@ namespace Tribes
                                         // A damaged warship in stance 0 is sent to the tribe's
                                         // first town center. This needs at least one town center
                                         // in the list.
-                                        if (p.Stance == 0)
+                                        if (p.Stance == 0 && Me.TownCenter.Count > 0)
                                         {
                                             TC cTC = (TC)Me.TownCenter[0];
                                             p.Stance = 1;
