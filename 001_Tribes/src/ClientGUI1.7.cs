@@ -182,6 +182,7 @@ namespace Tribes {
                                 }
                             }
                         }
+                        TR[NPCNr] = Tribe;
                         //Freighter
 
                         //rein
@@ -203,13 +204,13 @@ namespace Tribes {
                             }
                         }
                         // If an empty target exists and no type-4 ship survived the scrap pass,
-                        // ship type 5 is queued. The colony field is t + 1 + 4, which is offset
-                        // differently from every other order.
+                        // ship type 5 is queued. The colony field is t + 1, as in every other
+                        // order.
                         if (FreighterNeeded && FreighterCount == 0)
                         {
                             if (TmpTC.Production > 0)
                             {
-                                szOrder = "PeonCreate" + (NPCNr + 1) + ";" + (t + 1 + 4) + ";" + (5);
+                                szOrder = "PeonCreate" + (NPCNr + 1) + ";" + (t + 1) + ";" + (5);
                                 TmpTC.OrderList.Add(szOrder);
                             }
                         }
