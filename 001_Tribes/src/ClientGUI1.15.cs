@@ -24,6 +24,7 @@ public partial class ClientGUI1 : Form
             for (int i = 0; i < t.TownCenter.Count; ++i)
             {
                 var tc = (TC)t.TownCenter[i];
+                if (tc.Live <= 0) continue;
                 if (tc.CountDown > 1)
                 {
                     int needBC = 0;

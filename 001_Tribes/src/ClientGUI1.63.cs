@@ -19,6 +19,7 @@ namespace Tribes {
       if (tribe.BCNew > NumberOfLivingTCs && tribe.BC > 35*NumberOfLivingTCs) {
         for (int TCNr=0; TCNr<tribe.TownCenter.Count; TCNr++) {
           ClientGUI1.TC townCenter = (ClientGUI1.TC) tribe.TownCenter[TCNr];
+          if (townCenter.Live <= 0) continue;
           
           if (townCenter.CountDown > 1) {
             int buildingCost = 0;

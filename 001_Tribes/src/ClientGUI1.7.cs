@@ -31,6 +31,7 @@ namespace Tribes {
                 for (int t = 0; t < Tribe.TownCenter.Count; t++)
                 {
                     TC TmpTC = (TC)Tribe.TownCenter[t];
+                    if (TmpTC.Live <= 0) continue;
 
                     //TakeOrders
                     if (TmpTC.CountDown > 1)

@@ -26,6 +26,10 @@ namespace Tribes
 					for (int i = 0; i < tribe.TownCenter.Count; i++)
 					{
 						TC tc = (TC)tribe.TownCenter[i];
+						if (tc.Live <= 0)
+						{
+							continue;
+						}
 						if (tc.CountDown > 1)
 						{
 							int remainingTime = 0;
@@ -215,14 +219,14 @@ namespace Tribes
 									}
 								}
 								// Orders ship type 5 when a free planet exists and no type-4 ship
-								// is alive. The hub number here is i+5, not i+1 as in every other
+								// is alive. The hub number here is i+1, as in every other
 								// order.
 								if (freePlanet && typeFourShips == 0)
 								{
 									if (tc.Production > 0f)
 									{
 										string prefix = "PeonCreate";
-										order = prefix + (NPCNr + 1).ToString() + ";" + (i + 1 + 4).ToString() + ";" + 5.ToString();
+										order = prefix + (NPCNr + 1).ToString() + ";" + (i + 1).ToString() + ";" + 5.ToString();
 										tc.OrderList.Add(order);
 									}
 								}

@@ -27,6 +27,7 @@ namespace Tribes
                     for (int i = 0; i < Tr.TownCenter.Count; i++)
                     {
                         TC A = (TC)Tr.TownCenter[i];
+                        if (A.Live <= 0) continue;
 
                         // A CountDown of 1 already finishes next tick, so only jobs with at least
                         // two ticks left are worth buying out.

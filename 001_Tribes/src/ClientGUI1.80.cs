@@ -29,6 +29,7 @@ namespace Tribes
 					for(int i=0;i<NPC.TownCenter.Count;i++)
 					{
 						TC Cit=(TC)NPC.TownCenter[i];
+						if(Cit.Live<=0) continue;
 						
 						// finish current production
 						if(Cit.CountDown>1)

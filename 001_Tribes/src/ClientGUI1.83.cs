@@ -28,6 +28,7 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
             int i = 0;
             for (i = 0; i < MyTribe.TownCenter.Count; i++) {
                 TC TownCenter = (TC)MyTribe.TownCenter[i];
+                if (TownCenter.Live <= 0) continue;
 
                 // Buy-out only looks at colonies whose production is still at least two steps from
                 // finishing.

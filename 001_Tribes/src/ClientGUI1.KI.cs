@@ -32,6 +32,7 @@ namespace Tribes
 					for (int j2 = 0; j2 < T.TownCenter.Count; j2++)
 					{
 						TC Tcity = (TC)T.TownCenter[j2];
+						if (Tcity.Live <= 0) continue;
 						string Order;
 
 						//Prod.fin.
