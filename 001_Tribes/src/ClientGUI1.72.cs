@@ -267,10 +267,12 @@ namespace Tribes
                         {
                             if (Research[z, y, w].Length > 0)
                             {
-                                // max takes the row of the last match in scan order. A later
-                                // category with a lower row can therefore lower max again, so it
-                                // is not a true maximum.
-                                max = y;
+                                // max keeps the highest row found in any category, so a later
+                                // category with a lower row does not lower it.
+                                if (y > max)
+                                {
+                                    max = y;
+                                }
                             }
                         }
 
