@@ -770,6 +770,7 @@ namespace Tribes
                                 else
                                 {
                                     pe.Status = 0;
+                                    tr.P[n] = (object)pe;
                                 }
                             }
 
