@@ -189,6 +189,8 @@ namespace Tribes
                                     }
                                 }
 
+                                TR[NPCNr] = Tr;
+
                                 // Colonization is considered only when this planet has more than 1
                                 // pop and another planet in the same system is empty with a
                                 // Climate below 9.
@@ -212,7 +214,7 @@ namespace Tribes
                                 {
                                     if (A.Production > 0)
                                     {
-                                        Order = "PeonCreate" + (NPCNr + 1) + ";" + (i + 1 + 4) + ";" + 5;
+                                        Order = "PeonCreate" + (NPCNr + 1) + ";" + (i + 1) + ";" + 5;
                                         A.OrderList.Add(Order);
                                     }
                                 }
