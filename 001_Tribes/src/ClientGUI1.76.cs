@@ -617,6 +617,7 @@ namespace Tribes {
                         if (true == otherTribe.bUsedBWeapons) {
                             relation.Sympathy = 0.0f;
                             otherTribe.bUsedBWeapons = false;
+                            this.TR[other] = (object)otherTribe;
                         }
                         var activeTribes = 0;
                         int tribeNr = 0;
