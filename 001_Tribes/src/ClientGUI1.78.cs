@@ -247,7 +247,7 @@ namespace Tribes
                 }
                 if (C.ListMode == 3)
                 {
-                    if (ScanRangeLongDisplayed && C.TCNR >= 0 && C.TCNR < ti.TownCenter.Count)
+                    if (bShowScanRangeOption && C.TCNR >= 0 && C.TCNR < ti.TownCenter.Count)
                     {
                         TC tc = (TC)ti.TownCenter[C.TCNR];
                         if (tc.Live > 0)
