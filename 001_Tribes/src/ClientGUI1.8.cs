@@ -388,7 +388,7 @@ namespace Tribes
 				if (i != NPCNr)
 			{
 				Tribe TR3 = (Tribe)TR[i];
-				DiplomacyTyp D = (DiplomacyTyp)TR3.Diplomacy[i];
+				DiplomacyTyp D = (DiplomacyTyp)TR3.Diplomacy[NPCNr];
 				// Each foreign tribe at war adds 10 to bSympatyDelay and switches the empire to
 				// war mode.
 				if (!TR3.bPirates && !TR3.bAntarans && D.Contact && !TR3.bGameOver && D.Stance == 5) {bWar = true; bSympatyDelay += 10;}
