@@ -191,6 +191,8 @@ namespace Tribes
 									}
 								}
 
+								TR[NPCNr]=NPC;
+
 								// 20100609 created, at last
 								// outpost always available
 								bool bNeedOutpost=false;
@@ -214,9 +216,9 @@ namespace Tribes
 								{
 									if(Cit.Production>0)
 									{
-										// Unlike the other orders, the colony number here carries
-										// an extra +4. The type is 5.
-										Order="PeonCreate"+(NPCNr+1)+";"+(i+1+4)+";"+(1+3+1); // outpost
+										// The colony number is one-based as in the other orders.
+										// The type is 5.
+										Order="PeonCreate"+(NPCNr+1)+";"+(i+1)+";"+(1+3+1); // outpost
 										Cit.OrderList.Add(Order);
 									}
 								}
