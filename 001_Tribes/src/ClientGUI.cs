@@ -583,7 +583,7 @@ public void KIGoverment5(int NPCNr)
 					LP          = LP + OtherTribe.CommandPointsUsed + CmdEN;
 					if (DETAIL > 1) Report("DiplomacyBonus:" + LP);
 				}
-				if (OtherTribe.bUsedBWeapons) {Dip1.Sympathy = 0; OtherTribe.bUsedBWeapons = false;}
+				if (OtherTribe.bUsedBWeapons) {Dip1.Sympathy = 0; OtherTribe.bUsedBWeapons = false; TR[Z] = OtherTribe;}
 				//////////////////////////////////////////////////////////////////////////
 				// Anzahl Völker                                                        //
 				//////////////////////////////////////////////////////////////////////////

@@ -704,6 +704,7 @@ namespace Tribes
                         {
                             diplomacyTyp.Sympathy = 0f;
                             to.bUsedBWeapons = false;
+                            this.TR[sp] = to;
                         }
                         int tribesAlive = 0;
                         for (int j = 0; j < this.Universe.Players - 2; j++)

@@ -419,7 +419,7 @@ namespace Tribes
 					if (DipX2.Stance == 4) {dipmod += TR2.CommandPointsUsed  + cp2; if (DETAIL>1)Report("DiplomacyBonus:" + dipmod);}
 
 					//Sympathy
-					if (TR2.bUsedBWeapons) {DipX2.Sympathy = 0; TR2.bUsedBWeapons = false;}
+					if (TR2.bUsedBWeapons) {DipX2.Sympathy = 0; TR2.bUsedBWeapons = false; TR[tr2] = TR2;}
 					if (TRi.bNoRoom) {DipX2.Sympathy -= 2;}
 					GalaxyStruct g0 = (GalaxyStruct)Universe.Galaxy[0];
 					int cpWorld = 0; for (int j = 0; j < Universe.Players; j++) cpWorld += GetTCAlive(j);

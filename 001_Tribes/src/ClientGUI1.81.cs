@@ -513,7 +513,7 @@ public partial class ClientGUI1 : Form
                     if (relation.Stance == 4)
                     {
                         bonus += other.CommandPointsUsed + otherTowns;
-                        if (DETAIL > 1) Report("DiplomacyBonus:" + (bonus += other.CommandPointsUsed + otherTowns));
+                        if (DETAIL > 1) Report("DiplomacyBonus:" + bonus);
                     }
                     // Use of biological weapons drops sympathy to 0 once; the flag is cleared so
                     // it is not punished again.
@@ -521,6 +521,7 @@ public partial class ClientGUI1 : Form
                     {
                         relation.Sympathy = 0f;
                         other.bUsedBWeapons = false;
+                        TR[j] = other;
                     }
                     if (tribe.bNoRoom) relation.Sympathy -= 2f;
                     var totalTowns = 0;

@@ -649,6 +649,7 @@ namespace Tribes
                             // use is punished once.
                             DT2.Sympathy = 0f;
                             Npc2.bUsedBWeapons = false;
+                            TR[x] = Npc2;
                         }
 
                         //NoRoom
