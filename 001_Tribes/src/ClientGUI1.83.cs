@@ -169,13 +169,12 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
                                 }
                             }
 
-                            // The unit type number here is i+1+4, not i+1 like every other order,
-                            // and the unit type is 5.
+                            // The unit type is 5.
                             if (bEmptyPlanet && iPirates==0)
                             {
                                 if (TownCenter.Production>0)
                                 {
-                                    s = "PeonCreate" + (NPCNr + 1) + ";" + ((i + 1+4)) + ";" + (5);
+                                    s = "PeonCreate" + (NPCNr + 1) + ";" + ((i + 1)) + ";" + (5);
                                     TownCenter.OrderList.Add(s);
                                 }
                             } else
