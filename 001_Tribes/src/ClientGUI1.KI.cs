@@ -228,9 +228,9 @@ namespace Tribes
 								{
 									if (Tcity.Production > 0)
 									{
-										// The slot index here is offset by 4, unlike every other
+										// The slot index here is the colony index, like every other
 										// PeonCreate order in this method.
-										Order = "PeonCreate" + (NPCNr + 1) + ";" + (j2 + 1 + 4) + ";" + 5;
+										Order = "PeonCreate" + (NPCNr + 1) + ";" + (j2 + 1) + ";" + 5;
 										Tcity.OrderList.Add(Order);
 									}
 								}
