@@ -431,9 +431,8 @@ namespace Tribes
 
                 // If the tile itself holds nothing, the tile up and to the right is tried, with a
                 // unit range up to 799 only.
-                if (!found_selection) {
-                    // This neighbour is read without a bounds check, so a click on the right or
-                    // top edge depends on gameBoard having room there.
+                if (!found_selection && C.Inside(tx + 1, ty - 1)) {
+                    // This neighbour is read only when it lies inside the board.
                     if ((int)gameBoard[tx + 1, ty - 1].Middle >= 430 && (int)gameBoard[tx + 1, ty - 1].Middle < 450) {
                         found_selection = SelectTC(tx + 1, ty - 1, bDblClk);
                     }
@@ -457,6 +456,8 @@ namespace Tribes
 					for (int i = 0; i < 8; i++) {
                         if (found_selection)
                             break;
+                        if (!C.Inside(tx + C.dirx[i], ty + C.diry[i]))
+                            continue;
 
 						if ((int)gameBoard[tx + C.dirx[i], ty + C.diry[i]].Middle >= 430 && (int)gameBoard[tx + C.dirx[i], ty + C.diry[i]].Middle < 450) {
 							found_selection = SelectTC(tx + C.dirx[i], ty + C.diry[i], bDblClk);
