@@ -89,8 +89,8 @@ namespace Tribes
             typ.Animation = 440;
             typ.AnimationSelect = 440;
             this.TCT.Add(typ);
-            // This block changes the same object already added as "Star Fortress" and then adds it
-            // again, so both list entries are one instance.
+            // This block starts from the "Star Fortress" values and changes some of them; TCTyp is
+            // a struct, so the list keeps two separate entries.
             typ.Name = "Metal Sphere";
             typ.MaxStructure = 10000;
             typ.Horizont = 9;
@@ -835,15 +835,15 @@ namespace Tribes
                 }
                 else if (tribe.Cybernetic)
                 {
-                    // Cybernetic races pay a food deficit from production. The check reads
-                    // FoodPlus from the previous turn, not the deficit just computed.
+                    // Cybernetic races pay a food deficit from production, using the deficit
+                    // just computed.
                     tc.Food = num3 + tc.Farmer * tc.Foodperfarmer + num13;
                     num21 = tc.Food - planetstruct.Pop;
                     if (num21 < 0f)
                     {
-                        if (tc.Production >= -tc.FoodPlus)
+                        if (tc.Production >= -num21)
                         {
-                            tc.Production += tc.FoodPlus;
+                            tc.Production += num21;
                             num21 = 0f;
                         }
                         else
