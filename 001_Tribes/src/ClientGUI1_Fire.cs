@@ -855,9 +855,9 @@ namespace Tribes
 			if((bool) FS.Weapon[36]) // Fighter
 				ShotNr=61;
 			if((bool) FS.Weapon[25]) // Fighter
-				ShotNr=47;
+				ShotNr=50;
 			if((bool) FS.Weapon[26]) // Bomber
-				ShotNr=48;
+				ShotNr=51;
 			if((bool) FS.Weapon[35]) // XWing
 				ShotNr=60;
 			return ShotNr;
