@@ -26,9 +26,9 @@ namespace Tribes
 					int d = GetDir(T.x, T.y, PX, PY);
 					if (d == -1)
 					{
-						// When GetDir returns -1 the beam is not moved again; len 0 stops Shoots
-						// from calling this.
-						T.len = 0;
+						// When GetDir returns -1 the beam is not moved again; phase 19 makes the
+						// next tick start the clean-up.
+						T.Phase = 19;
 					}
 					else
 					{
@@ -69,7 +69,7 @@ namespace Tribes
 					{
 						for (int y = -20; y < 20; y++)
 						{
-							if (IsFog(T.x + x, T.y + y))
+							if (!Inside(T.x + x, T.y + y) || IsFog(T.x + x, T.y + y))
 								continue;
 							if ((int)gameBoard[T.x + x, T.y + y].Foreground >= ST.Animation &&
 								(int)gameBoard[T.x + x, T.y + y].Foreground <= ST.Animation + 4)
@@ -161,7 +161,7 @@ namespace Tribes
 					{
 						T.x = SX + x;
 						T.y = SY + y;
-						if (gameBoard[T.x, T.y].Middle != TileIndex.None)
+						if (Inside(T.x, T.y) && gameBoard[T.x, T.y].Middle != TileIndex.None)
 						{
 							S[s] = T;
 							if (DETAIL > 1)
