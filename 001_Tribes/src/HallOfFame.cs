@@ -85,8 +85,8 @@ namespace Tribes
 					char[] chArray2 = new char[1];
 					chArray2[0] = ';';
 					string[] strArray2 = cols[i].Split(chArray2);
-					// Rows with fewer than two fields are skipped.
-					if (strArray2.Length > 1)
+					// Rows with fewer than four fields are skipped.
+					if (strArray2.Length > 3)
 					{
 						string str2 = strArray2[1];
 						if (str2.Length > 7)

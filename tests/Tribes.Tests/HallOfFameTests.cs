@@ -94,6 +94,9 @@ namespace Tribes.Tests
 				Assert.Equal(10, FileRows(host).Length);
 				Assert.Equal(FileRows(host), Rows(host.Get(c => c.hof.HallOfFameText)));
 				Assert.Equal(-1, host.Get(c => c.hof.HallOfFameRank)); // no row marked
+
+				// a row with only two fields is left out when the hall is drawn
+				host.Do(c => { c.hof.HallOfFameText = "Leader;Tribe," + string.Join(",", FileRows(host).Skip(1)) + ","; c.hof.ShowHall(); });
 			}
 		}
 
