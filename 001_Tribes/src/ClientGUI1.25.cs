@@ -159,7 +159,7 @@ namespace Tribes
 		{
 			// This amount is used for the slot count, and as the magazine size when no magazine
 			// option is chosen.
-			int Amount= Convert.ToInt32(mod.txt_WeaponAmount.Text);
+			int.TryParse(mod.txt_WeaponAmount.Text, out int Amount);
 		
 		
 			// Tags of WT.Count and above are extras, and -1 is "No Weapon". Both take the else

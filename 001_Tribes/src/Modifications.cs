@@ -907,10 +907,10 @@ namespace Tribes
 
 		private void cmd_DesignWeaponAmountLeft_Click(object sender, EventArgs e)
 		{
-			// The amount text must parse as an int, or Convert throws FormatException. Each click
+			// Amount text that does not parse as an int counts as 0. Each click
 			// moves it by one within 0..1000. For example, "00" stays at 0 on the left button and
 			// becomes "1" on the right. A value typed outside that range is kept as it is.
-			int num = Convert.ToInt32(txt_WeaponAmount.Text);
+			int.TryParse(txt_WeaponAmount.Text, out int num);
 			if (num > 0)
 			{
 				num--;
@@ -921,7 +921,7 @@ namespace Tribes
 
 		private void cmd_DesignWeaponAmountRight_Click(object sender, EventArgs e)
 		{
-			int num = Convert.ToInt32(txt_WeaponAmount.Text);
+			int.TryParse(txt_WeaponAmount.Text, out int num);
 			if (num < 1000)
 			{
 				num++;

@@ -449,6 +449,11 @@ namespace Tribes.Tests
 				c.cmd_DesignClearWeapon.PerformClick();
 				Weapon(c, 1000);
 				Assert.True(c.SpaceRemained < 0 && c.lbl_Costs.ForeColor == Color.Red);
+				c.cmd_DesignAddWeapon.PerformClick();
+				c.mod.txt_WeaponAmount.Text = "abc"; // typed: no number counts as none
+				c.mod.cmd_DesignWeaponAmountRight.PerformClick();
+				Assert.Equal("1", c.mod.txt_WeaponAmount.Text);
+				Get<Button>(c.mod, "cmd_WeaponDesignCancel").PerformClick();
 				c.cmd_DesignEditWeapon.PerformClick();
 				Assert.Contains("Not enough space.", Said(c));
 				Assert.True(!Ordered(c, "PeonDesign") && c.ListMode == 13, "nothing is built");
