@@ -578,9 +578,9 @@ namespace Tribes
 			pic_All.BackgroundImage = Resources.all2;
 			clientGUI.iCenterRefresh = 1;
 			clientGUI.ShowShips(false);
-			// Set the flag before clearing the fleet choice. The SelectedIndexChanged this raises
+			// Set the flag before clearing the fleet choice, when there is one to clear. The SelectedIndexChanged this raises
 			// then returns early instead of moving the new selection into the first fleet.
-			BNoFleetRedraw = true;
+			BNoFleetRedraw = cb_Fleet.SelectedIndex != -1;
 			cb_Fleet.SelectedIndex = -1;
 		}
 	}
