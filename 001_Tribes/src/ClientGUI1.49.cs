@@ -555,13 +555,13 @@ namespace Tribes
 								// halving: fuel 5 gives 7. The test is a square box around each
 								// town center, not a true distance, and dead town centers count
 								// too.
-								int zombie1=t.FuelRange;
-								zombie1 += zombie1/2;
+								int reach=t.FuelRange;
+								reach += reach/2;
 								bool fuelable=false;
 								for(int i2=0;i2<t.TownCenter.Count;i2++)//Every Town Center
 								{
 									TC tc = (TC)t.TownCenter[i2];
-									if(p.X>=tc.X-zombie1 && p.X<=tc.X+zombie1 && p.Y>=tc.Y-zombie1 && p.Y<=tc.Y+zombie1)
+									if(p.X>=tc.X-reach && p.X<=tc.X+reach && p.Y>=tc.Y-reach && p.Y<=tc.Y+reach)
 									{
 										fuelable=true;
 									}
@@ -637,13 +637,13 @@ namespace Tribes
 							PlanetStruct p = (PlanetStruct)s.Planet[pctr];
 							if(p.Pop==0 && p.MaxPop>0 && gameBoard[p.X,p.Y].Foreground==TileIndex.None)
 							{
-								int zombie1=t.FuelRange;
-								zombie1 += zombie1/2;
+								int reach=t.FuelRange;
+								reach += reach/2;
 								bool fuelable=false;
 								for(int i2=0;i2<t.TownCenter.Count;i2++)//Every Town Center
 								{
 									TC tc = (TC)t.TownCenter[i2];
-									if(p.X>=tc.X-zombie1 && p.X<=tc.X+zombie1 && p.Y>=tc.Y-zombie1 && p.Y<=tc.Y+zombie1)
+									if(p.X>=tc.X-reach && p.X<=tc.X+reach && p.Y>=tc.Y-reach && p.Y<=tc.Y+reach)
 									{
 										fuelable=true;
 									}
@@ -719,29 +719,29 @@ namespace Tribes
 											// Production estimate is 3 plus the mineral bonus plus
 											// the industry level. Mineral 4 with Industry 2 gives
 											// 5+3+2 = 10.
-											int zombie2=0;
+											int production=0;
 											switch(p.Mineral)
 											{
 												case 4:
-													zombie2=(int)(5+3+t.Industry);
+													production=(int)(5+3+t.Industry);
 													break;
 												case 3:
-													zombie2=(int)(2+3+t.Industry);
+													production=(int)(2+3+t.Industry);
 													break;
 												case 2:
-													zombie2=(int)(0+3+t.Industry);
+													production=(int)(0+3+t.Industry);
 													break;
 												case 1:
-													zombie2=(int)(-1+3+t.Industry);
+													production=(int)(-1+3+t.Industry);
 													break;
 												case 0:
-													zombie2=(int)(-2+3+t.Industry);
+													production=(int)(-2+3+t.Industry);
 													break;
 											}
-											s1 = s1 + zombie2 + " Production";
+											s1 = s1 + production + " Production";
 											break;
 										case 2:
-											int zombie2a=0;
+											int food=0;
 											// Food estimate is 3 plus the climate modifier plus
 											// farming. Aquatic tribes gain 1 on climates 1 to 4.
 											// Climates not listed get 0.
@@ -749,32 +749,32 @@ namespace Tribes
 											{
 												case 5:
 												case 6:
-													zombie2a=(int)(-2+3+t.Farming);
+													food=(int)(-2+3+t.Farming);
 													break;
 												case 4:
 													if(t.Aquatic)
-														zombie2a=(int)(-1+3+t.Farming);
+														food=(int)(-1+3+t.Farming);
 													else
-														zombie2a=(int)(-2+3+t.Farming);
+														food=(int)(-2+3+t.Farming);
 													break;
 												case 2:
 												case 3:
 													if(t.Aquatic)
-														zombie2a=(int)(0+3+t.Farming);
+														food=(int)(0+3+t.Farming);
 													else
-														zombie2a=(int)(-1+3+t.Farming);
+														food=(int)(-1+3+t.Farming);
 													break;
 												case 1:
 													if(t.Aquatic)
-														zombie2a=(int)(0+3+t.Farming);
+														food=(int)(0+3+t.Farming);
 													else
-														zombie2a=(int)(-1+3+t.Farming);
+														food=(int)(-1+3+t.Farming);
 													break;
 												case 0:
-													zombie2a=(int)(0+3+t.Farming);
+													food=(int)(0+3+t.Farming);
 													break;
 											}
-											s1 = s1 + zombie2a + " Food";
+											s1 = s1 + food + " Food";
 											break;
 										case 3:
 											if(p.MaxPop<10) 
@@ -809,14 +809,14 @@ namespace Tribes
 					}
 				}
 			}
-			int zombie;
+			int shipNr;
 			int ctr=0;
 			// Counts living type-0 units that StandStill reports, which the title calls colony
 			// ships.
-			for(zombie=0;zombie<t.P.Count;zombie++)
+			for(shipNr=0;shipNr<t.P.Count;shipNr++)
 			{
-				Peon p1 = (Peon)t.P[zombie];
-				if(p1.Live>0 && p1.Typ==0 && StandStill(SpNr-1,zombie))
+				Peon p1 = (Peon)t.P[shipNr];
+				if(p1.Live>0 && p1.Typ==0 && StandStill(SpNr-1,shipNr))
 					ctr++;
 			}
 			string s2b="";

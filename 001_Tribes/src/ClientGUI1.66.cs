@@ -277,7 +277,7 @@ namespace Tribes
                                     }
                                     if (DETAIL > 3) Report("DamReflect"+dam);
                                     // shields
-                                    int dam2index = 0;
+                                    int absorbedDamage = 0;
                                     // Shields are skipped by weapon types 14 and 31 and by bSP
                                     // shots.
                                     if (dam > 0 && peon.Shield > 0 && st.wTyp != 14 && st.wTyp != 31 && !shot.bSP)
@@ -302,15 +302,15 @@ namespace Tribes
                                                 {
                                                     if (DETAIL > 1) Report("Buffer absorbs " + sh.Buffer + " of " + dam);
                                                     // For weapon type 9, whatever the buffer absorbs is
-                                                    // collected in dam2index. That amount is later
+                                                    // collected in absorbedDamage. That amount is later
                                                     // applied to the structure as well.
-                                                    if (st.wTyp == 9) dam2index += sh.Buffer;
+                                                    if (st.wTyp == 9) absorbedDamage += sh.Buffer;
                                                     dam -= sh.Buffer;
                                                     sh.Buffer = 0;
                                                 }
                                                 else
                                                 {
-                                                    if (st.wTyp == 9) dam2index += dam;
+                                                    if (st.wTyp == 9) absorbedDamage += dam;
                                                     sh.Buffer = sh.Buffer - dam;
                                                     if (DETAIL > 1) Report("Buffer absorbs" + dam);
                                                     dam = 0;
@@ -379,10 +379,10 @@ namespace Tribes
                                         }
                                         if (DETAIL > 1) Report("Dam " + dam + ' ' + peon.StructuredRemained + "  " + peon.Name);
                                     }
-                                    if (dam2index > 0)
+                                    if (absorbedDamage > 0)
                                     {
-                                        AddScore(x + 1, y - 1, dam2index, st.wTyp, 0);
-                                        peon.StructuredRemained = peon.StructuredRemained - dam2index;
+                                        AddScore(x + 1, y - 1, absorbedDamage, st.wTyp, 0);
+                                        peon.StructuredRemained = peon.StructuredRemained - absorbedDamage;
                                         if (DETAIL > 1) Report("DamageExtra " + dam);
                                     }
                                     int zuw = 1; if ((bool)(pt.Extras[2])) zuw = 3;
@@ -402,12 +402,12 @@ namespace Tribes
                                     }
                                     else
                                     {
-                                        int zuw2z = BaseArmor[pt.Class] * ArmorMultiplier[peon.Armor];
-                                        if ((bool)(pt.Extras[2])) zuw2z *= 3;
+                                        int fullStructure = BaseArmor[pt.Class] * ArmorMultiplier[peon.Armor];
+                                        if ((bool)(pt.Extras[2])) fullStructure *= 3;
                                         // A computer-controlled ship whose Leader index is above 0
                                         // switches to stance 0 once it falls below half of full
                                         // structure.
-                                        if (o >= SpAnz && peon.Leader > 0 && peon.StructuredRemained < (zuw2z / 2))
+                                        if (o >= SpAnz && peon.Leader > 0 && peon.StructuredRemained < (fullStructure / 2))
                                         {
                                             peon.Stance = 0;
                                             Report("KI Leader flees !");

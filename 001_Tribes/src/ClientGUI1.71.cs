@@ -163,9 +163,9 @@ namespace Tribes
             // Once all 8 categories reach level 11, every researcher becomes a worker, and no
             // research is chosen again.
             bool allTechMaxed = true;
-            for (int ibr8ch = 0; ibr8ch < 8; ibr8ch++)
+            for (int category = 0; category < 8; category++)
             {
-                if (tribe.Upgrades[ibr8ch] < 11)
+                if (tribe.Upgrades[category] < 11)
                 {
                     allTechMaxed = false;
                 }
@@ -188,13 +188,13 @@ namespace Tribes
                 }
                 // This picks the category whose next level is cheapest. 100000 acts as the
                 // ceiling, and a random category is the fallback when none is cheaper.
-                int ibr8ch = RandNext(8);
+                int category = RandNext(8);
                 int cost = 100000;
                 for (int tct = 0; tct < 8; tct++)
                 {
                     if (tribe.Upgrades[tct] < 11 && this.ResearchCost[tribe.Upgrades[tct], tct] < cost)
                     {
-                        ibr8ch = tct;
+                        category = tct;
                         cost = this.ResearchCost[tribe.Upgrades[tct], tct];
                     }
                 }
@@ -202,21 +202,21 @@ namespace Tribes
                 // first while they are at level 0, then category 4 until level 2.
                 if (tribe.Upgrades[1] == 0)
                 {
-                    ibr8ch = 1;
+                    category = 1;
                 }
                 else if (tribe.Upgrades[3] == 0)
                 {
-                    ibr8ch = 3;
+                    category = 3;
                 }
                 else if (tribe.Upgrades[4] < 2)
                 {
-                    ibr8ch = 4;
+                    category = 4;
                 }
-                if (ibr8ch != tribe.BannerColor)
+                if (category != tribe.BannerColor)
                 {
                     this.RandNext(8);
                 }
-                if (tribe.Upgrades[ibr8ch] < 11)
+                if (tribe.Upgrades[category] < 11)
                 {
                     // Tribes that need food and have no farming bonus research 6/2 first.
                     // Otherwise tribes without a research lab research 2/2 first.
@@ -237,10 +237,10 @@ namespace Tribes
                         {
                             if (tribe.Upgrades[0] == 0)
                             {
-                                ibr8ch = 0;
+                                category = 0;
                             }
                         }
-                        tribe.ResearchCategory = ibr8ch;
+                        tribe.ResearchCategory = category;
                         int n = 3;
                         // Uncreative tribes always draw subcategory 0.
                         if (tribe.Uncreative)
@@ -254,55 +254,55 @@ namespace Tribes
                         int subIbr8ch = this.RandNext(n);
                         // The level checks that follow pin specific subcategories and override the
                         // random draw. Later checks win over earlier ones.
-                        if (ibr8ch == 0 && tribe.Upgrades[0] == 3)
+                        if (category == 0 && tribe.Upgrades[0] == 3)
                         {
                             subIbr8ch = 2;
                             this.Report(tribe.TribeName + "! Spaceport Extra Research !");
                         }
-                        if (ibr8ch == 0 && tribe.Upgrades[0] == 0)
+                        if (category == 0 && tribe.Upgrades[0] == 0)
                         {
                             subIbr8ch = 2;
                             this.Report(tribe.TribeName + "!Fighter Bays  Extra Research !");
                         }
-                        if (ibr8ch == 0 && tribe.Upgrades[0] == 4)
+                        if (category == 0 && tribe.Upgrades[0] == 4)
                         {
                             subIbr8ch = 2;
                             this.Report(tribe.TribeName + "! Robo Miners Extra Research !");
                         }
-                        if (ibr8ch == 7 && tribe.Upgrades[7] == 0)
+                        if (category == 7 && tribe.Upgrades[7] == 0)
                         {
                             subIbr8ch = 2;
                             this.Report(tribe.TribeName + "! Mass Driver Extra Research !");
                         }
-                        if (ibr8ch == 3 && tribe.Upgrades[3] == 2)
+                        if (category == 3 && tribe.Upgrades[3] == 2)
                         {
                             subIbr8ch = 0;
                             this.Report(tribe.TribeName + "! Battle Scanner Extra Research !");
                         }
-                        if (ibr8ch == 3 && tribe.Upgrades[3] == 3)
+                        if (category == 3 && tribe.Upgrades[3] == 3)
                         {
                             subIbr8ch = 1;
                             this.Report(tribe.TribeName + "! Neutron Scanner Extra Research !");
                         }
-                        if (ibr8ch == 3 && tribe.Upgrades[3] == 4)
+                        if (category == 3 && tribe.Upgrades[3] == 4)
                         {
                             subIbr8ch = 2;
                             this.Report(tribe.TribeName + "! Graviton BeamExtra Research !");
                         }
                         if (!tribe.Uncreative)
                         {
-                            if (tribe.LowG && ibr8ch == 3 && tribe.Upgrades[3] == 4)
+                            if (tribe.LowG && category == 3 && tribe.Upgrades[3] == 4)
                             {
                                 subIbr8ch = 1;
                                 this.Report(tribe.TribeName + "! LowG Extra Research !");
                             }
                             // Even and odd tribe numbers take different branches of category 1.
-                            if (NPCNr % 2 == 0 && ibr8ch == 1 && tribe.Upgrades[1] == 1)
+                            if (NPCNr % 2 == 0 && category == 1 && tribe.Upgrades[1] == 1)
                             {
                                 subIbr8ch = 0;
                                 this.Report(tribe.TribeName + "! Fuel Extra Research  1 !");
                             }
-                            if (NPCNr % 2 == 1 && ibr8ch == 1 && tribe.Upgrades[1] == 3)
+                            if (NPCNr % 2 == 1 && category == 1 && tribe.Upgrades[1] == 3)
                             {
                                 subIbr8ch = 1;
                                 this.Report(tribe.TribeName + "! Fuel Extra Research  2 !");
@@ -311,7 +311,7 @@ namespace Tribes
                         tribe.SubResearchCategory = subIbr8ch;
                         // If the chosen subcategory has no name at this level, research falls back
                         // to subcategory 0.
-                        if (this.Research[ibr8ch, tribe.Upgrades[ibr8ch], subIbr8ch].Length == 0)
+                        if (this.Research[category, tribe.Upgrades[category], subIbr8ch].Length == 0)
                         {
                             tribe.SubResearchCategory = (subIbr8ch = 0);
                         }
@@ -324,7 +324,7 @@ namespace Tribes
                 }
                 else if (this.DETAIL > 0)
                 {
-                    this.Report("KI+" + NPCNr + "techmax" + ibr8ch);
+                    this.Report("KI+" + NPCNr + "techmax" + category);
                 }
             }
             // Above 10 unused freighters, the first living ship of type 3 is scrapped by setting
@@ -583,9 +583,9 @@ namespace Tribes
                     }
                 }
             }
-            for (int ibr8ch = 0; ibr8ch < this.L.Count; ibr8ch++)
+            for (int category = 0; category < this.L.Count; category++)
             {
-                ClientGUI1.LeaderTyp leaderTyp = (ClientGUI1.LeaderTyp)this.L[ibr8ch];
+                ClientGUI1.LeaderTyp leaderTyp = (ClientGUI1.LeaderTyp)this.L[category];
                 if (leaderTyp.bVisible && !leaderTyp.bEliminated && leaderTyp.TrNr == NPCNr)
                 {
                     // Leader cost is doubled for repulsive tribes and halved, in integer division,
@@ -624,7 +624,7 @@ namespace Tribes
                                             leaderTyp.bHired = true;
                                         }
                                         leaderTyp.TcPeNr = tct;
-                                        tC.Leader = ibr8ch;
+                                        tC.Leader = category;
                                         tribe.TownCenter[tct] = tC;
                                         this.Report(tribe.LeaderName + " assigns " + leaderTyp.Name + " to " + tC.Name);
                                     }
@@ -647,14 +647,14 @@ namespace Tribes
                                             leaderTyp.bHired = true;
                                         }
                                         leaderTyp.TcPeNr = tct;
-                                        peon.Leader = ibr8ch;
+                                        peon.Leader = category;
                                         tribe.P[tct] = peon;
                                         this.Report(tribe.LeaderName + " assigns " + leaderTyp.Name + " to " + peon.Name);
                                     }
                                 }
                             }
                         }
-                        this.L[ibr8ch] = leaderTyp;
+                        this.L[category] = leaderTyp;
                         this.TR[NPCNr] = tribe;
                     }
                 }
