@@ -11,7 +11,7 @@ using static Tribes.Tests.ClientHost;
 
 namespace Tribes.Tests
 {
-	/// <summary>Colonies, the shop and build queue, research and ship design in a local game (issue 9).</summary>
+	/// <summary>Colonies, the shop and build queue, research and ship design in a local game.</summary>
 	public class ColonyTests : IClassFixture<LocalGame>
 	{
 		readonly ClientHost h;
