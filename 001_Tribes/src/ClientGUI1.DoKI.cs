@@ -474,15 +474,6 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
 								ProtoWeapon.bEN = false;
 								mod.chk_Mod8.Hide();
 							}
-						}else{// alien weapon
-							ProtoWeapon.bECCM = false;
-							ProtoWeapon.bOverloaded = false;
-							ProtoWeapon.bFast = false;
-							ProtoWeapon.bEG = false;
-							ProtoWeapon.bArmored = false;
-							ProtoWeapon.bNR = false;
-							ProtoWeapon.bMIRV = false;
-							ProtoWeapon.bEN = false;
 						}
 						mod.cb_Angle.Show();
 						// Missiles and torpedoes are always Global, and the angle box is locked so

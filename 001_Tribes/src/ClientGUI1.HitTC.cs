@@ -564,7 +564,6 @@ namespace Tribes
 													// has alive after this loss. When it reaches 0, the
 													// attacker earns the bonus of 1000 instead of 100.
 													R.TownCenter[h]=T;
-													TR[s2]=R;
 													int Tocki=GetTCAlive(s2);
 						
 													if (Tocki>0)	// if not only one
