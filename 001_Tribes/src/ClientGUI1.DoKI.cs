@@ -677,14 +677,11 @@ public partial class ClientGUI1 : System.Windows.Forms.Form {
 				Space = Space * ProtoWeapon.Amount;
 				if (w.bBeam | w.bCannon){
 					int Space2;
-					// Space differs from cost here: Point Defense and Heavy Mount both start from
-					// Space2. With both checked, Heavy Mount overwrites the halving, giving 2 x
-					// Space2 and not Space2.
 					Space2 = Space;
 					if (ProtoWeapon.bPD)
 						Space = (Space2 / 2);// can be mixed with Heavy Mount
 					if (ProtoWeapon.bHeavyMount)
-						Space = (Space2 * 2);
+						Space = (Space * 2);
 					if (ProtoWeapon.bCO)
 						Space += (Space2 / 2);
 					if (ProtoWeapon.bAF)

@@ -669,7 +669,7 @@ namespace Tribes
 									bool bDest = false;
 									for(int j=0; j<tr.P.Count; j++)
 									{
-										if(j!=p)
+										if(j!=pnr)
 										{
 											Peon dest = (Peon)tr.P[j];
 											if(dest.Live > 0)

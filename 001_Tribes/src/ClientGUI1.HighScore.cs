@@ -56,7 +56,7 @@ namespace  Tribes
 
 					string szResult = HttpPost("http://www.halloffame.example/GetGreatHallOfFame.php", sParams);
 
-					string [] readText = szResult.Split('\n');
+					string [] readText = (szResult ?? "").Split('\n');
 
 
 
@@ -64,7 +64,7 @@ namespace  Tribes
 
 
 
-					ghof.HallOfFameText = readText[2];
+					ghof.HallOfFameText = readText.Length>2 ? readText[2] : "";
 
 					if(ghof.HallOfFameText.Length>0) 
 
@@ -98,7 +98,53 @@ namespace  Tribes
 
 
 
-					using(SR=new System.IO.StreamReader(fil)) //OpenFile
+					string sDifficulty = "...";
+
+					switch(Universe.Difficulty)
+
+					{
+
+						case 1:
+
+							sDifficulty = "Tutor";
+
+							break;
+
+
+
+						case 2:
+
+							sDifficulty = "Easy";
+
+							break;
+
+
+
+						case 3:
+
+							sDifficulty = "Average";
+
+							break;
+
+
+
+						case 4:
+
+							sDifficulty = "Hard";
+
+							break;
+
+
+
+						case 5:
+
+							sDifficulty = "Impossible";
+
+							break;
+
+					};
+
+					using(SR=new System.IO.StreamReader(new System.IO.FileStream(fil, System.IO.FileMode.OpenOrCreate))) //OpenFile
 
 					{
 
@@ -122,7 +168,7 @@ namespace  Tribes
 
 							{
 
-								int x = Convert.ToInt32(words[3]);
+								int.TryParse(words[3], out int x);
 
 								Report("Score" + x);
 
@@ -132,57 +178,11 @@ namespace  Tribes
 
 									BInsert=true;
 
-									string sDifficulty = "...";
-
-									switch(Universe.Difficulty)
-
-									{
-
-										case 1:
-
-											sDifficulty = "Tutor";
-
-											break;
-
-
-
-										case 2:
-
-											sDifficulty = "Easy";
-
-											break;
-
-
-
-										case 3:
-
-											sDifficulty = "Average";
-
-											break;
-
-
-
-										case 4:
-
-											sDifficulty = "Hard";
-
-											break;
-
-
-
-										case 5:
-
-											sDifficulty = "Impossible";
-
-											break;
-
-									};
-
 							
 
 									sHallOfFameText += T.LeaderName+";"+T.TribeName+";"+sDifficulty
 
-										+";"+T.Fame+",";
+										+";"+FinalFame+",";
 
 									HallOfFameRank=i;
 
@@ -194,6 +194,12 @@ namespace  Tribes
 
 							}
 
+						}
+
+						if(BInsert==false && i<10)
+						{
+							sHallOfFameText += T.LeaderName+";"+T.TribeName+";"+sDifficulty+";"+FinalFame+",";
+							HallOfFameRank=i;
 						}
 
 						SR.Close();
@@ -360,7 +366,7 @@ namespace  Tribes
 
 
 
-					string[] readText = szResult.Split('\n');
+					string[] readText = (szResult ?? "").Split('\n');
 
 					if(readText.Length>2)
 
@@ -506,11 +512,11 @@ namespace  Tribes
 
 
 
-				string [] readText = szResult.Split('\n');
+				string [] readText = (szResult ?? "").Split('\n');
 
 
 
-				ghof.HallOfFameText = readText[2];
+				ghof.HallOfFameText = readText.Length>2 ? readText[2] : "";
 
 				ghof.HallOfFameRank = HallOfFameRank;
 

@@ -347,7 +347,7 @@ namespace Tribes
 											TR[tribeNr] = tribe;
 										}
 									}
-									if (order.StartsWith("PeonUpgrade"))
+									if ((order != null) && order.StartsWith("PeonUpgrade"))
 									{
 										string args = order.Substring(11);
 										char[] separator = new char[] { ';' };

@@ -135,6 +135,21 @@ namespace Tribes.Tests
 				// the hall shows the new table with the new row marked
 				Assert.Equal(after, Rows(host.Get(c => c.hof.HallOfFameText)));
 				Assert.True(host.Get(c => c.hof.Visible && c.hof.HallOfFameRank == 0));
+
+				// a row whose score is no number is kept, and a hall file that is gone gets the new row;
+				// a custom race's bonus of 50 halves the fame of 100 into the score of the row
+				string mine = row + after[0].Split(';')[2] + ";50";
+				File.WriteAllLines(Path.Combine(host.Dir, "HallOfFame.txt"), before.Take(9).Concat(new[] { "Nobody;Nobody;Easy;lots" }));
+				host.Do(c => { var T = Own(c); T.Bonus = 50; c.TR[c.SpNr - 1] = T; });
+				GameOver(host, 100);
+				Assert.True(host.WaitUntil(c => c.Phase == 12, 10), "game over");
+				Assert.Equal(before.Take(9).Concat(new[] { mine, "Nobody;Nobody;Easy;lots" }), FileRows(host));
+				File.Delete(Path.Combine(host.Dir, "HallOfFame.txt"));
+				GameOver(host, 100);
+				Assert.True(host.WaitUntil(c => OpenBest() != null, 10), "Best for the first place");
+				host.Do(c => ((Button)OpenBest().Controls.Find("cmd_OK", true)[0]).PerformClick());
+				Assert.True(host.WaitUntil(c => c.Phase == 12, 10), "game over");
+				Assert.Equal(new[] { mine }, FileRows(host));
 			}
 			ServerHost.WaitFor(false);
 		}
@@ -188,6 +203,17 @@ namespace Tribes.Tests
 				Assert.Equal("Bob;Psilon;Easy;000100", hall[2]);
 				Assert.Equal(10, hall.Length); // the table the hall draws
 				Assert.True(host.Get(c => c.ghof.Visible && c.bSpaceNet));
+
+				// the site can't be reached at the next game over: its error boxes, then the local hall takes the row
+				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+				GameOver(host, 550);
+				for (int i = 0; i < 100 && host.Get(c => c.Phase) != 12; i++)
+				{
+					host.Do(c => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray()) f.Close(); });
+					Thread.Sleep(200);
+				}
+				Assert.True(host.Get(c => c.Phase == 12 && c.hof.Visible && !c.bSpaceNet), "game over in the local hall");
+				Assert.EndsWith(";550", FileRows(host)[5]);
 			}
 			ServerHost.WaitFor(false);
 		}
